@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members, so nothing depends on its contents.
+/// </summary>
+class LongleyRice122CPP
+{
+}

@@ -1,0 +1,19 @@
+namespace LibPropagation
+{
+  using System;
+
+  using LibCore.Utils;
+  using LibGraphs;
+
+  /// <summary>
+  /// Typed collection of the contours belonging to one radio's propagation results.
+  /// </summary>
+  [Serializable]
+  public class PropagationContourCollection : PropagationObjectCollection<ContourBase>
+  {
+    public PropagationContourCollection() : base()
+    {
+
+    }
+  }
+}

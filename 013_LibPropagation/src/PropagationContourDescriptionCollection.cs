@@ -1,0 +1,7 @@
+using System;
+
+namespace LibPropagation {
+	[System.Serializable]
+	public class PropagationContourDescriptionCollection : PropagationObjectCollection<IContourDescriptor> {
+	}
+}

@@ -1,0 +1,7 @@
+namespace LibRCGatewayShared
+{
+    public static class Constants
+    {
+        public static char c_Delimiter = '^';
+    }
+}
