@@ -49,7 +49,7 @@ namespace LibCore
 
 			using (Bitmap newBM = new Bitmap(newR.Width, newR.Height))
 			{
-				using (Graphics newG = Graphics.FromImage(newBM))
+				using (System.Drawing.Graphics newG = System.Drawing.Graphics.FromImage(newBM))
 				{
 					IntPtr newBMDC = newG.GetHdc();
 					IntPtr hwnd = GetDesktopWindow();
@@ -67,7 +67,7 @@ namespace LibCore
 				}
 	
 				Image newIMG = new Bitmap(a_Width, a_Height);
-				using (Graphics Graphics = Graphics.FromImage(newIMG))
+				using (System.Drawing.Graphics Graphics = System.Drawing.Graphics.FromImage(newIMG))
 				{
 					// The source rectangle is shifted by the virtual-screen origin. For example,
 					// with the origin at (-1920, 0), a request at x = 0 reads from bitmap column

@@ -12,7 +12,7 @@ namespace LibCore
 		/// The radius should be at most half the width and height; with a larger radius the arcs
 		/// overlap and the outline crosses itself.
 		/// </summary>
-		public static void DrawRoundedRect(Graphics a_Graphics, Pen a_Pen, Brush a_FillBrush, float X, float Y, float width, float height, float a_Radius)
+		public static void DrawRoundedRect(System.Drawing.Graphics a_Graphics, Pen a_Pen, Brush a_FillBrush, float X, float Y, float width, float height, float a_Radius)
 		{
 			using( GraphicsPath l_GraphicsPath = new GraphicsPath() )
 			{	

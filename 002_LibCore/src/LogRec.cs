@@ -1,7 +1,6 @@
 using System;
 
 using LibCore;
-using LibCore.Diagnostics;
 
 namespace LibCore
 {

@@ -82,8 +82,7 @@ namespace LibCore {
         }
 
         public IWorkItemResult AddAndExecuteTaskItem(TaskItem a_TaskItem) {
-            ThreadPool.QueueUserWorkItem(this.ExecuteTaskItem, a_TaskItem);
-            return null;
+            return GetWorkItemsGroup().QueueWorkItem(this.ExecuteTaskItem, a_TaskItem, a_TaskItem.ThreadPriority);
         }
 
         public IWorkItemsGroup ExecuteGroup(TaskGroupEventHandler a_OnTaskGroupCompletedEvent
@@ -103,22 +102,31 @@ namespace LibCore {
             foreach (KeyValuePair<string, TaskItem> l_KeyValuePair in this) {
                 l_TaskItem = l_KeyValuePair.Value;
 
-                // Set a Concurrency limit so we don't hog the CPUs
-                ThreadPool.SetMaxThreads(8, 8);
-
                 m_ExecutingTaskItems.Add(l_TaskItem.TaskID, l_TaskItem);
                 l_TaskItem.TaskCompletedEvent += this.OnTaskCompletedEvent;
                 l_TaskItem.TaskCancelledEvent += this.OnTaskCancelledEvent;
-                ThreadPool.QueueUserWorkItem(this.ExecuteTaskItem, l_TaskItem);
+                // The group runs at most m_DefaultConcurrency items at once so we don't hog the CPUs.
+                GetWorkItemsGroup().QueueWorkItem(this.ExecuteTaskItem, l_TaskItem, l_TaskItem.ThreadPriority);
             }
-            return null;
+            return m_WorkItemsGroup;
         }
 
-        private void ExecuteTaskItem(object a_TaskItem) {
+        private IWorkItemsGroup GetWorkItemsGroup() {
+            lock (this) {
+                if (m_WorkItemsGroup == null) {
+                    m_ThreadPool = new ThreadPoolPlus();
+                    m_WorkItemsGroup = m_ThreadPool.CreateWorkItemsGroup(m_DefaultConcurrency);
+                }
+                return m_WorkItemsGroup;
+            }
+        }
+
+        private object ExecuteTaskItem(object a_TaskItem) {
             TaskItem l_TaskItem = a_TaskItem as TaskItem;
             if (l_TaskItem != null) {
                 l_TaskItem.Execute();
             }
+            return null;
         }
 
         private void OnTaskItemProgressEvent(TaskItem a_TaskItemSender, EventArgs a_EventArgs) {
@@ -183,9 +191,19 @@ namespace LibCore {
         }
 
         public void WaitForIdle() {
+            if (m_WorkItemsGroup != null) {
+                m_WorkItemsGroup.WaitForIdle();
+            }
         }
 
         public void Close() {
+            lock (this) {
+                if (m_ThreadPool != null) {
+                    m_ThreadPool.Shutdown();
+                    m_ThreadPool = null;
+                    m_WorkItemsGroup = null;
+                }
+            }
         }
 
         public TaskItem FindTaskItem(int a_TaskID) {

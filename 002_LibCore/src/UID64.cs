@@ -72,6 +72,14 @@ namespace LibCore
         }
 
         /// <summary>
+        /// Fills this UID with a new random 64-bit value.
+        /// </summary>
+        public void Generate()
+        {
+            m_UID = BitConverter.ToUInt64(Guid.NewGuid().ToByteArray(), 0);
+        }
+
+        /// <summary>
         /// Only a boxed UID64 can be equal. A boxed UInt64 with the same number returns false,
         /// because the implicit conversion does not apply to an object argument.
         /// </summary>

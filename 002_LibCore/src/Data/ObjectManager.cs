@@ -9,10 +9,6 @@ using LibCore.Data;
 
 namespace LibCore.Data
 {
-    /// <summary>
-    /// Raised with the object that was added or removed, or with null when the manager is cleared.
-    /// </summary>
-    public delegate void ObjectManagerEventHandler(object a_Sender, ObjectManagerEventArgs a_EventArgs);
 
     //--------------------------------------------------------------------------------
     /// <summary>
@@ -97,7 +93,7 @@ namespace LibCore.Data
 		public event ObjectManagerEventHandler ObjectAdded;
         //---------------------------------------------------------------------------------
         //---------------------------------------------------------------------------------
-		private void OnObjectAdded(ObjectManagerEventArgs a_EventArgs)
+		private void OnObjectAdded(CollectionEventArgs a_EventArgs)
 		{
 			// Handlers run on the thread that added the object.
 			if(ObjectAdded!=null)
@@ -112,7 +108,7 @@ namespace LibCore.Data
 		public event ObjectManagerEventHandler ObjectRemoved;
         //---------------------------------------------------------------------------------
         //---------------------------------------------------------------------------------
-		private void OnObjectRemoved(ObjectManagerEventArgs a_EventArgs)
+		private void OnObjectRemoved(CollectionEventArgs a_EventArgs)
 		{
 			if(ObjectRemoved!=null)
 				ObjectRemoved(this,a_EventArgs);
@@ -126,7 +122,7 @@ namespace LibCore.Data
 		public event ObjectManagerEventHandler ObjectsCleared;
         //---------------------------------------------------------------------------------
         //---------------------------------------------------------------------------------
-		private void OnObjectsCleared(ObjectManagerEventArgs a_EventArgs)
+		private void OnObjectsCleared(CollectionEventArgs a_EventArgs)
 		{
 			if(ObjectsCleared!=null)
 				ObjectsCleared(this,a_EventArgs);
@@ -519,7 +515,7 @@ namespace LibCore.Data
 			{
 				Hashtable l_RegisteredObjectsSynced = Hashtable.Synchronized(m_RegisteredObjects);
 				l_RegisteredObjectsSynced.Remove(a_Object);
-				OnObjectRemoved(new ObjectManagerEventArgs(a_Object));
+				OnObjectRemoved(new CollectionEventArgs(a_Object));
 			}
 		}
 		//---------------------------------------------------------------------------------
@@ -534,7 +530,7 @@ namespace LibCore.Data
 		{
 			// Only the registered set is cleared; the type lists and unique names remain.
 			m_RegisteredObjects.Clear();
-			OnObjectsCleared(new ObjectManagerEventArgs(null));
+			OnObjectsCleared(new CollectionEventArgs(null));
 		}
 		//---------------------------------------------------------------------------------
 		//---------------------------------------------------------------------------------
@@ -601,7 +597,7 @@ namespace LibCore.Data
 			l_RegisteredObjectsSynced[a_Object] = a_Object;
 
 			//raise the object added event
-			OnObjectAdded(new ObjectManagerEventArgs(a_Object)); 
+			OnObjectAdded(new CollectionEventArgs(a_Object)); 
 		}
 		//---------------------------------------------------------------------------------
 		//---------------------------------------------------------------------------------

@@ -1,7 +1,7 @@
 namespace LibCore.Data
 {
 	/// <summary>
-	/// Signature for object manager notifications with ObjectManagerEventArgs.
+	/// Signature for object manager notifications with CollectionEventArgs.
 	/// </summary>
-	public delegate void ObjectManagerEventHandler ( object a_Sender, ObjectManagerEventArgs a_EventArgs );
+	public delegate void ObjectManagerEventHandler ( object a_Sender, CollectionEventArgs a_EventArgs );
 }

@@ -54,6 +54,18 @@ namespace LibCore.Exceptions
         {
         }
 
+        /// <summary>
+        /// With a_LogThisException set, the message is also written to the log as an error.
+        /// </summary>
+        public BasicException(string a_Message, bool a_LogThisException)
+            : base(a_Message)
+        {
+            if (a_LogThisException)
+            {
+                LibCore.Log.Error(a_Message);
+            }
+        }
+
         public BasicException(string a_Message, 
                               Exception a_InnerExcpetion) 
             : base(a_Message, a_InnerExcpetion)

@@ -1,7 +1,6 @@
 using System;
 using System.Security.Permissions;
 using System.Resources;
-using LibCore.LoggerNs;
 
 namespace LibCore.Exceptions
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using LibCore;
 using XMLSettings;
-using LibCore.ReflectionClasses;
 
 namespace LibCore.Graphics
 {

@@ -387,7 +387,7 @@ namespace LibCore.Units {
 			}
 
 			// Formats with the current culture and appends the degree suffix from the unit table.
-			string ReturnValue = Value.ToString() + UnitStrings.Table[(int)DegreeStrings.DEGREE];
+			string ReturnValue = Value.ToString() + UnitStrings.Table[(int)UnitStringTableIndex.DegreeAbrv];
 
 			return ReturnValue;
 		}
@@ -548,12 +548,11 @@ namespace LibCore.Units {
 			// Trim throws NullReferenceException on a null string before any parsing happens.
 			a_StringToParse = a_StringToParse.Trim();
 
-			// The lookups use RadianStrings indices. A string ending in the CELSIUS, KELVIN or
-			// DEGREE entry is read as a plain number of degrees once its unit is removed. These
-			// suffixes are checked before the radian ones.
-			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)RadianStrings.CELSIUS]) ||
-				a_StringToParse.EndsWith(UnitStrings.Table[(int)RadianStrings.KELVIN]) ||
-				a_StringToParse.EndsWith(UnitStrings.Table[(int)RadianStrings.DEGREE])) {
+			// A string ending in any of the three degree entries is read as a plain number of
+			// degrees once its unit is removed. These suffixes are checked before the radian ones.
+			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Degree]) ||
+				a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.DegreeAbrv2]) ||
+				a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.DegreeAbrv])) {
 				string ToParse = UnitStrings.RemoveUnitString(a_StringToParse);
 
 				Degree Temp;
@@ -566,8 +565,8 @@ namespace LibCore.Units {
 			}
 
 			// Enables more complex Parsing
-			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)RadianStrings.RADIAN]) ||
-				a_StringToParse.EndsWith(UnitStrings.Table[(int)RadianStrings.RADIAN2])) {
+			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Radian]) ||
+				a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.RadianAbrv])) {
 				Radian Temp;
 
 				// Radian.Parse handles the radian suffix, and the implicit Radian-to-Degree

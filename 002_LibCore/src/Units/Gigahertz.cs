@@ -307,7 +307,7 @@ namespace LibCore.Units
 				return string.Empty;
 
 			// The number uses the current culture, so reading it back needs the same culture.
-			return (Value.ToString() + " " + UnitStrings.Table[(int)UnitIndex.Gigahertz]);
+			return (Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.GigahertzAbrv]);
 		}
 
 		///<summary>
@@ -331,7 +331,7 @@ namespace LibCore.Units
 			}
 
 			// kilo version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Kilohertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.kilohertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.KilohertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Kilohertz]))
 			{
 				// The parsed Kilohertz is divided by one million, so a Kilohertz of 2,400,000
 				// becomes 2.4 GHz.
@@ -340,7 +340,7 @@ namespace LibCore.Units
 			}
 
 			// giga version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Gigahertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.gigahertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.GigahertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Gigahertz]))
 			{
 				string temp = UnitStrings.RemoveUnitString(a_StringToParse);
 				// The remainder after the suffix is stripped must be a number in the current
@@ -350,7 +350,7 @@ namespace LibCore.Units
 			}
 
 			// mega version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Megahertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.megahertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MegahertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Megahertz]))
 			{
 				// Delegates to Megahertz.Parse, which returns NaN for text not starting with a
 				// digit, so "-500 MHz" gives NaN here. Otherwise 2400 MHz becomes 2.4 GHz.
@@ -359,7 +359,7 @@ namespace LibCore.Units
 			}
 
 			// hertz version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Hertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.hertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.HertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Hertz]))
 			{
 				// Checked last. If the hertz suffix is the tail of the other unit suffixes,
 				// testing it earlier would catch those strings.

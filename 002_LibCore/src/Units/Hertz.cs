@@ -333,7 +333,7 @@ namespace LibCore.Units
 
 			// Uses the current culture with no fixed decimals, then a space and the short hertz
 			// unit, a form that Parse accepts.
-			return( Value.ToString() + ' ' + UnitStrings.Table[( int )UnitType.ShortHertz] );
+			return( Value.ToString() + ' ' + UnitStrings.Table[(int)UnitStringTableIndex.HertzAbrv] );
 		}
 
 		/// <summary>
@@ -358,7 +358,7 @@ namespace LibCore.Units
 			}
 
 			// Handle Kilohertz.
-			if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.Kilohertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortKilohertz] ) ) )
+			if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Kilohertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.KilohertzAbrv] ) ) )
 			{
 				// Suffixes are tested as kilo, giga, mega, then plain hertz, and the first match
 				// wins. The plain hertz test stays last so that text accepted by a prefixed test
@@ -368,19 +368,19 @@ namespace LibCore.Units
 				return( kilohertz );
 			}
 			// Handle Gigahertz.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.Gigahertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortGigahertz] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Gigahertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.GigahertzAbrv] ) ) )
 			{
 				Gigahertz gigahertz = Gigahertz.Parse( a_StringToParse );
 				return( gigahertz );
 			}
 			// Handle Megahertz.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.Megahertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortMegahertz] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Megahertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MegahertzAbrv] ) ) )
 			{
 				Megahertz megahertz = Megahertz.Parse( a_StringToParse );
 				return( megahertz );
 			}
 			// Handle Hertz.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.Hertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortHertz] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Hertz] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.HertzAbrv] ) ) )
 			{
 				// The unit text is stripped before double.Parse, which uses the current culture
 				// and throws FormatException when what remains is not a number.

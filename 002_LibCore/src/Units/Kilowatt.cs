@@ -4,7 +4,6 @@ namespace LibCore.Units {
 	using System.Globalization;
 	using System.Web;
 	using LibCore.Helpers;
-	using LibCore.Math;
 
 	/// <summary>
 	///		Represents a precision value Kilowatt.
@@ -255,7 +254,7 @@ namespace LibCore.Units {
 			} else {
 				// Uses the current culture, then a space and the unit text from the Kilowatt2
 				// entry, so the output can be read back by Parse(string) in the same culture.
-				return this.Value.ToString() + " " + UnitStrings.Table[(int)Unit.Kilowatt2];
+				return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.KilowattAbrv];
 			}
 		}
 		/// <summary>Converts a Kilowatt's string representation to an actual Kilowatt.</summary>
@@ -266,11 +265,11 @@ namespace LibCore.Units {
 			a_StringToParse = a_StringToParse.Trim();
 			// Suffixes are tested in this order and the first match wins. A unit text that ends
 			// with another unit's text must be tested before that other unit.
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Milliwatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Milliwatt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Milliwatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MilliwattAbrv])) {
 				Milliwatt Example = Milliwatt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Kilowatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Kilowatt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Kilowatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.KilowattAbrv])) {
 				// Only the unit text is stripped. The number is read as kilowatts in the current
 				// culture.
 				string StringCache = UnitStrings.RemoveUnitString(a_StringToParse);
@@ -278,27 +277,27 @@ namespace LibCore.Units {
 				Example.Value = Double.Parse(StringCache);
 				return Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Megawatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Megawatt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Megawatt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MegawattAbrv])) {
 				Megawatt Example = Megawatt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Watt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Watt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Watt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv])) {
 				Watt Example = Watt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.dBm])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBm])) {
 				dBm Example = dBm.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Microvolt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Microvolt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Microvolt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltAbrv])) {
 				Microvolt Example = Microvolt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Millivolt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Millivolt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Millivolt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MillivoltAbrv])) {
 				Millivolt Example = Millivolt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Volt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)Unit.Volt2])) {
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Volt]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.VoltAbrv])) {
 				Volt Example = Volt.Parse(a_StringToParse);
 				return (Kilowatt)Example;
 			}

@@ -328,7 +328,7 @@ namespace LibCore.Units
 
 			// Uses the current culture for the number, so the text only parses back reliably under
 			// the same culture.
-			return (Value.ToString() + " " + UnitStrings.Table[(int)UnitIndex.Megahertz]);
+			return (Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.MegahertzAbrv]);
 		}
 
 		///<summary>
@@ -361,7 +361,7 @@ namespace LibCore.Units
 			}
 
 			// kilo version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Kilohertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.kilohertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.KilohertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Kilohertz]))
 			{
 				// The suffix decides the unit. The parsed Kilohertz is scaled by 0.001, so a
 				// Kilohertz of 2500 becomes 2.5 MHz.
@@ -370,7 +370,7 @@ namespace LibCore.Units
 			}
 
 			// giga version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Gigahertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.gigahertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.GigahertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Gigahertz]))
 			{
 				// The parsed Gigahertz is scaled by 1000, so 1.5 GHz becomes 1500 MHz.
 				Gigahertz tempHertz = Gigahertz.Parse(a_StringToParse);
@@ -378,7 +378,7 @@ namespace LibCore.Units
 			}
 
 			// mega version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Megahertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.megahertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MegahertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Megahertz]))
 			{
 				string temp = UnitStrings.RemoveUnitString(a_StringToParse);
 				// Whatever remains after the suffix is stripped must be a number in the current
@@ -388,7 +388,7 @@ namespace LibCore.Units
 			}
 
 			// hertz version
-			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.Hertz]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitIndex.hertz]))
+			if(a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.HertzAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Hertz]))
 			{
 				// This test comes last. If the hertz suffix is also the tail of the other unit
 				// suffixes, moving it earlier would send those strings here.

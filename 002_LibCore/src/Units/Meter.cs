@@ -253,7 +253,7 @@ namespace LibCore.Units
                 return String.Empty;
 
             // Uses the current culture, then a space and the long unit name.
-            return this.Value.ToString() + " " + UnitStrings.MeterLong;
+            return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.Meter];
         }
 
         public static Meter Parse(String a_StringToParse)
@@ -271,19 +271,19 @@ namespace LibCore.Units
             }
 
             //  Cast the strings into the different types of objects
-            if (a_StringToParse.EndsWith(UnitStrings.MillimeterShort) || a_StringToParse.EndsWith(UnitStrings.MillimeterLong))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MillimeterAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Millimeter]))
             {
                 Millimeter l_Millimeter = Millimeter.Parse(a_StringToParse);
                 return (Meter)l_Millimeter;
             }
 
-            if (a_StringToParse.EndsWith(UnitStrings.CentimeterShort) || a_StringToParse.EndsWith(UnitStrings.CentimeterLong))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.CentimeterAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Centimeter]))
             {
                 Centimeter l_Centimeter = Centimeter.Parse(a_StringToParse);
                 return (Meter)l_Centimeter;
             }
 
-            if (a_StringToParse.EndsWith(UnitStrings.KilometerShort) || a_StringToParse.EndsWith(UnitStrings.KilometerLong))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.KilometerAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Kilometer]))
             {
                 Kilometer l_Kilometer = Kilometer.Parse(a_StringToParse);
                 return (Meter)l_Kilometer;
@@ -292,7 +292,7 @@ namespace LibCore.Units
             // Checked only after millimeter, centimeter and kilometer. If the meter suffix is the
             // tail of any of those unit texts, moving this test earlier would read such input as
             // plain meters.
-            if (a_StringToParse.EndsWith(UnitStrings.MeterShort) || a_StringToParse.EndsWith(UnitStrings.MeterLong))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MeterAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Meter]))
             {
                 String l_StringToParseTemp = UnitStrings.RemoveUnitString(a_StringToParse);
                 l_Meter.Value = Double.Parse(l_StringToParseTemp);
@@ -300,25 +300,25 @@ namespace LibCore.Units
             }
 
             //  The Imperial System begins here
-            if (a_StringToParse.EndsWith(UnitStrings.InchShort) || a_StringToParse.EndsWith(UnitStrings.InchLong) || a_StringToParse.EndsWith(UnitStrings.InchMedium))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.InchAbrv2]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Inch]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.InchAbrv]))
             {
                 Inch l_Inch = Inch.Parse(a_StringToParse);
                 return (Meter)l_Inch;
             }
 
-            if (a_StringToParse.EndsWith(UnitStrings.FootShort) || a_StringToParse.EndsWith(UnitStrings.FootLong) || a_StringToParse.EndsWith(UnitStrings.FootMedium))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.FootAbrv2]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Foot]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.FootAbrv]))
             {
                 Foot l_Foot = Foot.Parse(a_StringToParse);
                 return (Meter)l_Foot;
             }
 
-            if (a_StringToParse.EndsWith(UnitStrings.YardShort) || a_StringToParse.EndsWith(UnitStrings.YardLong))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.YardAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Yard]))
             {
                 Yard l_Yard = Yard.Parse(a_StringToParse);
                 return (Meter)l_Yard;
             }
 
-            if (a_StringToParse.EndsWith(UnitStrings.MileShort) || a_StringToParse.EndsWith(UnitStrings.MileLong) || a_StringToParse.EndsWith(UnitStrings.MileMedium))
+            if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Mile]) || a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv2]))
             {
                 Mile l_Mile = Mile.Parse(a_StringToParse);
                 return (Meter)l_Mile;

@@ -1,6 +1,5 @@
 using System;
 using LibCore.Helpers;
-using LibCore.Windows;
 
 namespace LibCore.Units
 {
@@ -272,7 +271,7 @@ namespace LibCore.Units
 			}
 			else
 			{
-				return Value.ToString() + " " + UnitStrings.Table[ (int)UnitStrings.UnitStringID.MicrovoltPerMeter ];
+				return Value.ToString() + " " + UnitStrings.Table[ (int)UnitStringTableIndex.MicrovoltPerMeter ];
 			}
 		}
 
@@ -288,8 +287,8 @@ namespace LibCore.Units
 			// A null argument throws on the Trim above. The second spelling is tested first, with
 			// an invariant-culture comparison. If one spelling is the tail of the other, swapping
 			// the order would let the shorter one claim the text.
-			if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.MicrovoltPerMeter2 ], StringComparison.InvariantCulture ) == true ||
-				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.MicrovoltPerMeter ], StringComparison.InvariantCulture ) == true )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MicrovoltPerMeterAbrv ], StringComparison.InvariantCulture ) == true ||
+				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MicrovoltPerMeter ], StringComparison.InvariantCulture ) == true )
 			{
                 string valueStr = UnitStrings.RemoveUnitString( a_StringToParse );
 
@@ -297,7 +296,7 @@ namespace LibCore.Units
 				retVal.Value = Double.Parse( valueStr );
 				return retVal;
 			}
-			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.dBµ ] ) == true )
+			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.dBµ ] ) == true )
 			{
 				// This suffix test uses the default culture-sensitive comparison, unlike the
 				// invariant one above. The text is parsed as dBµ and made linear, so a reading of

@@ -6,15 +6,6 @@ namespace LibCore.Units
 	using System.ComponentModel;
 
 	using LibCore.Helpers;
-	using LibCore.Helpers.Converters;
-	using LibCore.Helpers.IO;
-	using LibCore.Helpers.Reflection;
-	using LibCore.Windows.Forms;
-	using LibCore.Windows.Forms.ListViewSortByColumn;
-	using LibCore.Windows.Forms.Filters;
-	using LibCore.Sql;
-	using LibCore.Helpers.Web;
-	using LibCore.Xml;
 
 	/// <summary>
 	/// A type that represents a value measuring Miles.
@@ -205,7 +196,7 @@ namespace LibCore.Units
 		{
 			// Full-precision number, a space, then the mile unit string. NaN gives an empty
 			// string, and zero is written with its unit.
-			return( double.IsNaN( this.Value ) ) ? String.Empty : ( this.Value.ToString() + " " + UnitStrings.Table[(int) EUnitString.Mile] );
+			return( double.IsNaN( this.Value ) ) ? String.Empty : ( this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.Mile] );
 		}
 		#endregion	// Overrides
 
@@ -225,29 +216,29 @@ namespace LibCore.Units
 			// Suffixes are tested in this order and the first match wins. Millimetre, centimetre
 			// and kilometre are tried before metre. If the metre suffix is the tail of theirs,
 			// moving metre up would hand those strings to Meter.Parse.
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Millimeter] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MillimeterAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Millimeter] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MillimeterAbrv] ) )
 			{
 				Millimeter tInches = Millimeter.Parse( a_StringToParse );
 
 				return( (Mile) tInches );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Centimeter] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.CentimeterAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Centimeter] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.CentimeterAbrv] ) )
 			{
 				Centimeter tInches = Centimeter.Parse( a_StringToParse );
 
 				return( (Mile) tInches );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Kilometer] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.KilometerAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Kilometer] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.KilometerAbrv] ) )
 			{
 				Kilometer tInches = Kilometer.Parse( a_StringToParse );
 
 				return( (Mile) tInches );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Meter] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MeterAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Meter] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MeterAbrv] ) )
 			{
 				Meter tInches = Meter.Parse( a_StringToParse );
 
@@ -255,34 +246,34 @@ namespace LibCore.Units
 			}
 			// Inch, foot and yard text is parsed by its own type and then scaled by the explicit
 			// conversions above.
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Inch] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.InchAlt] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.InchesAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Inch] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.InchAbrv] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.InchAbrv2] ) )
 			{
 				Inch tInches = Inch.Parse( a_StringToParse );
 
 				return( (Mile) tInches );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Foot] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.FootAlt] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.FeetAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Foot] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.FootAbrv] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.FootAbrv2] ) )
 			{
 				Foot tFeet = Foot.Parse( a_StringToParse );
 
 				return( (Mile) tFeet );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Yard] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.YardAlt] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Yard] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.YardAbrv] ) )
 			{
 				Yard tYards = Yard.Parse( a_StringToParse );
 
 				return( (Mile) tYards );
 			}
-			if( a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.Mile] ) 
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MileAlt] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MileAlt2] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MilesAlt] )
-				|| a_StringToParse.EndsWith( UnitStrings.Table[(int) EUnitString.MilesAlt2] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Mile] ) 
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv2] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv3] )
+				|| a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MileAbrv4] ) )
 			{
 				// The mile suffix is stripped and the rest is read with the current culture.
 				string lStringToParse = UnitStrings.RemoveUnitString( a_StringToParse );

@@ -361,7 +361,7 @@ namespace LibCore.Units
 
       // The number is formatted with the current culture, then a space and the singular nanosecond
       // unit string, the form that Parse recognises.
-      return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStrings.StringID.eNanosecondString];
+      return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.NanosecondAbrv];
     }
 
     /// <summary>
@@ -381,8 +381,8 @@ namespace LibCore.Units
 
       Nanosecond result;
 
-      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eNanosecondString]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eNanosecondsString]))
+      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.NanosecondAbrv]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Nanosecond]))
       {
         // The singular and plural nanosecond suffixes are both stripped. The remaining number is
         // read with the current culture.
@@ -390,8 +390,8 @@ namespace LibCore.Units
         result.Value = Double.Parse(strippedValue);
         return result;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrosecondString]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrosecondsString]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrosecondAbrv]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Microsecond]))
       {
         // The whole string, suffix included, is handed to Microsecond.Parse, and the result is
         // then scaled by the explicit cast.
@@ -399,16 +399,16 @@ namespace LibCore.Units
 
         return (Nanosecond)microsecond;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMillisecondString]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMillisecondsString]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MillisecondAbrv]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Millisecond]))
       {
         // The whole string is handed to Millisecond.Parse, then multiplied by 1e6.
         Millisecond millisecond = Millisecond.Parse(a_StringToParse);
 
         return (Nanosecond)millisecond;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eSecondString]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eSecondsString]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.SecondAbrv]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Second]))
       {
         // The whole string is handed to Second.Parse, then multiplied by 1e9.
         Second second = Second.Parse(a_StringToParse);
@@ -657,7 +657,7 @@ namespace LibCore.Units
     /// <see cref="IConvertible.ToType(Type, IFormatProvider)" />
     object IConvertible.ToType(Type a_ConversionType, IFormatProvider a_FormatProvider)
     {
-      return Helpers.ConversionHelper.ToType(this, a_ConversionType, a_FormatProvider);
+      return ConversionHelper.ToType(this, a_ConversionType, a_FormatProvider);
     }
     #endregion
   }

@@ -7,15 +7,6 @@ namespace LibCore.Units
 	using System.Runtime.Serialization;
 
 	using LibCore.Helpers;
-	using LibCore.Helpers.Converters;
-	using LibCore.Helpers.IO;
-	using LibCore.Helpers.Reflection;
-	using LibCore.Windows.Forms;
-	using LibCore.Windows.Forms.ListViewSortByColumn;
-	using LibCore.Windows.Forms.Filters;
-	using LibCore.Sql;
-	using LibCore.Helpers.Web;
-	using LibCore.Xml;
 
 
 	/// <summary>
@@ -214,7 +205,7 @@ namespace LibCore.Units
 		{
 			// Rounded to two decimals by "#.##": 12.346 gives "12.35" and 0.5 gives ".5", then a
 			// space and the percent unit string. Zero gives a bare "0" and NaN an empty string.
-			return( double.IsNaN( this.Value ) ) ? String.Empty : ( ( this.Value == 0 ) ? "0" : ( this.Value.ToString("#.##") + " " + UnitStrings.Table[(int) EUnitString.Percent] ) );
+			return( double.IsNaN( this.Value ) ) ? String.Empty : ( ( this.Value == 0 ) ? "0" : ( this.Value.ToString("#.##") + " " + UnitStrings.Table[(int)UnitStringTableIndex.Percent] ) );
 		}
 		#endregion	// Overrides
 

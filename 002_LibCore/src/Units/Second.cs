@@ -1,6 +1,5 @@
 using System;
 using LibCore.Helpers;
-using LibCore.Windows;
 
 namespace LibCore.Units
 {
@@ -250,7 +249,7 @@ namespace LibCore.Units
 			}
 			else
 			{
-				retVal = Value.ToString() + " " + UnitStrings.Table[ (int)UnitStrings.UnitStringID.Second ];
+				retVal = Value.ToString() + " " + UnitStrings.Table[ (int)UnitStringTableIndex.Second ];
 			}
 			return retVal;
 		}
@@ -267,26 +266,26 @@ namespace LibCore.Units
 			// The first matching suffix wins, which is why the sub-second suffixes are tested
 			// before the plain second ones. If a second suffix is the tail of another suffix,
 			// testing it earlier would send that text down the wrong branch.
-			if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Nanosecond ] ) ||
-				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Nanosecond2 ] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Nanosecond ] ) ||
+				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.NanosecondAbrv ] ) )
 			{
 				Nanosecond ns = Nanosecond.Parse( a_StringToParse );
 				return (Second)ns;
 			}
-			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Microsecond ] ) ||
-				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Microsecond2 ] ) )
+			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Microsecond ] ) ||
+				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MicrosecondAbrv ] ) )
 			{
 				Microsecond us = Microsecond.Parse( a_StringToParse );
 				return (Second)us;
 			}
-			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Millisecond ] ) ||
-				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Millisecond2 ] ) )
+			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Millisecond ] ) ||
+				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MillisecondAbrv ] ) )
 			{
 				Millisecond ms = Millisecond.Parse( a_StringToParse );
 				return (Second)ms;
 			}
-			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Second ] ) ||
-				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Second2 ] ) )
+			else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Second ] ) ||
+				a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.SecondAbrv ] ) )
 			{
 				string valueStr = UnitStrings.RemoveUnitString( a_StringToParse );
 

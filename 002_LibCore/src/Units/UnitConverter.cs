@@ -37,7 +37,7 @@ namespace LibCore.Units {
 
 					object[] xInvokeParameters ={ a_Value };
 					Type[] xInvokeParameter_Types ={ typeof(string) };
-					System.Reflection.MethodInfo xParseMethodInfo = m_UnitType.GetMethod(UnitStrings.Table[(int)UnitStringTableEntry.Unit_Parse], xInvokeParameter_Types);
+					System.Reflection.MethodInfo xParseMethodInfo = m_UnitType.GetMethod(UnitStrings.Table[(int)UnitStringTableIndex.ParseMethodName], xInvokeParameter_Types);
 					if (xParseMethodInfo != null) {
 						// The null target requires a static method. Exceptions it throws are
 						// caught and fall back to base conversion.

@@ -90,6 +90,7 @@ namespace LibCore.Units
 		/// dBw sits at the end, apart from the other decibel entries, to keep earlier indices
 		/// unchanged.
 		/// </summary>
-		dBw = 69
+		dBw = 69,
+		MicrovoltPerMeterPerMeter = 70
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using LibCore.Helpers;
-using LibCore.Windows;
 
 namespace LibCore.Units
 {
@@ -279,7 +278,7 @@ namespace LibCore.Units
             }
             else
             {
-                return Value.ToString() + " " + UnitStrings.Table[ (int)UnitStrings.UnitStringID.Yard ];
+                return Value.ToString() + " " + UnitStrings.Table[ (int)UnitStringTableIndex.Yard ];
             }
         }
 
@@ -302,50 +301,50 @@ namespace LibCore.Units
                 return retVal;
             }
             //Perform conversions depending on if the value is specified in mm, m, and so on.
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Millimeter ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Millimeter2 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Millimeter ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MillimeterAbrv ] ) == true )
             {
                 Millimeter mm = Millimeter.Parse( a_StringToParse );
                 // Each suffixed unit is parsed by its own type and then converted. For example, a
                 // meter reading of 1 returns about 1.0936 yd.
                 return (Yard)mm;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Centimeter ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Centimeter2 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Centimeter ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.CentimeterAbrv ] ) == true )
             {
                 Centimeter cm = Centimeter.Parse( a_StringToParse );
                 return (Yard)cm;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Kilometer ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Kilometer2 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Kilometer ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.KilometerAbrv ] ) == true )
             {
                 Kilometer km = Kilometer.Parse( a_StringToParse );
                 return (Yard)km;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Meter ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Meter2 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Meter ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MeterAbrv ] ) == true )
             {
                 Meter m = Meter.Parse( a_StringToParse );
                 return (Yard)m;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Inch ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Inch2 ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Inch3 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Inch ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.InchAbrv ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.InchAbrv2 ] ) == true )
             {
                 // Inch, foot and mile accept three spellings each. The metric units and yard
                 // accept two.
                 Inch inch = Inch.Parse( a_StringToParse );
                 return (Yard)inch;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Foot ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Foot2 ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Foot3 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Foot ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.FootAbrv ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.FootAbrv2 ] ) == true )
             {
                 Foot foot = Foot.Parse( a_StringToParse );
                 return (Yard)foot;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Yard ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Yard2 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Yard ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.YardAbrv ] ) == true )
             {
                 // Only in this branch is the number read directly as yards once the suffix is
                 // removed.
@@ -355,9 +354,9 @@ namespace LibCore.Units
                 yard.Value = Double.Parse( valueStr );
                 return yard;
             }
-            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Mile ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Mile2 ] ) == true ||
-                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStrings.UnitStringID.Mile3 ] ) == true )
+            else if( a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.Mile ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MileAbrv ] ) == true ||
+                     a_StringToParse.EndsWith( UnitStrings.Table[ (int)UnitStringTableIndex.MileAbrv2 ] ) == true )
             {
                 Mile mi = Mile.Parse( a_StringToParse );
                 return (Yard)mi;

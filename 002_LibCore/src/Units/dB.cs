@@ -321,7 +321,7 @@ namespace LibCore.Units
       }
 
       // The number uses current-culture formatting, followed by a space and the dB unit string.
-      return Value + " " + UnitStrings.Table[(int) Unit.dB];
+      return Value + " " + UnitStrings.Table[(int)UnitStringTableIndex.dB];
     }
 
     /// <summary>
@@ -334,8 +334,8 @@ namespace LibCore.Units
 
       // Suffixes are tested in this order and the first match wins. If one unit string ends with
       // another, the order decides which parser runs.
-      if (a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dBu]) ||
-          a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dB]))
+      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.Decibel]) ||
+          a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dB]))
       {
         string us = UnitStrings.RemoveUnitString(a_StringToParse);
         dB db2 = new dB();
@@ -343,22 +343,22 @@ namespace LibCore.Units
         db2.Value = Double.Parse(us);
         return db2;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dBd]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBd]))
       {
         dBd d = dBd.Parse(a_StringToParse);
         return (dB) d;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dBi]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBi]))
       {
         dBi i = dBi.Parse(a_StringToParse);
         return (dB) i;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dBm]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBm]))
       {
         dBm m = dBm.Parse(a_StringToParse);
         return (dB) m;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int) Unit.dBµ]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBµ]))
       {
         dBµ dBµ = dBµ.Parse(a_StringToParse);
         return (dB) dBµ;

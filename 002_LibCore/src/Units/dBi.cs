@@ -375,7 +375,7 @@ namespace LibCore.Units
 
 			// Concatenation formats the number with the current culture. The result is a form that
 			// Parse(string) reads back, since the suffix is recognised and removed there.
-			return (Value + " " + UnitStrings.Table[(int)StringTable.dBiSuffix]);
+			return (Value + " " + UnitStrings.Table[(int)UnitStringTableIndex.dBi]);
 		}
 
 		#endregion
@@ -399,7 +399,7 @@ namespace LibCore.Units
 			dBd bd_Temp;
 			// The dBd suffix is tested first so that a dBd-tagged value goes through the implicit
 			// dBd cast and gains 2.15. For example, "0 dBd" parses to 2.15 dBi rather than 0.
-			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)StringTable.dBdSuffix]))
+			if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBd]))
 			{
 
 				// The full string, suffix included, is handed to dBd.Parse, which is left to strip
@@ -407,7 +407,7 @@ namespace LibCore.Units
 				bd_Temp = dBd.Parse(a_StringToParse);
 				return (dBi)bd_Temp;
 			}
-			else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)StringTable.dBiSuffix]))
+			else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBi]))
 			{
 
 				string str_TempStringToParse = UnitStrings.RemoveUnitString(a_StringToParse);
@@ -647,7 +647,7 @@ namespace LibCore.Units
 
 		object IConvertible.ToType(Type conversionType, IFormatProvider formatProvider)
 		{
-			return LibCore.Helpers.ConversionHelper.ToType(this, conversionType, formatProvider);
+			return ConversionHelper.ToType(this, conversionType, formatProvider);
 		}
 		#endregion
 	}

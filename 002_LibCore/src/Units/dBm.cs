@@ -385,7 +385,7 @@ namespace LibCore.Units
 
 			// The suffix is the DeciBel entry that Parse tests first, so this text parses back
 			// through that branch.
-			return( Value.ToString() + ' ' + UnitStrings.Table[( int )UnitType.DeciBel] );
+			return( Value.ToString() + ' ' + UnitStrings.Table[(int)UnitStringTableIndex.dBm] );
 		}
 
 		/// <summary>
@@ -400,7 +400,7 @@ namespace LibCore.Units
 			a_StringToParse = a_StringToParse.Trim();
 
 			// Handle dBm.
-			if( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.DeciBel] ) )
+			if( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.dBm] ) )
 			{
 				// Suffixes are tested in this order and the first match wins. DeciBel text is read
 				// as dBm directly, and Milliwatt is tested before Watt, so reordering can send
@@ -412,7 +412,7 @@ namespace LibCore.Units
 				return( dBm );
 			}
 			// Handle Milliwatt.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.MilliWatt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortMilliWatt] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Milliwatt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MilliwattAbrv] ) ) )
 			{
 				Milliwatt milliwatt = Milliwatt.Parse( a_StringToParse );
 				// Power units pass through the explicit log operators, so a zero or negative power
@@ -420,13 +420,13 @@ namespace LibCore.Units
 				return( ( dBm )milliwatt );
 			}
 			// Handle Watt.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.Watt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortWatt] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Watt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv] ) ) )
 			{
 				Watt watt = Watt.Parse( a_StringToParse );
 				return( ( dBm )watt );
 			}
 			// Handle Microvolt.
-			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.MicroVolt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[( int )UnitType.ShortMicroVolt] ) ) )
+			else if( ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.Microvolt] ) ) || ( a_StringToParse.EndsWith( UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltAbrv] ) ) )
 			{
 				Microvolt microvolt = Microvolt.Parse( a_StringToParse );
 				return( ( dBm )microvolt );

@@ -403,7 +403,7 @@ namespace LibCore.Units
 
       // Current-culture number, a space, then the dBw unit string, the form that Parse accepts
       // back.
-      return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStrings.StringID.eDecibelRelativeToOneWatt];
+      return this.Value.ToString() + " " + UnitStrings.Table[(int)UnitStringTableIndex.dBw];
     }
 
     /// <summary>
@@ -419,7 +419,7 @@ namespace LibCore.Units
       // NotSupportedException.
       a_StringToParse = a_StringToParse.Trim();
 
-      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eDecibelRelativeToOneWatt]))
+      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBw]))
       {
         // The number left after removing the unit string is read with the current culture.
         string strippedValue = UnitStrings.RemoveUnitString(a_StringToParse);
@@ -428,8 +428,8 @@ namespace LibCore.Units
         result.Value = Double.Parse(strippedValue);
         return result;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eWatt]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eWatt]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv]))
       {
         // A string ending in the eWatt suffix is parsed by dBµ.Parse, not as watts.
         dBµ dbMicrovolt = dBµ.Parse(a_StringToParse);
@@ -441,18 +441,18 @@ namespace LibCore.Units
         return dbMicrowattResult;
 
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrovoltPerMeter]) ||
-        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrovoltsPerMeter]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltPerMeterAbrv]) ||
+        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltPerMeter]))
       {
         throw new NotSupportedException();
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrovoltPerMeterPerMeter]) ||
-        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eMicrovoltPerMeterPerMeter]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltPerMeterPerMeter]) ||
+        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.MicrovoltPerMeterPerMeter]))
       {
         throw new NotSupportedException();
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eDB]) ||
-        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStrings.StringID.eDB]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dB]) ||
+        a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dB]))
       {
         throw new NotSupportedException();
       }
@@ -696,7 +696,7 @@ namespace LibCore.Units
     /// <see cref="IConvertible.ToType(Type, IFormatProvider)" />
     object IConvertible.ToType(Type a_ConversionType, IFormatProvider a_FormatProvider)
     {
-      return Helpers.ConversionHelper.ToType(this, a_ConversionType, a_FormatProvider);
+      return ConversionHelper.ToType(this, a_ConversionType, a_FormatProvider);
     }
     #endregion
   }

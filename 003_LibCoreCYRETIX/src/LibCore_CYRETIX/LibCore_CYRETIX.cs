@@ -9,9 +9,17 @@ namespace LibCore_CYRETIX
     {
         /// <summary>
         /// Each pointer is filled once, when the class's static fields first load, from an address
-        /// handed back by native code. A null address would fail only when the pointer is called.
+        /// handed back by Module1. A null address would fail only when the pointer is called.
         /// </summary>
         public static unsafe delegate*<byte*, void> _GetCPUInfo = (delegate*<byte*, void>)Module1.GetImpl_GetCPUInfo();
+
+        /// <summary>
+        /// Writes the 12-byte CPU vendor string into a_Buffer[0..11].
+        /// </summary>
+        public static unsafe void GetCPUInfo(byte* a_Buffer)
+        {
+            _GetCPUInfo(a_Buffer);
+        }
     }
 
     public class GeoCalcCYRETIX
@@ -25,6 +33,31 @@ namespace LibCore_CYRETIX
         public static unsafe delegate*<double, double, double, double, double> _GetDistance = (delegate*<double, double, double, double, double>)Module1.GetImpl_GetDistance();
 
         public static unsafe delegate*<double, double, double, double, double> _GetBearing = (delegate*<double, double, double, double, double>)Module1.GetImpl_GetBearing();
+
+        /// <summary>
+        /// Writes the point reached after a_DistanceInKm along a_BearingInDeg from (a_Lat, a_Lon)
+        /// into a_Result, a LatLon (two doubles, Lat then Lon).
+        /// </summary>
+        public static unsafe void GetLatLonFromBearing(double a_Lat, double a_Lon, double a_DistanceInKm, double a_BearingInDeg, void* a_Result)
+        {
+            _GetLatLonFromBearing(a_Lat, a_Lon, a_DistanceInKm, a_BearingInDeg, a_Result);
+        }
+
+        /// <summary>
+        /// Great-circle distance in km.
+        /// </summary>
+        public static unsafe double GetDistance(double a_LatA, double a_LonA, double a_LatB, double a_LonB)
+        {
+            return _GetDistance(a_LatA, a_LonA, a_LatB, a_LonB);
+        }
+
+        /// <summary>
+        /// Initial bearing at A towards B, degrees 0..360 clockwise from north.
+        /// </summary>
+        public static unsafe double GetBearing(double a_LatA, double a_LonA, double a_LatB, double a_LonB)
+        {
+            return _GetBearing(a_LatA, a_LonA, a_LatB, a_LonB);
+        }
     }
 
     /// <summary>
@@ -100,5 +133,33 @@ namespace LibCore_CYRETIX
         public static unsafe delegate*<double, double, double, double, double*, double> _GetLinearInterpolationParameters = (delegate*<double, double, double, double, double*, double>)Module1.GetImpl_GetLinearInterpolationParameters();
 
         public static unsafe delegate*<double, double, double, double, double, double> _CalculateLinearInterpolation = (delegate*<double, double, double, double, double, double>)Module1.GetImpl_CalculateLinearInterpolation();
+
+        /// <summary>
+        /// Returns the slope of the line through (x1, y1) and (x2, y2) and writes its intercept.
+        /// </summary>
+        public static unsafe double GetLinearInterpolationParameters(double a_X1, double a_Y1, double a_X2, double a_Y2, double* a_Intercept)
+        {
+            return _GetLinearInterpolationParameters(a_X1, a_Y1, a_X2, a_Y2, a_Intercept);
+        }
+
+        /// <summary>
+        /// Value at a_X on the line through (x1, y1) and (x2, y2).
+        /// </summary>
+        public static unsafe double LinearInterpolation(double a_X1, double a_Y1, double a_X2, double a_Y2, double a_X)
+        {
+            return _CalculateLinearInterpolation(a_X1, a_Y1, a_X2, a_Y2, a_X);
+        }
+
+        /// <summary>
+        /// Bilinear interpolation at (a_X, a_Y) in the cell x1..x2, y1..y2, with z11 at (x1, y1),
+        /// z12 at (x1, y2), z21 at (x2, y1) and z22 at (x2, y2).
+        /// </summary>
+        public static double LinearInterpolation3D(double a_X1, double a_Y1, double a_X2, double a_Y2,
+            double a_Z11, double a_Z12, double a_Z21, double a_Z22, double a_X, double a_Y)
+        {
+            double l_ZAtX1 = LinearInterpolation(a_Y1, a_Z11, a_Y2, a_Z12, a_Y);
+            double l_ZAtX2 = LinearInterpolation(a_Y1, a_Z21, a_Y2, a_Z22, a_Y);
+            return LinearInterpolation(a_X1, l_ZAtX1, a_X2, l_ZAtX2, a_X);
+        }
     }
 }
