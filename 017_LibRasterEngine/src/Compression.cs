@@ -188,7 +188,7 @@ namespace LibRasterEngine
 							hufbuffer.Length);
 
 						a_DataWriter.Write(destinationlength);
-						a_DataWriter.Write(compressedhuffmanbufferlength);
+						a_DataWriter.Write(dataArray.Length*2);
 						a_DataWriter.Write(m_ZCompressionBuffer,0, destinationlength);
 						return true;
 					}

@@ -1,4 +1,3 @@
-using LibCore.Threading;
 using LibPointCollections.Geo;
 
 

@@ -1,7 +1,6 @@
 using System;
 using LibPointCollections;
 using LibPointCollections.Geo;
-using LibPointCollections.Shapes3D;
 using LibPointCollections.CoordinateSystems;
 using LibCore;
 using LibCore.Geo;

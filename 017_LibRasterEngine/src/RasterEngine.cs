@@ -352,7 +352,7 @@ namespace LibRasterEngine
                                     l_RasterDataFile.GrowRasterBlock(l_RasterBlock);
                                 }
 
-                                l_Result = l_RasterBlock.GetValue(a_LatLonPoint.LonCornerOrigin, a_LatLonPoint.LatCornerOrigin);
+                                l_Result = l_RasterBlock.GetValue(a_LatLonPoint.Lon, a_LatLonPoint.Lat);
                                 if (!Single.IsNaN(l_Result))
                                     break;
                             }
@@ -387,7 +387,7 @@ namespace LibRasterEngine
                                     l_RasterDataFile.GrowRasterBlock(l_RasterBlock);
                                 }
 
-                                l_Result = l_RasterBlock.GetValue(a_LatLonPoint.LonCornerOrigin, a_LatLonPoint.LatCornerOrigin);
+                                l_Result = l_RasterBlock.GetValue(a_LatLonPoint.Lon, a_LatLonPoint.Lat);
                                 if (!Single.IsNaN(l_Result))
                                     break;
                             }

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using LibCore.Geometry;
 using LibCore.Geo;
 using LibCore.Units;
-using LibCore.Threading;
 using LibCore.Interfaces;
 
 using LibPointCollections.Geo;

@@ -100,7 +100,7 @@ namespace LibRasterEngine
                     return null;
 
                 // OK
-                return System.IO.Path.Combine(DataFolder, "Raster\\Terrain");
+                return System.IO.Path.Combine(DataFolder, "Raster", "Terrain");
             }
         }
 
@@ -347,22 +347,22 @@ namespace LibRasterEngine
             float[,] Matrixdata = Matrix.Matrix;
 
             // Build a Terrain Profile for analysing terrain around the target window
-            LatLon StartPoint = GeoCalc.GetLatLonFromBearing(a_Point, a_StartDistance, a_Bearing, GeoCalcMethodEnum.Exact);
+            LatLon StartPoint = GeoCalc.GetLatLonFromBearing(a_Point, a_StartDistance, a_Bearing, GeoCalcMethodEnum.Ellipsoid);
             // Both points lie on the same bearing from a_Point, so the profile runs outward from
             // start distance to end distance.
-            LatLon EndPoint = GeoCalc.GetLatLonFromBearing(a_Point, a_EndDistance, a_Bearing, GeoCalcMethodEnum.Exact);
+            LatLon EndPoint = GeoCalc.GetLatLonFromBearing(a_Point, a_EndDistance, a_Bearing, GeoCalcMethodEnum.Ellipsoid);
 
             // Calculate the length of the line between start and end points
-            Kilometer Distance = GeoCalc.GetDistance(StartPoint, EndPoint, GeoCalcMethodEnum.Exact);
+            Kilometer Distance = GeoCalc.GetDistance(StartPoint, EndPoint, GeoCalcMethodEnum.Ellipsoid);
             // One profile sample per 0.1 km of path, so a 5 km window gives 50 samples; a window
             // shorter than 0.1 km gives zero samples.
             int NumTerrainpoints = (int)(Distance.Value / 0.1);
 
             // Build a Terrain Profile for the Radio H-Line
-            TerrainProfile Profile = new TerrainProfile(NumTerrainpoints, 10, false, GeoCalcMethodEnum.Exact, 0.0);
+            TerrainProfile Profile = new TerrainProfile(NumTerrainpoints, 10, false, GeoCalcMethodEnum.Ellipsoid, 0.0);
 
             // Fill the Profile from our Terrain data
-            Matrix.GetTerrainProfileData(StartPoint, EndPoint, NumTerrainpoints, GeoCalcMethodEnum.Exact, Profile, false, 0, 0);
+            Matrix.GetTerrainProfileData(StartPoint, EndPoint, NumTerrainpoints, GeoCalcMethodEnum.Ellipsoid, Profile, false, 0, 0);
 
             // Done
             return Profile.Average(0, Profile.NumPoints - 1);

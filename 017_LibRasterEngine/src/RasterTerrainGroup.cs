@@ -149,13 +149,13 @@ namespace LibRasterEngine
             // Cells that no overlapping source covers stay NaN in the result.
             a_FinalGeoMatrix.FillNaN();
 
-            float[][] matrix = a_FinalGeoMatrix.Matrix;
+            float[,] matrix = a_FinalGeoMatrix.Matrix;
             int lat = a_FinalGeoMatrix.NumLatPoints;
             int lon = a_FinalGeoMatrix.NumLonPoints;
 
             GeoMatrixF sourcematrix = new GeoMatrixF(a_FinalGeoMatrix);
             sourcematrix.FillNaN();
-            float[][] rasterMatrix = sourcematrix.Matrix;
+            float[,] rasterMatrix = sourcematrix.Matrix;
 
             LatLonCoordinateSystem mainCoordinateSystem = a_FinalGeoMatrix.CoordinateSystem;
 

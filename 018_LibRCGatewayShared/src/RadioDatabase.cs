@@ -37,7 +37,7 @@ namespace LibRCGatewayShared
                         foreach (string s in strs)
                         {
                             LibCore.Data.Band b = new LibCore.Data.Band(s);
-                            if (b.BandType != LibCore.Data.BandType.Unknown)
+                            if (b.BandType != LibCore.Data.BandType.None)
                             {
                                 m_Frequency_Band_Types.Add(b);
                             }

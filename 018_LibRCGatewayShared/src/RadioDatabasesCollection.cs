@@ -81,7 +81,7 @@ namespace LibRCGatewayShared
           }
 
           m_database_source = "on_line";
-          AppSettings.Set( AppSettingsTypeEnum.LocalMachine, "OffLine.Databases", temp );
+          AppSettings.Set( AppSettingsTypeEnum.Main, "OffLine.Databases", temp );
         }
 
         if ( ! string.IsNullOrEmpty( a_Country ) )
@@ -301,7 +301,7 @@ namespace LibRCGatewayShared
 
       if ( m_RadioDatabases == null || m_RadioDatabases.Count == 0 ) { return false; }
       if ( string.IsNullOrEmpty( a_Country ) ) { return false; }
-      if ( (string)a_Band == (string)Band.Empty || a_Band.BandType == BandType.Empty ) { return false; }
+      if ( (string)a_Band == (string)Band.Empty || a_Band.BandType == BandType.None ) { return false; }
 
       List<RadioDatabase> IncludedDatabases = new List<RadioDatabase>();
       // Keeps databases whose DisplayName starts with the country name and that offer the band.

@@ -8,7 +8,6 @@ using LibCore ;
 using LibCore.Geo;
 using LibPointCollections.CoordinateSystems; //LatLonBoundingBox
 
-using LibPointCollections.Radio;
 
 namespace LibRCGatewayShared
 {

@@ -12,8 +12,6 @@ using LibCore.Helpers ;
 using LibCore.Geo ;
 
 using LibPointCollections ;
-using LibPointCollections.Containers ;
-using LibPointCollections.Converters ;
 using LibPointCollections.CoordinateSystems ;
 
 using LibTerraMap.com.terraserver_usa ;
@@ -334,7 +332,7 @@ namespace LibTerraMap
 				m_FileTileInfos.Read(l_TileInfoBuffer, 0, l_TileInfoSize) ;
 				TileInfo l_TileInfo = new TileInfo(l_TileInfoBuffer) ;
 				// A duplicate coordinate in the index file makes Add throw, which aborts Open.
-				m_TileCoordinateIndex.Add(l_TileInfo.TileCoordinate, l_TileInfo) ;
+				m_TileCoordinateIndex.Add(l_TileInfo.TileCoordinate, new TerraTile(l_TileInfo)) ;
 			}
 		}
 

@@ -7,8 +7,6 @@ using LibCore.Helpers ;
 using LibCore.Geo ;
 
 using LibPointCollections ;
-using LibPointCollections.Containers ;
-using LibPointCollections.Converters ;
 using LibPointCollections.CoordinateSystems ;
 
 using LibTerraMap.com.terraserver_usa ;

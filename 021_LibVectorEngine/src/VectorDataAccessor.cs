@@ -5,7 +5,6 @@ using LibCore;
 
 using LibGeotools.Data;
 using LibGeotools.Geometries;
-using LibGeotools.GeometryGraph;
 
 using Npgsql;
 

@@ -20,7 +20,7 @@ namespace LibVectorEngine
 				// runs on every get and only logs, so a missing folder is still returned.
 				if (string.IsNullOrEmpty(m_VectorFolderFullName))
 				{
-					m_VectorFolderFullName = AppSettings.Get<string>("VectorData.Folder", "");
+					m_VectorFolderFullName = AppSettings.Get("VectorData.Folder", "");
 
 					if (string.IsNullOrEmpty(m_VectorFolderFullName))
 					{
@@ -317,13 +317,13 @@ namespace LibVectorEngine
 			{
 				// Waits up to 5000 ms for the writer to finish, so the descriptor is not read
 				// while partly written.
-				Helpers.FileHelper.WaitForFileToBeWritten(e.FullPath, 5000);
+				LibCore.Helpers.FileHelper.WaitForFileToBeWritten(e.FullPath, 5000);
 				AddNewFile(e.FullPath);
 			}
 
 			else if (e.ChangeType == WatcherChangeTypes.Changed)
 			{
-				Helpers.FileHelper.WaitForFileToBeWritten(e.FullPath, 5000);
+				LibCore.Helpers.FileHelper.WaitForFileToBeWritten(e.FullPath, 5000);
 				FileChanged(e.FullPath);
 			}
 		}

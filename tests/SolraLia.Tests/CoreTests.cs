@@ -1,4 +1,9 @@
+using System;
+using System.IO;
+using System.Threading;
 using LibCore;
+using LibCore.Units;
+using XMLSettings;
 using Xunit;
 
 namespace SolraLia.Tests
@@ -13,6 +18,69 @@ namespace SolraLia.Tests
             Assert.Equal(131u, new CRC32("AB").CRC);
             Assert.Equal(0u, new CRC32((string)null).CRC);
             Assert.Equal(9u, new CRC32(new byte[] { 1, 2, 3 }).CRC);
+        }
+
+        [Fact]
+        public void SettingWrittenThroughAppSettingsIsReadBackFromTheMainSettingsFile()
+        {
+            // The main settings file sits beside the running program: <program>.MainSettings.xml
+            // (under dotnet test that is the test host); a file made here is removed again.
+            string file = Path.ChangeExtension(System.Windows.Forms.Application.ExecutablePath, "MainSettings.xml");
+            bool existed = File.Exists(file);
+            try
+            {
+                string value = "127.0.0.1:" + Environment.TickCount;
+                AppSettings.Set(AppSettingsTypeEnum.Main, "CoreTests.Probe.Address", value);
+                Assert.Equal(value, AppSettings.Get("CoreTests.Probe.Address", "missing"));
+                AppSettings.CommitChanges();
+
+                // A second SettingsFile reads the same file from disk.
+                SettingsKey probe = new SettingsFile(SettingsFileType.Main).Key["CoreTests/Probe"];
+                Assert.NotNull(probe);
+                Assert.Equal(value, probe.GetSetting("Address"));
+                Assert.Equal(7, probe.GetSetting("NotStored", 7));
+            }
+            finally
+            {
+                if (!existed) File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void LengthsParseWithTheirUnitStrings()
+        {
+            // Distances typed with a unit are converted through the unit string table.
+            Assert.Equal(4.02336, Kilometer.Parse("2.5 mi").Value, 6);
+            Assert.Equal(1.5, Meter.Parse("150 cm").Value, 9);
+            Assert.Equal(0.5, Kilometer.Parse("500 m").Value, 9);
+            Assert.Equal("12", UnitStrings.RemoveUnitString(" 12 km "));
+        }
+
+        [Fact]
+        public void WorkItemsGroupRunsEveryItemOnPoolThreadsWithinItsConcurrency()
+        {
+            // TaskGroup runs each calculation as a work item of such a group.
+            ThreadPoolPlus pool = new ThreadPoolPlus();
+            IWorkItemsGroup group = pool.CreateWorkItemsGroup(2);
+            int running = 0, maxRunning = 0, done = 0;
+            IWorkItemResult[] results = new IWorkItemResult[8];
+            for (int i = 0; i < results.Length; i++)
+            {
+                results[i] = group.QueueWorkItem(delegate(object a_State)
+                {
+                    int now = Interlocked.Increment(ref running);
+                    lock (results) maxRunning = Math.Max(maxRunning, now);
+                    Thread.Sleep(20);
+                    Interlocked.Decrement(ref running);
+                    Interlocked.Increment(ref done);
+                    return (int)a_State * 10;
+                }, i, WorkItemPriority.Normal);
+            }
+            group.WaitForIdle();
+            Assert.Equal(8, done);
+            Assert.True(maxRunning <= 2 && maxRunning >= 1);
+            Assert.Equal(70, results[7].GetResult());
+            pool.Shutdown();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace LibControls.ColorSelector
         /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            if (this.m_ColorComponentEnum == ColorComponentEnum.All)
+            if (this.m_ColorComponentEnum == ColorComponentEnum.Brightness)
             {
                 using (LinearGradientBrush brhVertical = new LinearGradientBrush(this.ClientRectangle, this.Color, Color.Black, LinearGradientMode.Vertical))
                 {

@@ -236,9 +236,9 @@ namespace LibControls.Grids
             gridColumn.OptionsColumn.AllowMove = false;
 
             gridColumn.OptionsColumn.AllowSort = (AllowSort ? DefaultBoolean.True : DefaultBoolean.False);
-            // With Default alignment, UseTextOptions is left untouched, so the view's own cell
+            // With None alignment, UseTextOptions is left untouched, so the view's own cell
             // appearance decides the alignment.
-            if (this.GridColumnAlignment != GridColumnAlignment.Default)
+            if (this.GridColumnAlignment != GridColumnAlignment.None)
             {
                 gridColumn.AppearanceCell.Options.UseTextOptions = true;
                 switch (this.GridColumnAlignment)

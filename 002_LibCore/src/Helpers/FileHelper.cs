@@ -117,11 +117,11 @@ namespace LibCore.Helpers
         #region Program based names
 
         /// <summary>
-        /// Folder of the running program.
+        /// Folder of the running program (the base folder of its application domain).
         /// </summary>
         public static string GetProgramPath()
         {
-            return Path.GetDirectoryName(Application.ExecutablePath);
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace LibCore.Helpers
         /// </summary>
         public static string GetProgramBasedFileName(string a_Extension)
         {
-            return Path.ChangeExtension(Application.ExecutablePath, a_Extension);
+            return Path.ChangeExtension(Path.Combine(GetProgramPath(), Path.GetFileName(Application.ExecutablePath)), a_Extension);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace LibCore.Helpers
         public static string GetObjectName(object a_Object)
         {
             if (a_Object == null) return null;
-            PropertyInfo property = a_Object.GetType().GetProperty("Name");
+            PropertyInfo property = TypeHelper.FindProperty(a_Object.GetType(), "Name");
             if (property == null) return null;
             object name = property.GetValue(a_Object, null);
             return name == null ? null : name.ToString();
@@ -35,7 +35,7 @@ namespace LibCore.Helpers
 
         public static void SetObjectName(object a_Object, string a_Name)
         {
-            PropertyInfo property = a_Object == null ? null : a_Object.GetType().GetProperty("Name");
+            PropertyInfo property = a_Object == null ? null : TypeHelper.FindProperty(a_Object.GetType(), "Name");
             if (property != null && property.CanWrite) property.SetValue(a_Object, a_Name, null);
         }
 
@@ -44,14 +44,14 @@ namespace LibCore.Helpers
         /// </summary>
         public static bool GetIsObjectEnabled(object a_Object)
         {
-            PropertyInfo property = a_Object == null ? null : a_Object.GetType().GetProperty("Enabled");
+            PropertyInfo property = a_Object == null ? null : TypeHelper.FindProperty(a_Object.GetType(), "Enabled");
             if (property == null || property.PropertyType != typeof(bool)) return true;
             return (bool)property.GetValue(a_Object, null);
         }
 
         public static void SetIsObjectEnabled(object a_Object, bool a_Enabled)
         {
-            PropertyInfo property = a_Object == null ? null : a_Object.GetType().GetProperty("Enabled");
+            PropertyInfo property = a_Object == null ? null : TypeHelper.FindProperty(a_Object.GetType(), "Enabled");
             if (property != null && property.CanWrite && property.PropertyType == typeof(bool)) property.SetValue(a_Object, a_Enabled, null);
         }
 

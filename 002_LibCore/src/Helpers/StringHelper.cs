@@ -183,6 +183,14 @@ namespace LibCore.Helpers
             }
         }
 
+        /// <summary>
+        /// The zero-terminated ANSI text at a_String (for fixed byte buffers of file headers).
+        /// </summary>
+        public static unsafe string MarshalToString(byte* a_String)
+        {
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((IntPtr)a_String);
+        }
+
         public static double GetKeyValue_Double(System.Globalization.CultureInfo a_FormatType, string a_InputString, string a_Key, string a_ValueSeparators, string a_EndDelimiters)
         {
             string l_KeyString;

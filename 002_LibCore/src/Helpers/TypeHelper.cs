@@ -135,13 +135,13 @@ namespace LibCore.Helpers
             object target = i < 0 ? a_Object : GetPropertyValue(a_Object, a_PropertyName.Substring(0, i));
             string name = a_PropertyName.Substring(i + 1);
             Type type = target.GetType();
-            PropertyInfo property = type.GetProperty(name, c_Flags);
+            PropertyInfo property = FindProperty(type, name);
             if (property != null)
             {
                 property.SetValue(target, ConvertValue(a_Value, property.PropertyType), null);
                 return;
             }
-            FieldInfo field = type.GetField(name, c_Flags);
+            FieldInfo field = FindField(type, name);
             if (field != null)
             {
                 field.SetValue(target, ConvertValue(a_Value, field.FieldType));
@@ -151,14 +151,39 @@ namespace LibCore.Helpers
             type.InvokeMember(name, BindingFlags.SetProperty, null, target, new object[] { a_Value });
         }
 
-        private const BindingFlags c_Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
+        private const BindingFlags c_Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        /// <summary>
+        /// The most derived property of that name (a "new" property hides the base one).
+        /// </summary>
+        internal static PropertyInfo FindProperty(Type a_Type, string a_Name)
+        {
+            for (Type type = a_Type; type != null; type = type.BaseType)
+            {
+                foreach (PropertyInfo property in type.GetProperties(c_Flags))
+                {
+                    if (property.Name == a_Name && property.GetIndexParameters().Length == 0) return property;
+                }
+            }
+            return null;
+        }
+
+        private static FieldInfo FindField(Type a_Type, string a_Name)
+        {
+            for (Type type = a_Type; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(a_Name, c_Flags);
+                if (field != null) return field;
+            }
+            return null;
+        }
 
         private static object GetMemberValue(object a_Object, string a_Name)
         {
             Type type = a_Object.GetType();
-            PropertyInfo property = type.GetProperty(a_Name, c_Flags);
+            PropertyInfo property = FindProperty(type, a_Name);
             if (property != null) return property.GetValue(a_Object, null);
-            FieldInfo field = type.GetField(a_Name, c_Flags);
+            FieldInfo field = FindField(type, a_Name);
             if (field != null) return field.GetValue(a_Object);
             return type.InvokeMember(a_Name, BindingFlags.GetProperty, null, a_Object, null);
         }

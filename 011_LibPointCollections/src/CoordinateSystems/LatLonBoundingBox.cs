@@ -193,7 +193,7 @@ namespace LibPointCollections.CoordinateSystems
 				pt1 = pt2 = this.CenterLocation;
 				pt1.Lon = NWPoint.Lon;
 				pt2.Lon = SEPoint.Lon;
-				return GeoCalc.GetDistance(pt1, pt2, GeoCalcMethodEnum.Spherical);
+				return GeoCalc.GetDistance(pt1, pt2, GeoCalcMethodEnum.Sphere);
 			}
 		}
 		/// <summary>
@@ -215,7 +215,7 @@ namespace LibPointCollections.CoordinateSystems
 				pt1 = pt2 = this.CenterLocation;
 				pt1.Lat = NWPoint.Lat;
 				pt2.Lat = SEPoint.Lat;
-				return GeoCalc.GetDistance(pt1, pt2, GeoCalcMethodEnum.Spherical);
+				return GeoCalc.GetDistance(pt1, pt2, GeoCalcMethodEnum.Sphere);
 			}
 		}
 		/// <summary>
@@ -229,7 +229,7 @@ namespace LibPointCollections.CoordinateSystems
 		Browsable(true)]
 		public Kilometer DiagonalInKm
 		{
-			get { return GeoCalc.GetDistance(this.NWPoint, this.SEPoint, GeoCalcMethodEnum.Spherical); }
+			get { return GeoCalc.GetDistance(this.NWPoint, this.SEPoint, GeoCalcMethodEnum.Sphere); }
 		}
 		#endregion
 
@@ -301,10 +301,10 @@ namespace LibPointCollections.CoordinateSystems
 			SEPoint = LatLon.Empty;
 			// Each half-extent is projected from the center along a compass bearing, so the box is
 			// the given kilometres across at the center, not at its edges.
-			LatLon WestPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_WidthInKm / (Kilometer)2.0, (Degree)(-90.0), GeoCalcMethodEnum.Spherical);
-			LatLon EastPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_WidthInKm / (Kilometer)2.0, (Degree)90.0, GeoCalcMethodEnum.Spherical);
-			LatLon NorthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_HeightInKm / (Kilometer)2.0, (Degree)0.0, GeoCalcMethodEnum.Spherical);
-			LatLon SouthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_HeightInKm / (Kilometer)2.0, (Degree)180.0, GeoCalcMethodEnum.Spherical);
+			LatLon WestPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_WidthInKm / (Kilometer)2.0, (Degree)(-90.0), GeoCalcMethodEnum.Sphere);
+			LatLon EastPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_WidthInKm / (Kilometer)2.0, (Degree)90.0, GeoCalcMethodEnum.Sphere);
+			LatLon NorthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_HeightInKm / (Kilometer)2.0, (Degree)0.0, GeoCalcMethodEnum.Sphere);
+			LatLon SouthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_HeightInKm / (Kilometer)2.0, (Degree)180.0, GeoCalcMethodEnum.Sphere);
 			
 			// Only the latitude of the north and south points and the longitude of the west and
 			// east points are kept; these four values make the corners.
@@ -324,10 +324,10 @@ namespace LibPointCollections.CoordinateSystems
 			SEPoint = LatLon.Empty;
 			// The full radius is used in each direction, so the box is twice the radius across,
 			// e.g. 5 km gives about 10 by 10 km.
-			LatLon WestPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)(-90.0), GeoCalcMethodEnum.Spherical);
-			LatLon EastPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)90.0, GeoCalcMethodEnum.Spherical);
-			LatLon NorthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)0.0, GeoCalcMethodEnum.Spherical);
-			LatLon SouthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)180.0, GeoCalcMethodEnum.Spherical);
+			LatLon WestPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)(-90.0), GeoCalcMethodEnum.Sphere);
+			LatLon EastPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)90.0, GeoCalcMethodEnum.Sphere);
+			LatLon NorthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)0.0, GeoCalcMethodEnum.Sphere);
+			LatLon SouthPoint = GeoCalc.GetLatLonFromBearing(a_CenterPoint, a_RadiusInKm, (Degree)180.0, GeoCalcMethodEnum.Sphere);
 
 			NWPoint.Lat = NorthPoint.Lat;
 			NWPoint.Lon = WestPoint.Lon;

@@ -165,14 +165,14 @@ namespace LibPointCollections.CoordinateSystems
         /// if you want to accomplish this.
         /// </summary>
         [Browsable(false)]
-        public override BoundingBox AsBoundingBox { get { return m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
+        public override BoundingBox AsBoundingBox { get { return (BoundingBox)m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
 
         /// <summary>
         /// Returns the bounding box of the coordinate system as a Rectangle.
         /// This can include storage derived extents and specified extends and may not give the actual extent of the coordinate system.
         /// </summary>
         [Browsable(false)]
-        public override RectangleD AsRectangleD { get { return m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
+        public override RectangleD AsRectangleD { get { return (RectangleD)m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
 
         /// <summary>
         /// Extent of the Coordinate system
@@ -185,7 +185,7 @@ namespace LibPointCollections.CoordinateSystems
         public LatLonBoundingBox Extent { get { return m_Extents; } }
 
         [Browsable(false)]
-        public override Envelope AsEnvelope { get { return m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
+        public override Envelope AsEnvelope { get { return (Envelope)m_Extents; } set { m_Extents = (LatLonBoundingBox)value; } }
 
 		/// <summary>
 		/// The upper left corner of the area extent (lat/lon)

@@ -10,8 +10,6 @@ namespace DevExpress.Data
     /// <summary>Rows selected or unselected: Action and the row handle (ControllerRow, negative for all rows).</summary>
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs() : this(CollectionChangeAction.Refresh, int.MinValue) { }
-
         public SelectionChangedEventArgs(CollectionChangeAction a_Action, int a_ControllerRow)
         {
             Action = a_Action;

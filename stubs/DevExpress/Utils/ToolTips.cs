@@ -19,7 +19,6 @@ namespace DevExpress.Utils
     public class ToolTipItemCollection : CollectionBase
     {
         public int Add(ToolTipItem a_Item) { return List.Add(a_Item); }
-        public ToolTipItem this[int a_Index] { get { return (ToolTipItem)List[a_Index]; } }
     }
 
     /// <summary>A tooltip made of title, text and separator items.</summary>

@@ -14,9 +14,9 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraBars
 {
     [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8 }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 4, Width = 8 }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
+    public enum BarItemPaintStyle { Standard, CaptionInMenu, CaptionGlyph }
     public enum BarItemLinkAlignment { Default, Left, Right }
     public enum BarStaticItemSize { None, Content, Spring }
 
@@ -24,14 +24,9 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem a_Item, BarItemLink a_Link)
-        {
-            Item = a_Item;
-            Link = a_Link;
-        }
+        public ItemClickEventArgs(BarItem a_Item) { Item = a_Item; }
 
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     /// <summary>A key combination that clicks an item.</summary>
@@ -124,8 +119,8 @@ namespace DevExpress.XtraBars
         }
 
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
-        public BarItemPaintStyle PaintStyle { get; set; }
+        internal bool BeginGroup { get; set; }
+        internal BarItemPaintStyle PaintStyle { get; set; }
         internal string UserCaption { get; set; }
         internal int UserWidth { get; set; }
 
@@ -152,10 +147,7 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when links are added or removed.</summary>
         internal event EventHandler Changed;
 
-        public int Count { get { return m_Links.Count; } }
-        public BarItemLink this[int a_Index] { get { return m_Links[a_Index]; } }
-
-        public BarItemLink Add(BarItem a_Item)
+        internal BarItemLink Add(BarItem a_Item)
         {
             return Add(new BarItemLink(a_Item));
         }
@@ -168,7 +160,7 @@ namespace DevExpress.XtraBars
             return a_Link;
         }
 
-        public void Remove(BarItemLink a_Link)
+        internal void Remove(BarItemLink a_Link)
         {
             if (m_Links.Remove(a_Link))
             {
@@ -177,7 +169,7 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public void Clear()
+        internal void Clear()
         {
             foreach (BarItemLink l_Link in m_Links)
                 l_Link.Item.m_Links.Remove(l_Link);
@@ -289,23 +281,23 @@ namespace DevExpress.XtraBars
             return null;
         }
 
-        internal void RaiseItemPress(BarItemLink a_Link)
+        internal void RaiseItemPress()
         {
-            ItemPress?.Invoke(this, new ItemClickEventArgs(this, a_Link));
+            ItemPress?.Invoke(this, new ItemClickEventArgs(this));
         }
 
         /// <summary>What a click on a link does: press, then click.</summary>
-        internal virtual void PerformClick(BarItemLink a_Link)
+        internal virtual void PerformClick()
         {
-            RaiseItemPress(a_Link);
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, a_Link));
+            RaiseItemPress();
+            ItemClick?.Invoke(this, new ItemClickEventArgs(this));
         }
 
         /// <summary>A new view of a link: a menu entry, a toolbar button or a status label.</summary>
         internal virtual ToolStripItem CreateView(BarItemLink a_Link, bool a_InMenu, bool a_InStatusBar)
         {
             ToolStripItem l_View = a_InMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            l_View.Click += (s, e) => PerformClick(a_Link);
+            l_View.Click += (s, e) => PerformClick();
             return l_View;
         }
 
@@ -314,14 +306,14 @@ namespace DevExpress.XtraBars
         {
             a_View.Text = a_Link.Caption;
             a_View.Enabled = m_Enabled;
-            a_View.Available = a_Link.Visible && (m_Visibility == BarItemVisibility.Always || m_Visibility == BarItemVisibility.OnlyInRuntime);
+            a_View.Available = a_Link.Visible && m_Visibility == BarItemVisibility.Always;
             a_View.Alignment = m_Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             a_View.ToolTipText = m_Hint.Length > 0 ? m_Hint : (m_SuperTip == null ? "" : m_SuperTip.ToString());
             Image l_Image = GetImage();
             a_View.Image = l_Image;
             if (!(a_View is ToolStripMenuItem))
             {
-                bool l_Caption = a_Link.PaintStyle == BarItemPaintStyle.CaptionGlyph || a_Link.PaintStyle == BarItemPaintStyle.Caption || l_Image == null;
+                bool l_Caption = a_Link.PaintStyle == BarItemPaintStyle.CaptionGlyph;
                 a_View.DisplayStyle = l_Image == null ? ToolStripItemDisplayStyle.Text :
                     l_Caption ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
             }
@@ -375,15 +367,15 @@ namespace DevExpress.XtraBars
                     }
                 }
                 OnItemChanged();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
             }
         }
 
-        internal override void PerformClick(BarItemLink a_Link)
+        internal override void PerformClick()
         {
             if (!(m_Checked && GroupIndex != 0 && !AllowAllUp))
                 Checked = !m_Checked;
-            base.PerformClick(a_Link);
+            base.PerformClick();
         }
 
         internal override void UpdateView(ToolStripItem a_View, BarItemLink a_Link)
@@ -405,7 +397,7 @@ namespace DevExpress.XtraBars
             FillDropDown(l_View.DropDownItems);
             l_View.DropDownOpening += (s, e) =>
             {
-                RaiseItemPress(a_Link);
+                RaiseItemPress();
                 OnOpening(l_View.DropDownItems);
             };
             return l_View;
@@ -594,7 +586,7 @@ namespace DevExpress.XtraBars
         {
             ToolStripControlHost l_Host = (ToolStripControlHost)a_View;
             a_View.Enabled = Enabled;
-            a_View.Available = a_Link.Visible && (Visibility == BarItemVisibility.Always || Visibility == BarItemVisibility.OnlyInRuntime);
+            a_View.Available = a_Link.Visible && Visibility == BarItemVisibility.Always;
             a_View.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             int l_Width = a_Link.UserWidth > 0 ? a_Link.UserWidth : SetWidth;
             l_Host.Width = l_Width > 0 ? l_Width : 100;

@@ -7,14 +7,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom }
 
     [Flags]
-    public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, All = 31 }
 
     public class BarOptions
     {
@@ -105,8 +104,6 @@ namespace DevExpress.XtraBars
 
         internal Bars(BarManager a_Manager) { m_Manager = a_Manager; }
 
-        public Bar this[int a_Index] { get { return (Bar)List[a_Index]; } }
-
         public void AddRange(Bar[] a_Bars)
         {
             foreach (Bar l_Bar in a_Bars)
@@ -123,8 +120,6 @@ namespace DevExpress.XtraBars
 
         internal BarItems(BarManager a_Manager) { m_Manager = a_Manager; }
 
-        public BarItem this[int a_Index] { get { return (BarItem)List[a_Index]; } }
-
         /// <summary>The item of that name, or null.</summary>
         public BarItem this[string a_Name]
         {
@@ -137,7 +132,7 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public int Add(BarItem a_Item)
+        internal int Add(BarItem a_Item)
         {
             a_Item.Manager = m_Manager;
             return List.Add(a_Item);
@@ -163,8 +158,6 @@ namespace DevExpress.XtraBars
 
         internal BarDockControls(BarManager a_Manager) { m_Manager = a_Manager; }
 
-        public BarDockControl this[int a_Index] { get { return (BarDockControl)List[a_Index]; } }
-
         /// <summary>Adds a dock control; the designer adds them top, bottom, left, right.</summary>
         public int Add(BarDockControl a_Control)
         {
@@ -188,7 +181,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Holds the bars and items of a form and shows the bars as strips once initialised.</summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize
     {
         private int m_InitCount;
         private Control m_Form;
@@ -205,7 +198,6 @@ namespace DevExpress.XtraBars
         public Bars Bars { get; }
         public BarItems Items { get; }
         public BarDockControls DockControls { get; }
-        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
         public object Images { get; set; }
@@ -298,6 +290,7 @@ namespace DevExpress.XtraBars
                 a_Control.Height = l_Size;
             else
                 a_Control.Width = l_Size;
+            a_Control.Visible = l_Size > 0;
         }
     }
 

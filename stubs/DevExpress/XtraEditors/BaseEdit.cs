@@ -128,6 +128,8 @@ namespace DevExpress.XtraEditors
         protected void SetInnerControl(Control a_Inner)
         {
             m_Inner = a_Inner;
+            // Tab keys stop on the inner control only; focus given to this one passes on to it.
+            SetStyle(ControlStyles.Selectable, false);
             a_Inner.Dock = DockStyle.Fill;
             a_Inner.AllowDrop = AllowDrop;
             a_Inner.KeyDown += (s, e) => OnKeyDown(e);

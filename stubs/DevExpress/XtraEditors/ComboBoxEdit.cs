@@ -44,7 +44,6 @@ namespace DevExpress.XtraEditors
         public object SelectedItem
         {
             get { return Box.SelectedIndex < 0 ? null : Properties.Items[Box.SelectedIndex]; }
-            set { SelectedIndex = Properties.Items.IndexOf(value); }
         }
 
         /// <summary>Whether text may be typed in besides picking an item.</summary>

@@ -58,7 +58,6 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; set; } = "";
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
 
         /// <summary>Text drawn on the button.</summary>
         public string DisplayText
@@ -136,8 +135,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public bool Contains(object a_Item) { return List.Contains(a_Item); }
-        public int IndexOf(object a_Item) { return List.IndexOf(a_Item); }
-        public void Remove(object a_Item) { List.Remove(a_Item); }
 
         public void BeginUpdate() { m_UpdateCount++; }
 

@@ -16,10 +16,7 @@ namespace DevExpress.XtraEditors
     public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
-    public class XtraForm : Form
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-    }
+    public class XtraForm : Form { }
 
     public class XtraUserControl : UserControl
     {
@@ -156,6 +153,9 @@ namespace DevExpress.XtraEditors
         {
             get
             {
+                // Until shown the wanted position stands; the real one comes with the first layout.
+                if (!IsHandleCreated && m_SplitterPosition >= 0)
+                    return m_SplitterPosition;
                 int l_Total = Orientation == Orientation.Vertical ? Width : Height;
                 return m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - SplitterDistance - SplitterWidth : SplitterDistance;
             }
@@ -405,10 +405,7 @@ namespace DevExpress.XtraEditors
         }
 
         public int Count { get { return m_Items.Count; } }
-        public ImageListBoxItem this[int a_Index] { get { return (ImageListBoxItem)m_Items[a_Index]; } }
-
         public int Add(object a_Value, int a_ImageIndex) { return m_Items.Add(new ImageListBoxItem(a_Value, a_ImageIndex)); }
-        public int Add(object a_Value) { return Add(a_Value, -1); }
         public void Clear() { m_Items.Clear(); }
         public IEnumerator GetEnumerator() { return m_Items.GetEnumerator(); }
     }

@@ -78,12 +78,6 @@ namespace DevExpress.XtraEditors
             UpdateDisplay();
             base.Refresh();
         }
-
-        /// <summary>Select all text of the inner box.</summary>
-        public void SelectAll()
-        {
-            (InnerControl as TextBoxBase)?.SelectAll();
-        }
     }
 
     public class MemoEdit : TextEdit

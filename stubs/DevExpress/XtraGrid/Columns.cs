@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
 {
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnSortMode { Default, Value }
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -118,7 +118,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn this[int a_Index] { get { return (GridColumn)List[a_Index]; } }
 
         /// <summary>The column of a field, or null.</summary>
-        public GridColumn this[string a_FieldName]
+        internal GridColumn this[string a_FieldName]
         {
             get
             {
@@ -163,7 +163,7 @@ namespace DevExpress.XtraGrid.Columns
             return null;
         }
 
-        public int IndexOf(GridColumn a_Column) { return List.IndexOf(a_Column); }
+        internal int IndexOf(GridColumn a_Column) { return List.IndexOf(a_Column); }
 
         public void Remove(GridColumn a_Column) { List.Remove(a_Column); }
 
@@ -203,7 +203,7 @@ namespace DevExpress.XtraGrid.Columns
 
         internal GridColumnSortInfoCollection(ColumnView a_View) { m_View = a_View; }
 
-        public GridColumnSortInfo this[int a_Index] { get { return (GridColumnSortInfo)List[a_Index]; } }
+        internal GridColumnSortInfo this[int a_Index] { get { return (GridColumnSortInfo)List[a_Index]; } }
 
         public void AddRange(GridColumnSortInfo[] a_Infos)
         {

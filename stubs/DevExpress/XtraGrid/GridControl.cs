@@ -18,8 +18,6 @@ namespace DevExpress.XtraGrid
 
     public class ViewRepositoryCollection : CollectionBase
     {
-        public BaseView this[int a_Index] { get { return (BaseView)List[a_Index]; } }
-
         public void AddRange(BaseView[] a_Views)
         {
             foreach (BaseView l_View in a_Views)

@@ -8,9 +8,9 @@ using DevExpress.XtraGrid.Views.Grid.Drawing;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus }
     public enum GroupDrawMode { Default, Standard, Office2003 }
-    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum NewItemRowPosition { None, Bottom }
 
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);

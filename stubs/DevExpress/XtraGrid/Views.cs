@@ -21,7 +21,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ScrollVisibility { Auto, Always, Never }
+    public enum ScrollVisibility { Auto, Never }
 
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -67,13 +67,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int a_PrevFocusedRowHandle, int a_FocusedRowHandle)
-        {
-            PrevFocusedRowHandle = a_PrevFocusedRowHandle;
-            FocusedRowHandle = a_FocusedRowHandle;
-        }
+        public FocusedRowChangedEventArgs(int a_FocusedRowHandle) { FocusedRowHandle = a_FocusedRowHandle; }
 
-        public int PrevFocusedRowHandle { get; }
         public int FocusedRowHandle { get; }
     }
 
@@ -251,8 +246,13 @@ namespace DevExpress.XtraGrid.Views.Base
                     SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
             };
             l_Grid.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
-            l_Grid.ColumnDisplayIndexChanged += (s, e) => { if (!m_Building) TakeUserLayout(); };
-            l_Grid.ColumnWidthChanged += (s, e) => { if (!m_Building) TakeUserLayout(); };
+            l_Grid.ColumnDisplayIndexChanged += (s, e) => { if (!m_Building) TakeUserOrder(); };
+            l_Grid.ColumnWidthChanged += (s, e) =>
+            {
+                GridColumn l_Column = e.Column.Tag as GridColumn;
+                if (!m_Building && !ColumnAutoWidth && l_Column != null)
+                    l_Column.SetLayout(l_Column.VisibleIndex, e.Column.Width);
+            };
             l_Grid.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
             l_Grid.MouseMove += (s, e) => MouseMove?.Invoke(this, e);
             l_Grid.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
@@ -344,19 +344,19 @@ namespace DevExpress.XtraGrid.Views.Base
                 a_Style.ForeColor = a_Appearance.ForeColor;
             if (a_Appearance.Options.UseFont && a_Appearance.Font != null)
                 a_Style.Font = a_Appearance.Font;
-            if (a_Appearance.Options.UseTextOptions && a_Appearance.TextOptions.HAlignment != HorzAlignment.Default)
+            if (a_Appearance.TextOptions.HAlignment != HorzAlignment.Default)
                 a_Style.Alignment = a_Appearance.TextOptions.HAlignment == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter :
                     a_Appearance.TextOptions.HAlignment == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
         }
 
-        /// <summary>Takes column order and widths the person changed back into the grid columns.</summary>
-        private void TakeUserLayout()
+        /// <summary>Takes a column order the person changed back into the grid columns.</summary>
+        private void TakeUserOrder()
         {
             foreach (DataGridViewColumn l_View in Grid.Columns)
             {
                 GridColumn l_Column = l_View.Tag as GridColumn;
                 if (l_Column != null)
-                    l_Column.SetLayout(l_View.DisplayIndex, ColumnAutoWidth ? l_Column.Width : l_View.Width);
+                    l_Column.SetLayout(l_View.DisplayIndex, l_Column.Width);
             }
             Layout?.Invoke(this, EventArgs.Empty);
         }
@@ -514,7 +514,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override object GetRow(int a_RowHandle)
         {
-            if (a_RowHandle < 0 || a_RowHandle >= m_Rows.Count)
+            if (a_RowHandle < 0 || a_RowHandle >= m_Rows.Count || m_Rows[a_RowHandle] >= m_List.Count)
                 return null;
             return m_List[m_Rows[a_RowHandle]];
         }
@@ -545,6 +545,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 CustomUnboundColumnData?.Invoke(this, l_Args);
                 return l_Args.Value;
             }
+            // The list may have shrunk since the rows were last read.
+            if (a_ListIndex >= m_List.Count)
+                return null;
             object l_Row = m_List[a_ListIndex];
             PropertyDescriptor l_Property = GetProperty(l_Row, a_Column.FieldName);
             return l_Property == null ? null : l_Property.GetValue(l_Row);
@@ -558,14 +561,14 @@ namespace DevExpress.XtraGrid.Views.Base
             return l_Property ?? TypeDescriptor.GetProperties(a_Row).Find(a_FieldName, false);
         }
 
-        public object GetRowCellValue(int a_RowHandle, GridColumn a_Column)
+        internal object GetRowCellValue(int a_RowHandle, GridColumn a_Column)
         {
             if (a_RowHandle < 0 || a_RowHandle >= m_Rows.Count || a_Column == null)
                 return null;
             return GetListValue(m_Rows[a_RowHandle], a_Column);
         }
 
-        public string GetRowCellDisplayText(int a_RowHandle, GridColumn a_Column)
+        internal string GetRowCellDisplayText(int a_RowHandle, GridColumn a_Column)
         {
             return GetDisplayText(a_Column, GetRowCellValue(a_RowHandle, a_Column));
         }
@@ -578,7 +581,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Stores a cell value (in the row object or through the unbound event) and raises CellValueChanged.</summary>
-        public void SetRowCellValue(int a_RowHandle, GridColumn a_Column, object a_Value)
+        internal void SetRowCellValue(int a_RowHandle, GridColumn a_Column, object a_Value)
         {
             if (a_RowHandle < 0 || a_RowHandle >= m_Rows.Count || a_Column == null)
                 return;
@@ -643,8 +646,19 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private static int FirstShownColumn(DataGridView a_Grid)
         {
-            DataGridViewColumn l_First = a_Grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            return l_First == null ? -1 : l_First.Index;
+            List<DataGridViewColumn> l_Columns = DisplayedColumns(a_Grid);
+            return l_Columns.Count == 0 ? -1 : l_Columns[0].Index;
+        }
+
+        /// <summary>The visible DataGridView columns in display order.</summary>
+        private static List<DataGridViewColumn> DisplayedColumns(DataGridView a_Grid)
+        {
+            List<DataGridViewColumn> l_Columns = new List<DataGridViewColumn>();
+            foreach (DataGridViewColumn l_Column in a_Grid.Columns)
+                if (l_Column.Visible)
+                    l_Columns.Add(l_Column);
+            l_Columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            return l_Columns;
         }
 
         public GridColumn FocusedColumn
@@ -673,9 +687,8 @@ namespace DevExpress.XtraGrid.Views.Base
             int l_Focused = FocusedRowHandle;
             if (l_Focused == m_LastFocused)
                 return;
-            int l_Previous = m_LastFocused;
             m_LastFocused = l_Focused;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(l_Previous, l_Focused));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(l_Focused));
         }
 
         internal virtual bool MultiSelect { get { return false; } }
@@ -933,8 +946,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual void RaiseInitNewRow(int a_RowHandle) { }
 
-        public void ShowEditor() { if (FocusedColumn != null) ShowEditor(FocusedRowHandle, FocusedColumn); }
-
         private void ShowEditor(int a_RowHandle, GridColumn a_Column)
         {
             CloseEditor();
@@ -964,7 +975,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Closes the open editor without keeping its value.</summary>
-        public void HideEditor()
+        private void HideEditor()
         {
             BaseEdit l_Editor = m_Editor;
             if (l_Editor == null)
@@ -1105,8 +1116,7 @@ namespace DevExpress.XtraGrid.Views.Base
             List<GridColumn> l_Columns = new List<GridColumn>();
             DataGridView l_Grid = Grid;
             if (l_Grid != null)
-                for (DataGridViewColumn l_View = l_Grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible); l_View != null;
-                    l_View = l_Grid.Columns.GetNextColumn(l_View, DataGridViewElementStates.Visible, DataGridViewElementStates.None))
+                foreach (DataGridViewColumn l_View in DisplayedColumns(l_Grid))
                     l_Columns.Add((GridColumn)l_View.Tag);
             return l_Columns;
         }

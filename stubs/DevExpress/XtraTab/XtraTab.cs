@@ -112,6 +112,7 @@ namespace DevExpress.XtraTab
                 return;
             a_Page.TabControl = null;
             m_Owner.BaseTabPages.Remove(a_Page);
+            m_Owner.SyncSelection();
         }
 
         public bool Contains(XtraTabPage a_Page) { return m_Pages.Contains(a_Page); }
@@ -141,7 +142,10 @@ namespace DevExpress.XtraTab
             if (!a_Page.PageVisible)
             {
                 if (l_Shown)
+                {
                     l_Tabs.Remove(a_Page);
+                    m_Owner.SyncSelection();
+                }
                 return;
             }
             if (l_Shown)
@@ -176,6 +180,7 @@ namespace DevExpress.XtraTab
     {
         private const int c_CloseSize = 12;
         private XtraTabPage m_SelectedPage;
+        private TabPage m_ChangingRaised;
         private TabButtons m_HeaderButtons = TabButtons.Default;
         private DefaultBoolean m_ShowToolTips = DefaultBoolean.Default;
 
@@ -200,8 +205,22 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage SelectedTabPage
         {
-            get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && base.TabPages.Contains(value)) SelectedTab = value; }
+            get
+            {
+                int l_Index = SelectedIndex;
+                return l_Index >= 0 && l_Index < base.TabPages.Count ? base.TabPages[l_Index] as XtraTabPage : null;
+            }
+            set
+            {
+                if (value == null || !base.TabPages.Contains(value) || value == m_SelectedPage)
+                    return;
+                if (!RaiseChanging(value))
+                    return;
+                m_ChangingRaised = value;
+                SelectedTab = value;
+                m_ChangingRaised = null;
+                SyncSelection();
+            }
         }
 
         public TabButtons HeaderButtons
@@ -284,21 +303,33 @@ namespace DevExpress.XtraTab
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             base.OnSelecting(e);
-            if (e.Cancel || e.TabPage == m_SelectedPage)
+            if (e.Cancel || e.TabPage == m_SelectedPage || e.TabPage == m_ChangingRaised)
                 return;
-            TabPageChangingEventArgs l_Args = new TabPageChangingEventArgs(m_SelectedPage, e.TabPage as XtraTabPage);
-            SelectedPageChanging?.Invoke(this, l_Args);
-            e.Cancel = l_Args.Cancel;
+            e.Cancel = !RaiseChanging(e.TabPage as XtraTabPage);
         }
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        /// <summary>Asks SelectedPageChanging; false when a handler cancels.</summary>
+        private bool RaiseChanging(XtraTabPage a_Page)
         {
-            base.OnSelectedIndexChanged(e);
+            TabPageChangingEventArgs l_Args = new TabPageChangingEventArgs(m_SelectedPage, a_Page);
+            SelectedPageChanging?.Invoke(this, l_Args);
+            return !l_Args.Cancel;
+        }
+
+        /// <summary>Raises SelectedPageChanged when the shown page differs from the last one reported.</summary>
+        internal void SyncSelection()
+        {
             XtraTabPage l_Previous = m_SelectedPage;
             m_SelectedPage = SelectedTabPage;
             if (l_Previous != m_SelectedPage)
                 SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(l_Previous, m_SelectedPage));
             Invalidate();
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            SyncSelection();
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
@@ -307,7 +338,7 @@ namespace DevExpress.XtraTab
             if (e.Control is XtraTabPage l_Page)
                 TabPages.Adopt(l_Page);
             if (m_SelectedPage == null && SelectedTabPage != null)
-                OnSelectedIndexChanged(EventArgs.Empty);
+                SyncSelection();
         }
 
         void ISupportInitialize.BeginInit() { }

@@ -128,9 +128,9 @@ namespace DevExpress.XtraTreeList.Columns
         public int Count { get { return m_List.Count; } }
         public TreeListColumn this[int a_Index] { get { return m_List[a_Index]; } }
 
-        public TreeListColumn this[string a_FieldName]
+        internal TreeListColumn ByFieldName(string a_FieldName)
         {
-            get { return m_List.Find(c => string.Equals(c.FieldName, a_FieldName, StringComparison.OrdinalIgnoreCase)); }
+            return m_List.Find(c => string.Equals(c.FieldName, a_FieldName, StringComparison.OrdinalIgnoreCase));
         }
 
         public TreeListColumn Add()
@@ -168,14 +168,6 @@ namespace DevExpress.XtraTreeList.Columns
                 m_List[i].AbsoluteIndex = i;
             m_TreeList.LayoutChanged();
         }
-
-        public void Clear()
-        {
-            m_List.Clear();
-            m_TreeList.LayoutChanged();
-        }
-
-        public int IndexOf(TreeListColumn a_Column) { return m_List.IndexOf(a_Column); }
 
         public IEnumerator GetEnumerator() { return m_List.GetEnumerator(); }
     }

@@ -13,7 +13,6 @@ namespace DevExpress.XtraTreeList.Nodes
         private TreeListNodes m_Nodes;
         private object[] m_Values = new object[0];
         private bool m_Expanded;
-        private object m_Tag;
 
         public TreeListNode(int a_Id, TreeListNodes a_Owner)
         {
@@ -22,10 +21,10 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public int Id { get; }
-        public TreeListNodes Owner { get { return m_Owner; } }
+        internal TreeListNodes Owner { get { return m_Owner; } }
         public TreeList TreeList { get { return m_Owner != null ? m_Owner.TreeList : null; } }
         public TreeListNode ParentNode { get { return m_Owner != null ? m_Owner.ParentNode : null; } }
-        public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
+        internal int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public int ImageIndex { get; set; } = -1;
         public int StateImageIndex { get; set; } = -1;
 
@@ -34,11 +33,7 @@ namespace DevExpress.XtraTreeList.Nodes
         /// <summary>Virtual nodes load their children on first need.</summary>
         internal bool ChildrenPending { get; set; }
 
-        public object Tag
-        {
-            get { return m_Tag; }
-            set { m_Tag = value; Changed(NodeChangeTypeEnum.Tag); }
-        }
+        public object Tag { get; set; }
 
         public TreeListNodes Nodes
         {
@@ -92,7 +87,7 @@ namespace DevExpress.XtraTreeList.Nodes
             return a_ColumnIndex >= 0 && a_ColumnIndex < m_Values.Length ? m_Values[a_ColumnIndex] : null;
         }
 
-        public object GetValue(TreeListColumn a_Column)
+        internal object GetValue(TreeListColumn a_Column)
         {
             return a_Column == null ? null : GetValue(a_Column.AbsoluteIndex);
         }
@@ -106,7 +101,7 @@ namespace DevExpress.XtraTreeList.Nodes
             Changed(NodeChangeTypeEnum.Values);
         }
 
-        public void SetValue(TreeListColumn a_Column, object a_Value)
+        internal void SetValue(TreeListColumn a_Column, object a_Value)
         {
             if (a_Column != null)
                 SetValue(a_Column.AbsoluteIndex, a_Value);
@@ -137,7 +132,7 @@ namespace DevExpress.XtraTreeList.Nodes
             return l_Column != null ? l_Column.GetDisplayText(l_Value) : Convert.ToString(l_Value);
         }
 
-        public void ExpandAll()
+        internal void ExpandAll()
         {
             Expanded = true;
             foreach (TreeListNode l_Child in Nodes)

@@ -41,8 +41,6 @@ namespace DevExpress.XtraBars.Docking
 
         internal ReadOnlyPanelCollection(DockManager a_Manager) { m_Manager = a_Manager; }
 
-        public DockPanel this[int a_Index] { get { return (DockPanel)List[a_Index]; } }
-
         public void AddRange(DockPanel[] a_Panels)
         {
             foreach (DockPanel l_Panel in a_Panels)
@@ -91,8 +89,20 @@ namespace DevExpress.XtraBars.Docking
         public DockPanelOptions Options { get; } = new DockPanelOptions();
         public int SavedIndex { get; set; }
         public DockingStyle SavedDock { get; set; }
-        public Point FloatLocation { get; set; }
-        public Size FloatSize { get; set; } = new Size(200, 200);
+        private Point m_FloatLocation;
+        private Size m_FloatSize = new Size(200, 200);
+
+        public Point FloatLocation
+        {
+            get { return m_FloatLocation; }
+            set { m_FloatLocation = value; if (m_FloatForm != null && Parent == m_FloatForm) m_FloatForm.Location = value; }
+        }
+
+        public Size FloatSize
+        {
+            get { return m_FloatSize; }
+            set { m_FloatSize = value; if (m_FloatForm != null && Parent == m_FloatForm) m_FloatForm.ClientSize = value; }
+        }
         public bool FloatVertical { get; set; }
         public bool Tabbed { get; set; }
         public DockPanel ActiveChild { get; set; }
@@ -158,6 +168,7 @@ namespace DevExpress.XtraBars.Docking
                 m_FloatForm.Location = FloatLocation;
                 m_FloatForm.ClientSize = FloatSize;
                 base.Dock = DockStyle.Fill;
+                Padding = Padding.Empty;
                 m_FloatForm.Controls.Add(this);
                 Form l_Owner = l_Form.FindForm();
                 if (l_Owner != null && l_Owner.IsHandleCreated)
@@ -175,6 +186,7 @@ namespace DevExpress.XtraBars.Docking
                     l_Form.Controls.Add(m_Splitter);
                 }
                 base.Dock = l_Side;
+                Padding = new Padding(0, c_CaptionHeight, 0, 0);
                 l_Form.Controls.Add(this);
                 Manager.KeepTopControlsOutside();
             }
@@ -225,6 +237,8 @@ namespace DevExpress.XtraBars.Docking
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (Padding.Top < c_CaptionHeight)
+                return;
             Rectangle l_Caption = new Rectangle(0, 0, Width, c_CaptionHeight);
             e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, l_Caption);
             TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(4, 0, Width - c_CaptionHeight - 4, c_CaptionHeight),
@@ -236,7 +250,7 @@ namespace DevExpress.XtraBars.Docking
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (CloseBox.Contains(e.Location))
+            if (Padding.Top >= c_CaptionHeight && CloseBox.Contains(e.Location))
                 Visibility = DockVisibility.Hidden;
         }
 
