@@ -20,9 +20,7 @@ using LibCore.Units;
 
 using LibControls;
 using LibControls.Grids;
-using LibGraphs;
 
-using LibPointCollections.Geo;
 using LibPointCollections.CoordinateSystems;
 
 using LibRadioEngineering;
@@ -548,7 +546,7 @@ namespace LibRadioDatabases
         /// Gets or sets the LorbeBexObjectID.
         /// </summary>
         /// <value>The LorbeBexObjectID.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Radio ID", "Radio ID", "Radio ID", 64, 64, null,
             GridColumnAlignment.Right, null)]
         [DisplayName("RadioUserID")]
@@ -574,7 +572,7 @@ namespace LibRadioDatabases
         [Description("CallSign")]
         [Category("1. Administrative")]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.ParentHeader.m_CallSign", "Call Sign")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
     c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Call Sign", "Call Sign", "Call Sign", 40, 70, null, GridColumnAlignment.Left, null)]
         [DisplayName(" 2. Call Sign")]
         [Queryable]
@@ -615,7 +613,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The name.</value>
         [DisplayName(" 1. Name")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.First,
+        [GridColumnBinding(true, true, true, GridColumnPosition.FixedLeft,
             "BaseRadio", c_GroupAdministrative, c_GroupAdministrativeIndex, "Name", "Name", "Name", 60, 120, null,
             GridColumnAlignment.Left, null)]
         [Description("Name: Provide a short, descriptive name to easily identify these radio settings")]
@@ -657,7 +655,7 @@ namespace LibRadioDatabases
         /// Gets or sets the licensee.
         /// </summary>
         /// <value>The licensee.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             "BaseRadio", c_GroupAdministrative, c_GroupAdministrativeIndex, "Licensee", "Licensee", "Licensee", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.ParentHeader.Entities.m_Name", "Licensee", true)]
@@ -686,7 +684,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The external ID.</value>
         [DisplayName(" 4. External ID")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             "BaseRadio", c_GroupAdministrative, c_GroupAdministrativeIndex, "External ID", "External ID", "External ID", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [Category("1. Administrative")]
@@ -712,7 +710,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The name of the database.</value>
         [Browsable(true)]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             "BaseRadio", c_GroupAdministrative, c_GroupAdministrativeIndex, "Database Name", "Database Name", "Database Name", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [Category("1. Administrative")]
@@ -734,7 +732,7 @@ namespace LibRadioDatabases
         /// Gets or sets the radio color.
         /// </summary>
         /// <value>The color.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Color", "Color", "Color", 36, 36, null,
             GridColumnAlignment.Left, null)]
         [RadioBrowseableAttribute(false, "m_Color", "Color", true)]
@@ -760,7 +758,7 @@ namespace LibRadioDatabases
         /// <value>The license expiration date.</value>
         [Description("License Expiration Date")]
         [Category("1. Administrative")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Expiration Date", "Expiration Date", "Expiration Date", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [DisplayName(" 7. Expiration Date")]
@@ -806,7 +804,7 @@ namespace LibRadioDatabases
         /// <value>The radio status.</value>
         [Description("Current License Status")]
         [Category("1. Administrative")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Status", "Status", "Status", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [DisplayName(" 8. Status")]
@@ -835,7 +833,7 @@ namespace LibRadioDatabases
         /// <value>The warnings and errors.</value>
         [Category("1. Administrative")]
         [DisplayName(" 9. Warnings/Errors")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Warnings/Errors", "Warnings/Errors", "Warnings/Errors", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [Browsable(true)]
@@ -855,7 +853,7 @@ namespace LibRadioDatabases
         [DisplayName("10. Message Type")]
         [Browsable(true)]
         [Description("Message Type")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAdministrative, c_GroupAdministrativeIndex, "Message Type", "Message Type", "Message Type", 36, 64, null,
             GridColumnAlignment.Left, null)]
         [Category("1. Administrative")]
@@ -894,7 +892,7 @@ namespace LibRadioDatabases
         /// Gets or sets the latitude.
         /// </summary>
         /// <value>The latitude.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Latitude", "Lat", "Latitude", 74, 74, null,
             GridColumnAlignment.Right, null)]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_LatitudeInt", "Latitude", true)]
@@ -922,7 +920,7 @@ namespace LibRadioDatabases
         /// <value>The longitude.</value>
         [Category("2. Location")]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_LongitudeInt", "Longitude", true)]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Longitude", "Lon", "Longitude", 84, 84, null,
             GridColumnAlignment.Right, null)]
         [Browsable(true)]
@@ -970,7 +968,7 @@ namespace LibRadioDatabases
         /// <value>The ground elevation.</value>
         [Category("2. Location")]
         [Description("Ground Elevation Above Mean Sea Level (AMSL) of the Antenna Site")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Ground - AMSL", "GAMSL", "GAMSL Ground Height Above Mean Sea Level", 55, 55, "0.00",
             GridColumnAlignment.Right, null)]
         [Browsable(true)]
@@ -997,7 +995,7 @@ namespace LibRadioDatabases
         [Category("2. Location")]
         [DisplayName(" 4. County")]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_County", "County")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "County", "County", "County", 50, 96, null,
             GridColumnAlignment.Left, null)]
         [Queryable]
@@ -1020,7 +1018,7 @@ namespace LibRadioDatabases
         /// Gets or sets the city.
         /// </summary>
         /// <value>The city.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "City", "City", "City", 40, 96, null,
             GridColumnAlignment.Left, null)]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_City", "City")]
@@ -1049,7 +1047,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The state.</value>
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_State", "State")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
     c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "State", "ST", "State", 56, 56, null,
             GridColumnAlignment.Center, null)]
         [Queryable]
@@ -1080,7 +1078,7 @@ namespace LibRadioDatabases
         /// <value>The country.</value>
         [Browsable(true)]
         [Category("2. Location")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
     c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Country", "CY", "Country", 56, 56, null,
             GridColumnAlignment.Center, null)]
         [Queryable]
@@ -1116,7 +1114,7 @@ namespace LibRadioDatabases
         /// Gets or sets the location xref.
         /// </summary>
         /// <value>The location xref.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
     c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Facility", "Facility", "Facility", 56, 56, null,
             GridColumnAlignment.Left, null)]
         [Description("Location/Facility Id")]
@@ -1148,7 +1146,7 @@ namespace LibRadioDatabases
         [Category("2. Location")]
         [DisplayName(" 9. Market")]
         [Description("Economic Market")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
         c_ClassBaseRadio, c_GroupLocation, c_GroupLocationIndex, "Market Area", "Mkt", "Market Area", 56, 56, null,
             GridColumnAlignment.Left, null)]
 
@@ -1231,7 +1229,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The antenna make.</value>
         [RadioBrowseable(false)]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Make", "AMake", "AMake - Antenna Make", 32, 64, null,
             GridColumnAlignment.Left, null)]
         [Browsable(true)]
@@ -1254,7 +1252,7 @@ namespace LibRadioDatabases
         /// Gets or sets the antenna model.
         /// </summary>
         /// <value>The antenna model.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
     c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Model", "AModel", "AModel - Antenna Model" , 32, 64, null,
             GridColumnAlignment.Left, null)]
         [RadioBrowseable(false)]
@@ -1310,7 +1308,7 @@ namespace LibRadioDatabases
         [Category("3. Antenna")]
         [DisplayName(" 4. Antenna Gain")]
         [Description("Antenna Gain")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Gain", "AGain", "AGain - Antenna Gain", 60, 60, "0.00",
             GridColumnAlignment.Right, null)]
         public dBd AntennaGain
@@ -1334,7 +1332,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The antenna azimuth.</value>
         [Description("Antenna Azimuth")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Azimuth", "Aθ", "Aθ - Antenna Azimuth", 60, 60, "0.00",
             GridColumnAlignment.Right, null)]
         [RadioBrowseableAttribute(false, "ParentAntenna.m_Azimuth", "Azimuth")]
@@ -1359,7 +1357,7 @@ namespace LibRadioDatabases
         /// <value>The antenna tilt.</value>
         [Description("Antenna Tilt in Degrees")]
         [RadioBrowseableAttribute(false, "ParentAntenna.m_Tilt", "Tilt")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Tilt", "ATilt", "ATilt - Antenna Tilt", 60, 60, "0.00",
             GridColumnAlignment.Right, null)]
         [Browsable(true)]
@@ -1406,7 +1404,7 @@ namespace LibRadioDatabases
         [Browsable(true)]
         [DisplayName(" 7. Antenna Height")]
         [RadioBrowseableAttribute(true, "ParentAntenna.ParentLocation.m_HeightToTip", "Antenna Height")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Height Above Ground", "AAGL", "AAGL - Antenna Height Above Ground Level", 50, 50, "0.00",
             GridColumnAlignment.Right, null)]
         public string AntennaHeightAGLString
@@ -1450,7 +1448,7 @@ namespace LibRadioDatabases
         [Browsable(true)]
         [DisplayName(" 8. Radiation Center AMSL")]
         [Description("Absolute elevation of the Radiation Center (AMSL)")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Height Above Sea Level", "AAMSL", "AAMSL - Radiation Center Above Mean See Level", 50, 50, "0.00",
             GridColumnAlignment.Right, null)]
         [RadioBrowseableAttribute(false, "ParentAntenna.m_HeightToCenterRAAT", "RC-AMSL")]
@@ -1492,7 +1490,7 @@ namespace LibRadioDatabases
         [Browsable(true)]
         [Category("3. Antenna")]
         [DisplayName(" 9. HAAT")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Height Above Ave Terrain", "AHAAT", "AHHAT - Antenna Hight Above Average Terrain", 50, 50, "0.00",
             GridColumnAlignment.Right, null)]
         [Description("Height Above Average terrain")]
@@ -1518,7 +1516,7 @@ namespace LibRadioDatabases
         [Category("3. Antenna")]
         [RadioBrowseableAttribute(false, "ParentAntenna.m_Beamwidth", "BeamWidth")]
         [Description("Antenna Beam Width")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Beam Width", "ABeam", "ABeam - Antenna Beam Width", 60, 60, "0.00",
             GridColumnAlignment.Right, null)]
         public Degree AntennaBeamWidth
@@ -1542,7 +1540,7 @@ namespace LibRadioDatabases
         [Category("3. Antenna")]
         [DisplayName("11. Antenna Polarization")]
         [Description("Antenna Polarization")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupAntenna, c_GroupAntennaIndex, "Polarization", "APolar", "APolar - Antenna Polarization", 48, 64, null,
             GridColumnAlignment.Right, null)]
         public AntennaPolarizationEnum AntennaPolarization
@@ -1563,7 +1561,7 @@ namespace LibRadioDatabases
         /// Band contains the primary band. e.g.  UHF_470, VHF_Low, UHF_900
         /// </summary>
         [TypeConverter(typeof(BandUIList))]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Band", "Band", "Band", 64, 64, null,
             GridColumnAlignment.Left, null)]
         [Browsable(true)]
@@ -1589,7 +1587,7 @@ namespace LibRadioDatabases
         /// <value>The frequency.</value>
         [RadioBrowseableAttribute(true, "m_FrequencyAssigned", "Frequency")]
         [Description("Frequency of the Radio")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Frequency", "Frequency", "Frequency (MHz)", 72, 72, "0.00000",
             GridColumnAlignment.Right, null)]
         [Queryable]
@@ -1622,7 +1620,7 @@ namespace LibRadioDatabases
         /// Gets or sets the channel.
         /// </summary>
         /// <value>The channel.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Channel", "Ch #", "Channel", 40, 40, "0",
             GridColumnAlignment.Right, null)]
         [Description("Radio Channel Number")]
@@ -1649,7 +1647,7 @@ namespace LibRadioDatabases
         /// <value>The ERP.</value>
         [Category("4. Frequency")]
         [Description("Effective Radiated Power (ERP):  Transmitter wattage + gains - losses expressed in MHz")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "ERP", "ERP", "ERP - Effective Radiated Power", 64, 64, "0.00",
             GridColumnAlignment.Right, null)]
         [Queryable]
@@ -1673,7 +1671,7 @@ namespace LibRadioDatabases
         /// </summary>
         /// <value>The power.</value>
         [Category("4. Frequency")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Power", "Power", "Power (MHz)", 50, 50, "0.00",
             GridColumnAlignment.Right, null)]
         [Browsable(false)]
@@ -1683,7 +1681,7 @@ namespace LibRadioDatabases
         public Watt Power
         {
             // Power always reads as NaN watts, and assignments are discarded.
-            get { return new Watt( double.NaN); }
+            get { return (Watt)double.NaN; }
             set { }
         }
 
@@ -1691,7 +1689,7 @@ namespace LibRadioDatabases
         /// Gets or sets the station class code.
         /// </summary>
         /// <value>The station class code.</value>
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Station Class", "Class", "StationClass", 40, 40, null,
             GridColumnAlignment.Center, null)]
         [Browsable(true)]
@@ -1726,7 +1724,7 @@ namespace LibRadioDatabases
         ///                                                             may be filled.
         /// </summary>
         [Description("Emissions: World Administrative Radio Conference (WARC 79) standard")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Emissions", "Emissions", "Emissions", 32, 64, null,
             GridColumnAlignment.Left, null)]
         [Category("4. Frequency")]
@@ -1751,7 +1749,7 @@ namespace LibRadioDatabases
         [DisplayName(" 7. Modulation")]
         [Category("4. Frequency")]
         [Description("Modulation ")]
-        [GridColumnBinding(true, true, true, GridColumnPosition.Default,
+        [GridColumnBinding(true, true, true, GridColumnPosition.Scrollable,
             c_ClassBaseRadio, c_GroupFrequency, c_GroupFrequencyIndex, "Modulation", "Modulation", "Modulation", 36, 86, null,
             GridColumnAlignment.Left, null)]
         [Editor(typeof(UIModalEditor), typeof(UITypeEditor))]

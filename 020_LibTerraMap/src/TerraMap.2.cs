@@ -16,6 +16,20 @@ using LibTerraMap.com.terraserver_usa ;
 
 namespace LibTerraMap
 {
+	public partial struct TileCoordinate
+	{
+		//----------------------------------------------------------------------
+		/// <summary>
+		/// Same tile: all packed fields equal.
+		/// </summary>
+		//----------------------------------------------------------------------
+		public bool Equals(TileCoordinate a_RHS)
+		{
+			return (UInt64) this == (UInt64) a_RHS ;
+		}
+	}
+
+
 	public partial struct TileInfo
 	{
 		//----------------------------------------------------------------------

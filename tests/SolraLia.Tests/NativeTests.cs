@@ -13,23 +13,6 @@ namespace SolraLia.Tests
     {
         private const double EarthRadiusInKm = 6370.143852;
 
-        static NativeTests()
-        {
-            // xunit runs the tests from shadow copies, which take only the .dll.config along:
-            // put the native libraries beside the shadow LibCore.dll, as the build put them
-            // beside the real one, so that Mono finds them where the dllmap sends it.
-            System.Reflection.Assembly l_LibCore = typeof(INIFile).Assembly;
-            string l_From = Path.GetDirectoryName(new Uri(l_LibCore.CodeBase).LocalPath);
-            string l_To = Path.GetDirectoryName(l_LibCore.Location);
-            if (l_From != l_To)
-            {
-                foreach (string l_Library in Directory.GetFiles(l_From, "*.so"))
-                {
-                    File.Copy(l_Library, Path.Combine(l_To, Path.GetFileName(l_Library)), true);
-                }
-            }
-        }
-
         [Fact]
         public void IniFileReadsAValueThroughTheProfileFunctions()
         {

@@ -134,6 +134,14 @@ namespace LibPointCollections.CoordinateSystems
             Step = a_Step;
         }
 
+        /// <summary>
+        /// Isotropic grid over the extent whose step is the angle of a_Resolution on the ground.
+        /// </summary>
+        public LatLonCoordinateSystem(LatLonBoundingBox a_Extents, Meter a_Resolution, GeoCalcMethodEnum a_GeoCalcMethod)
+            : this(a_Extents, GeoCalc.GetResolution(a_Resolution, a_GeoCalcMethod).Value)
+        {
+        }
+
         public LatLonCoordinateSystem(LatLonCoordinateSystem a_LatLonCoordinateSystem)
         {
             // The isotropic flag is not copied, so a clone taken for change events always reports

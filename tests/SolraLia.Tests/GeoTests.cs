@@ -1,0 +1,214 @@
+using System;
+using System.Drawing;
+using System.IO;
+using LibCore.Geo;
+using LibCore.Graphics;
+using LibGeotools.Geometries;
+using LibGeotools.Index.Quadtree;
+using LibGraphics.Drawing;
+using LibPointCollections.CoordinateSystems;
+using LibPointCollections.Geo;
+using LibPopulationEngine;
+using Xunit;
+using GeoPoint = LibGeotools.Geometries.Point;
+
+namespace SolraLia.Tests
+{
+    // 011 (GeoMatrixF on a LatLonCoordinateSystem), 004/011 through the LibGeotools stand-in, 012 population data.
+    public class GeoTests
+    {
+        [Fact]
+        public void GeoMatrixFilledOverALatLonAreaIsReadBackByCoordinate()
+        {
+            // 40..41 N, 88..87 W: 11 rows 0.1 deg apart, 21 columns 0.05 deg apart.
+            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41, -88), new LatLon(40, -87), 11, 21, false);
+            Assert.Equal(21, cs.NumXPoints);
+            Assert.Equal(11, cs.NumYPoints);
+
+            GeoMatrixF matrix = new GeoMatrixF(cs);
+            Assert.Equal(11, matrix.NumLatPoints);
+            Assert.Equal(21, matrix.NumLonPoints);
+            matrix.FillNaN();
+            for (int y = 0; y < 11; y++)
+                for (int x = 0; x < 21; x++)
+                    matrix.SetValue(x, y, y * 100 + x);
+
+            // A coordinate reads the grid point at or to the NW of it.
+            for (int y = 0; y < 11; y++)
+            {
+                for (int x = 0; x < 21; x++)
+                {
+                    double lat = cs.GetYCoordinate(y) - cs.YStep / 4;
+                    double lon = cs.GetXCoordinate(x) + cs.XStep / 4;
+                    Assert.Equal(y * 100 + x, matrix.GetValue(new LatLon(lat, lon)));
+                    Assert.Equal(y * 100 + x, matrix.GetValue(lon, lat));
+                }
+            }
+            Assert.True(float.IsNaN(matrix.GetValue(new LatLon(41.5, -87.5))));
+
+            // Halfway between columns 0 and 1 of row 0, interpolated.
+            Assert.Equal(0.5f, matrix.GetValue(new LatLon(41, -87.975), true), 3);
+
+            matrix.CalculateMinMaxAverage();
+            Assert.Equal(0f, matrix.Min);
+            Assert.Equal(1020f, matrix.Max);
+
+            // Copied onto a grid over part of the area: its corners land on rows 2 and 6, columns 2 and 10.
+            GeoMatrixF part = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(40.8, -87.9), new LatLon(40.4, -87.5), 5, 9, false));
+            part.FillNaN();
+            matrix.CopyTo(part);
+            Assert.Equal(202f, part.GetValue(0, 0));
+            Assert.Equal(610f, part.GetValue(8, 4));
+
+            // Population-style accumulation: points outside the extent are left out.
+            GeoMatrixF counts = new GeoMatrixF(cs);
+            counts.Fill(0);
+            counts.AddValue(40.55, -87.52, 3);
+            counts.AddValue(40.55, -87.52, 4);
+            counts.AddValue(42.0, -87.52, 100);
+            Assert.Equal(7f, counts.GetValue(new LatLon(40.55, -87.52)));
+            Assert.Equal(7f, counts.Max);
+        }
+
+        [Fact]
+        public void PolygonAndEnvelopeAnswersThroughTheLibGeotoolsStandIn()
+        {
+            // A square polygon built as 013's BEACalculator builds its contour polygon.
+            GeometryFactory factory = new GeometryFactory();
+            CoordinateCollection ring = new CoordinateCollection(5);
+            ring.Add(new Coordinate(-87.8, 40.2));
+            ring.Add(new Coordinate(-87.8, 40.8));
+            ring.Add(new Coordinate(-87.2, 40.8));
+            ring.Add(new Coordinate(-87.2, 40.2));
+            ring.Add(new Coordinate(-87.8, 40.2));
+            LibGeotools.Geometries.Geometry polygon = factory.CreatePolygon(factory.CreateLinearRing(ring));
+
+            GeoPoint inside = new GeoPoint(new Coordinate(-87.505, 40.505), new PrecisionModel(), 0);
+            GeoPoint outside = new GeoPoint(new Coordinate(-87.9, 40.5), new PrecisionModel(), 0);
+            Assert.False(polygon.Intersection(inside).IsEmpty());
+            Assert.True(polygon.Intersection(outside).IsEmpty());
+
+            Envelope envelope = polygon.GetEnvelopeInternal();
+            Assert.Equal(-87.8, envelope.MinimumX, 9);
+            Assert.Equal(-87.2, envelope.MaximumX, 9);
+            Assert.Equal(40.2, envelope.MinimumY, 9);
+            Assert.Equal(40.8, envelope.MaximumY, 9);
+
+            // 006 keeps laid-out labels in a quadtree queried by envelope.
+            Quadtree tree = new Quadtree();
+            tree.Insert(envelope, "square");
+            Assert.Contains("square", tree.Query(new Envelope(-87.6, -87.4, 40.4, 40.6)).ToArray());
+
+            // 011: the envelope as a lat/lon extent and back.
+            LatLonBoundingBox box = (LatLonBoundingBox)envelope;
+            Assert.Equal(40.8, box.Top, 9);
+            Assert.Equal(-87.8, box.Left, 9);
+            Assert.True(box.Contains(new LatLon(40.505, -87.505)));
+            Envelope back = (Envelope)box;
+            Assert.Equal(40.2, back.MinimumY, 9);
+            Assert.Equal(-87.2, back.MaximumX, 9);
+
+            // 004/006: the pixel of a vertex, and a pixel rectangle back to an envelope, on a grid of 0.01 deg.
+            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41, -88), new LatLon(40, -87), 101, 101, false);
+            System.Drawing.Point pixel = cs.GetIndex(inside);
+            Assert.Equal(new System.Drawing.Point(49, 49), pixel);
+            Envelope area = cs.GetCoordinate(new RectangleF(20, 20, 60, 60));
+            Assert.Equal(-87.8, area.MinimumX, 6);
+            Assert.Equal(40.2, area.MinimumY, 6);
+            // 006 takes the drawing area of its coordinate system as an envelope.
+            Assert.Equal(41, ((Envelope)(LibPointCollections.CoordinateSystems.CoordinateSystem)cs).MaximumY, 9);
+
+            // 004 fills the polygon: the pixel of the inside point is painted, the outside one is not.
+            using (Bitmap bitmap = new Bitmap(101, 101))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                    DrawingStyle style = new DrawingStyle(new SolidBrush(Color.Red));
+                    style.FillPolygons = true;
+                    GeotoolsDrawingHelper.DrawGeometry(polygon, graphics, style, cs);
+                }
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(pixel.X, pixel.Y).ToArgb());
+                System.Drawing.Point outsidePixel = cs.GetIndex(outside);
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(outsidePixel.X, outsidePixel.Y).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void PopulationRecordsWrittenInTheDatabaseFormatAreReadAndCounted()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "GeoTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string dataFile = Path.Combine(folder, "Population.dat");
+
+                // Block 10 N 20 E: 20 records at 10.20 .. 10.39 N, 20.5 E; White 3, Asian 2, Total 5 each.
+                byte[] block1 = new byte[20 * 18];
+                for (int i = 0; i < 20; i++)
+                    WriteRecord(block1, i, (uint)(2000 + i * 100), 5000, 3, 2, 5);
+                CompressionType compression = CompressionType.GZip;
+                byte[] stored1;
+                PopulationCompression.Compress(block1, ref compression, out stored1);
+                Assert.Equal(CompressionType.GZip, compression);
+
+                // Block 11 N 20 E: one record at 11.5 N, outside the matrix below.
+                byte[] block2 = new byte[18];
+                WriteRecord(block2, 0, 5000, 5000, 7, 0, 7);
+
+                // Each block: 4-byte length, 1-byte compression, payload (PopulationDatabase.AppendBlock).
+                uint position2;
+                using (FileStream stream = new FileStream(dataFile, FileMode.Create))
+                {
+                    WriteBlock(stream, stored1, CompressionType.GZip);
+                    position2 = (uint)stream.Position;
+                    WriteBlock(stream, block2, CompressionType.None);
+                }
+                PopulationBlocksIndex index = new PopulationBlocksIndex(Path.ChangeExtension(dataFile, "ind"), false);
+                index.RegisterBlock(new PopulationBlockID(10, 20), 0);
+                index.RegisterBlock(new PopulationBlockID(11, 20), position2);
+                Assert.True(index.Save());
+
+                PopulationDatabase database = new PopulationDatabase(dataFile, true);
+                Assert.True(database.Open());
+                PopulationBlock block = database.LoadBlock(new PopulationBlockID(10, 20));
+                Assert.Equal(20, block.NumRecords);
+                PopulationRecord record = block.GetPopulationRecord(3);
+                Assert.Equal(0.23, record.Lat, 9);
+                Assert.Equal(0.5, record.Lon, 9);
+                Assert.Equal(5, record.GetPopulation(PopulationRaceEnum.Total));
+                Assert.Equal(5, record.GetPopulation(PopulationRaceEnum.White | PopulationRaceEnum.Asian));
+                Assert.Equal(20 * 5 + 7, database.TotalPopulation());
+
+                // The population counter: White per grid point of 0.1 deg over 10..11 N, 20..21 E.
+                GeoMatrixF matrix = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(11, 20), new LatLon(10, 21), 11, 11, false));
+                Assert.True(database.FillPopulatinMatrix(matrix, PopulationRaceEnum.White));
+                float sum = 0;
+                foreach (float value in matrix.Matrix)
+                    sum += value;
+                Assert.Equal(60f, sum);
+                Assert.True(matrix.GetValue(new LatLon(10.25, 20.5)) > 0);
+            }
+            finally
+            {
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        private static void WriteRecord(byte[] a_Block, int a_Index, uint a_LatFraction, uint a_LonFraction, ushort a_White, ushort a_Asian, ushort a_Total)
+        {
+            int offset = a_Index * 18;
+            BitConverter.GetBytes((a_LatFraction << 16) | a_LonFraction).CopyTo(a_Block, offset);
+            BitConverter.GetBytes(a_White).CopyTo(a_Block, offset + 4);
+            BitConverter.GetBytes(a_Asian).CopyTo(a_Block, offset + 10);
+            BitConverter.GetBytes(a_Total).CopyTo(a_Block, offset + 16);
+        }
+
+        private static void WriteBlock(Stream a_Stream, byte[] a_Payload, CompressionType a_Compression)
+        {
+            a_Stream.Write(BitConverter.GetBytes(a_Payload.Length), 0, 4);
+            a_Stream.WriteByte((byte)a_Compression);
+            a_Stream.Write(a_Payload, 0, a_Payload.Length);
+        }
+    }
+}
