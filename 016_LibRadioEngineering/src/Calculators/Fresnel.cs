@@ -3,6 +3,7 @@ using LibCore.Units;
 using LibCore;
 using LibCore.Data;
 using LibCore.Geo;
+using LibPointCollections.Geo;
 using System.Windows;
 using LibCore.Helpers;
 

@@ -1,5 +1,6 @@
 using System;
 
+using LibCore.Ascii;
 using LibCore.Units;
 using LibCore.Interfaces;
 
@@ -7,6 +8,7 @@ using LibRadioEngineering;
 using LibRadioEngineering.Calculators;
 using LibRadioEngineering.Antenna;
 using LibRadioEngineering.Interfaces;
+using LibRadioEngineering.Rules;
 
 namespace LibRadioEngineering.Link
 {
