@@ -103,7 +103,7 @@ namespace LibControls
         {
             LibCore.AppSettings.SetControlBounds(this.Bounds, m_InternalName);
             
-            LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.ViewSetting, m_InternalName + ".Visible", this.Visible);          
+            LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.User, m_InternalName + ".Visible", this.Visible);          
         }        
 
         #region Event Handler Overrides

@@ -13,9 +13,7 @@ using LibCore;
 using LibOpenGL;
 using LibCore.Helpers;
 using LibCore.Data;
-using LibCore.LongOperation;
 
-using LibSharedHelpers.Reflection;
 using LibControls.Helpers;
 
 namespace LibControls {

@@ -18,7 +18,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.Utils;
@@ -27,7 +26,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using LibInterfaces;
-using LibGraphs;
 using LibPointCollections;
 using LibSharedHelpers;
 using LibCore;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraEditors;
 using LibInterfaces;
-using LibGraphs;
 using LibCore;
 
 namespace LibControls

@@ -17,7 +17,6 @@ using LibRadioEngineering;
 using LibControls;
 using LibControls.Maps;
 using LibRadioDatabases;
-using LibGraphs;
 using LibPropagation;
 
 namespace LibRadioControls

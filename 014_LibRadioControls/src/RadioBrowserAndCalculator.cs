@@ -21,7 +21,6 @@ using DevExpress.XtraNavBar;
 
 using LibCore;
 using LibControls;
-using LibGraphs;
 using LibGeotools;
 using LibPointCollections.Geo;
 using LibRadioEngineering;

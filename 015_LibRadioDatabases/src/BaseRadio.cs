@@ -2188,7 +2188,7 @@ namespace LibRadioDatabases
 
             // Any exception in loading or sampling yields 0 m, so callers cannot tell a failure
             // from sea level.
-            return new Meter(0);
+            return (Meter)0.0;
         }
 
 

@@ -21,7 +21,7 @@ namespace SolraLia.Tests
         public void GeoMatrixFilledOverALatLonAreaIsReadBackByCoordinate()
         {
             // 40..41 N, 88..87 W: 11 rows 0.1 deg apart, 21 columns 0.05 deg apart.
-            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41, -88), new LatLon(40, -87), 11, 21, false);
+            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41.0, -88.0), new LatLon(40.0, -87.0), 11, 21, false);
             Assert.Equal(21, cs.NumXPoints);
             Assert.Equal(11, cs.NumYPoints);
 
@@ -47,7 +47,7 @@ namespace SolraLia.Tests
             Assert.True(float.IsNaN(matrix.GetValue(new LatLon(41.5, -87.5))));
 
             // Halfway between columns 0 and 1 of row 0, interpolated.
-            Assert.Equal(0.5f, matrix.GetValue(new LatLon(41, -87.975), true), 3);
+            Assert.Equal(0.5f, matrix.GetValue(new LatLon(41.0, -87.975), true), 3);
 
             matrix.CalculateMinMaxAverage();
             Assert.Equal(0f, matrix.Min);
@@ -109,7 +109,7 @@ namespace SolraLia.Tests
             Assert.Equal(-87.2, back.MaximumX, 9);
 
             // 004/006: the pixel of a vertex, and a pixel rectangle back to an envelope, on a grid of 0.01 deg.
-            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41, -88), new LatLon(40, -87), 101, 101, false);
+            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41.0, -88.0), new LatLon(40.0, -87.0), 101, 101, false);
             System.Drawing.Point pixel = cs.GetIndex(inside);
             Assert.Equal(new System.Drawing.Point(49, 49), pixel);
             Envelope area = cs.GetCoordinate(new RectangleF(20, 20, 60, 60));
@@ -124,7 +124,9 @@ namespace SolraLia.Tests
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
                     graphics.Clear(Color.White);
+                    // The brush is painted in BrushDrawingColor.
                     DrawingStyle style = new DrawingStyle(new SolidBrush(Color.Red));
+                    style.BrushDrawingColor = Color.Red;
                     style.FillPolygons = true;
                     GeotoolsDrawingHelper.DrawGeometry(polygon, graphics, style, cs);
                 }
@@ -181,7 +183,7 @@ namespace SolraLia.Tests
                 Assert.Equal(20 * 5 + 7, database.TotalPopulation());
 
                 // The population counter: White per grid point of 0.1 deg over 10..11 N, 20..21 E.
-                GeoMatrixF matrix = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(11, 20), new LatLon(10, 21), 11, 11, false));
+                GeoMatrixF matrix = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(11.0, 20.0), new LatLon(10.0, 21.0), 11, 11, false));
                 Assert.True(database.FillPopulatinMatrix(matrix, PopulationRaceEnum.White));
                 float sum = 0;
                 foreach (float value in matrix.Matrix)

@@ -473,7 +473,7 @@ namespace LibControls.DocumentView
       get
       {
         // Strips the two leading spaces the setter adds, so Title round-trips the given text.
-        return m_LabelButtonBackGround.Text.TrimOutside();
+        return StringHelper.TrimOutside(m_LabelButtonBackGround.Text);
       }
       set
       {

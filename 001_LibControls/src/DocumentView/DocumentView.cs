@@ -10,29 +10,16 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraBars;
 
 using LibInterfaces;
-using LibControls.BaseForms;
 using LibControls.Misc;
-using LibControls.Forms;
-using LibControls.BaseForms.WaitQueue;
-using LibControls.BaseForms.CrashLog;
-using LibControls.BaseForms.SplashScreen;
 using LibControls.Editors;
-using LibCore.Drawing;
-using LibOpenGL.Space3D;
-using LibControls.Interface;
 using LibCore.Helpers;
 using Microsoft.Win32;
-using LibControls.ObjectViews;
-using LibControls.ObjectEditors;
-using DevExpress.XtraForms;
 using LibPluginInterfaces;
-using LibControls.WindowExtensions;
 using System.Xml.Serialization;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using LibControls.Controls.ExtendedControls;
 
 namespace LibControls.DocumentView
 {

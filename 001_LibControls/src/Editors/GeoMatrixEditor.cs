@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 
-using LibGraphs;
 using LibCore.Helpers;
 using LibInterfaces;
 using LibCore.Geo;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.Data;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Windows;
-using LibGraphs;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LibInterfaces;
 using LibSharedHelpers;
-using LibSharedHelpers.Objects3D;
 using LibPointCollections;
 using LibOpenGL;
 using LibCore;

@@ -182,7 +182,7 @@ namespace LibControls.Maps
                 // adds them back.
                 builder.AppendLine(item.ToString());
             }
-            AppSettings.Set(LibCore.AppSettingsTypeEnum.CurrentUser, "LookedupLocations.Places", builder.ToString());
+            AppSettings.Set(LibCore.AppSettingsTypeEnum.User, "LookedupLocations.Places", builder.ToString());
 
         }
 

@@ -4,21 +4,6 @@ using LibCore.EventArguments;
 namespace LibRadioEngineering.Antenna
 {
    /// <summary>
-   /// antenna parameters used in AntennaChangedEventArgs class
-   /// </summary>
-   public enum AntennaParameterEnum
-   {
-      /// <summary>
-      /// Antenna change
-      /// </summary>
-      SetAntenna,
-      /// <summary>
-      /// Antenna bearing change
-      /// </summary>
-      SetRotation,
-   }
-
-   /// <summary>
    /// Carries which antenna parameter changed, with the old and new values kept in the base class.
    /// </summary>
    public class AntennaChangedEventArgs : ValueChangedEventArgs 

@@ -3,7 +3,6 @@ using LibCore.Units;
 using LibCore;
 using LibCore.Data;
 using LibCore.Geo;
-using LibPointCollections.Geo;
 using System.Windows;
 using LibCore.Helpers;
 

@@ -16,7 +16,7 @@ namespace LibRadioEngineering.Calculators
     /// </summary>
     static public dB GetFreeSpaceLoss(Megahertz a_Frequency, LatLon a_TransmitterLatLon, LatLon a_ReceiverLatLon)
     {
-      Kilometer l_PathLength = GeoCalc.GetDistance(a_TransmitterLatLon, a_ReceiverLatLon, GeoCalcMethodEnum.WGS84CurveOfEarth);
+      Kilometer l_PathLength = GeoCalc.GetDistance(a_TransmitterLatLon, a_ReceiverLatLon, GeoCalcMethodEnum.Ellipsoid);
       return GetFreeSpaceLoss(a_Frequency, l_PathLength);
     }
 

@@ -336,8 +336,8 @@ namespace LibRadioEngineering.Database
                 Kilometer l_HalfSide = Math.Sqrt(2) * l_Radius.Value;
                 LatLon l_LatLon = new LatLon(l_Lat, l_Lon);
                 // Northwest and southeast corners span the box covering the radius circle.
-                LatLon l_LatLonUpperLeft = GeoCalc.GetLatLonFromBearing(l_LatLon, l_HalfSide, 315);
-                LatLon l_LatLonLowerRight = GeoCalc.GetLatLonFromBearing(l_LatLon, l_HalfSide, 135);
+                LatLon l_LatLonUpperLeft = GeoCalc.GetLatLonFromBearing(l_LatLon, l_HalfSide, 315, GeoCalcMethodEnum.Sphere);
+                LatLon l_LatLonLowerRight = GeoCalc.GetLatLonFromBearing(l_LatLon, l_HalfSide, 135, GeoCalcMethodEnum.Sphere);
 
                 // Min and max keep the bounds ordered whatever the hemisphere.
                 l_QueryOperators.Add(

@@ -18,7 +18,7 @@ namespace LibRadioEngineering.Helpers
       }
 
       string l_Make = a_MakeModel.Substring(0, l_Index);
-      return StringHelper.TrimOutside(l_Make, StringHelper.TrimOutsideTypeEnum.Both);
+      return StringHelper.TrimOutside(l_Make, StringHelper.TrimOutsideTypeEnum.FrontBack);
     }
 
     public static string GetModel(string a_MakeModel)
@@ -31,7 +31,7 @@ namespace LibRadioEngineering.Helpers
       }
 
       string l_Model = a_MakeModel.Substring(l_Index + 1);
-      return StringHelper.TrimOutside(l_Model, StringHelper.TrimOutsideTypeEnum.Both);
+      return StringHelper.TrimOutside(l_Model, StringHelper.TrimOutsideTypeEnum.FrontBack);
     }
 
     public static void SetMake(string a_NewMake, ref string a_MakeModel)
@@ -42,7 +42,7 @@ namespace LibRadioEngineering.Helpers
 
     public static void SetModel(string a_NewModel, ref string a_MakeModel)
     {
-      a_NewModel = StringHelper.TrimOutside(a_NewModel, StringHelper.TrimOutsideTypeEnum.Both);
+      a_NewModel = StringHelper.TrimOutside(a_NewModel, StringHelper.TrimOutsideTypeEnum.FrontBack);
       if (string.IsNullOrEmpty(a_NewModel))
       {
         a_NewModel = string.Empty;
@@ -61,8 +61,8 @@ namespace LibRadioEngineering.Helpers
 
     public static string CombineMakeModel(string a_Make, string a_Model)
     {
-      string l_Make = StringHelper.TrimOutside(a_Make, StringHelper.TrimOutsideTypeEnum.Both);
-      string l_Model = StringHelper.TrimOutside(a_Model, StringHelper.TrimOutsideTypeEnum.Both);
+      string l_Make = StringHelper.TrimOutside(a_Make, StringHelper.TrimOutsideTypeEnum.FrontBack);
+      string l_Model = StringHelper.TrimOutside(a_Model, StringHelper.TrimOutsideTypeEnum.FrontBack);
 
       // The separator always appears, even when both parts are empty.
       return l_Make + " : " + l_Model;

@@ -20,12 +20,12 @@ namespace LibRadioEngineering.Helpers
         public static IRadio CreateDefaultRadioForBand(Band a_Band)
         {
             IRadio l_Radio = null;
-            // No default radio exists for the LF band, so callers must handle a null result.
-            if (a_Band.BandIndex == Band.GetBandIndex(BandType.LF))
+            // No default radio exists for the None band, so callers must handle a null result.
+            if (a_Band.BandIndex == Band.GetBandIndex(BandType.None))
             {
                 return null;
             }
-            else if (a_Band.BandIndex >= Band.GetBandIndex(BandType.Amateur))
+            else if (a_Band.BandIndex >= Band.GetBandIndex(BandType.BAND_VHFLO))
             {
                 l_Radio = ObjectHelper.CreateObjectOfType(
                     "LibRadioDatabases.ULS_Radio")
@@ -76,7 +76,7 @@ namespace LibRadioEngineering.Helpers
             int l_StartCount = (int)(a_StartDistance.Value / a_ProfileSpacing.Value);
             int l_EndCount = l_Count - 1;
             // create a buffer to hold the profiling
-            TerrainProfile l_TerrainProfile = new TerrainProfile(l_Count, 10, false, GeoCalcMethodEnum.Haversine, 0.0);
+            TerrainProfile l_TerrainProfile = new TerrainProfile(l_Count, 10, false, GeoCalcMethodEnum.Sphere, 0.0);
 
             Degree l_BeginBearing = 0.0;
             LatLon l_EndPointLatLon;
@@ -87,7 +87,7 @@ namespace LibRadioEngineering.Helpers
             // Eight radials, 45 degrees apart, starting at north.
             for (int i = 0; i < 8; i++)
             {
-                l_EndPointLatLon = GeoCalc.GetLatLonFromBearing(a_CenterPointLatLon, a_EndDistance, l_BeginBearing);
+                l_EndPointLatLon = GeoCalc.GetLatLonFromBearing(a_CenterPointLatLon, a_EndDistance, l_BeginBearing, GeoCalcMethodEnum.Sphere);
                 // Radials whose end point falls outside the terrain matrix are skipped and do not
                 // count toward the average.
                 if (a_TerrainMatrix.CoordinateSystem.Extent.Contains(l_EndPointLatLon))
@@ -96,7 +96,7 @@ namespace LibRadioEngineering.Helpers
                         a_CenterPointLatLon,
                         l_EndPointLatLon,
                         l_Count,
-                        GeoCalcMethodEnum.Haversine,
+                        GeoCalcMethodEnum.Sphere,
                         l_TerrainProfile,
                         a_TerrainProfileInterpolation,
                         0,

@@ -5,7 +5,7 @@ namespace LibRadioEngineering.Interfaces
   /// <summary>
   /// Receiver that can also transmit, with its height and transmit figures.
   /// </summary>
-  public interface IReceiver
+  public partial interface IReceiver
   {
     Meter Height { get; set; }
     Watt ReceiverTXPower { get; set; }

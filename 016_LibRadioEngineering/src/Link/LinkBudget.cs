@@ -1,6 +1,5 @@
 using System;
 
-using LibCore.Ascii;
 using LibCore.Units;
 using LibCore.Interfaces;
 
@@ -8,7 +7,6 @@ using LibRadioEngineering;
 using LibRadioEngineering.Calculators;
 using LibRadioEngineering.Antenna;
 using LibRadioEngineering.Interfaces;
-using LibRadioEngineering.Rules;
 
 namespace LibRadioEngineering.Link
 {

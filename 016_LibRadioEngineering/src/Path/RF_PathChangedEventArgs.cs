@@ -1,14 +1,5 @@
 using System;
-using CoordinateSystem;
 using System.IO;
-using LibRadioEngineering.Lccm;
-using LibRadioEngineering.Station;
-using LibRadioEngineering.Towns;
-using LibRadioEngineering.Antennas;
-using LibRadioEngineering.Links;
-using LibRadioEngineering.FrequencyRouting;
-using LibRadioEngineering.Objects;
-using LibRadioEngineering.SpectrumResources;
 
 namespace LibRadioEngineering.Path
 {

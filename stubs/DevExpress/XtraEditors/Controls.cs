@@ -70,15 +70,15 @@ namespace DevExpress.XtraEditors.Controls
                 {
                     case ButtonPredefines.Combo:
                     case ButtonPredefines.Down:
-                    case ButtonPredefines.DropDown: return "▾";
-                    case ButtonPredefines.Right: return "›";
-                    case ButtonPredefines.Left: return "‹";
+                    case ButtonPredefines.DropDown: return "v";
+                    case ButtonPredefines.Right: return ">";
+                    case ButtonPredefines.Left: return "<";
                     case ButtonPredefines.Delete:
-                    case ButtonPredefines.Close: return "×";
+                    case ButtonPredefines.Close: return "x";
                     case ButtonPredefines.Plus: return "+";
                     case ButtonPredefines.Minus: return "-";
                     case ButtonPredefines.OK: return "OK";
-                    default: return "…";
+                    default: return "...";
                 }
             }
         }

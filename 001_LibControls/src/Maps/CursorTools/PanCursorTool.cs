@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LibGraphs;
 
 namespace LibControls.Maps.CursorTools
 {
