@@ -12,8 +12,6 @@ using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Geometry;
 using LibCore.Graphics;
-using LibCore.Linq;
-using LibGeotools.CoordinateSystems;
 using LibInterfaces;
 using LibLabelEngine;
 using LibRadioEngineering.Interfaces;

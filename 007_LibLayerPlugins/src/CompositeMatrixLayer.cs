@@ -9,7 +9,6 @@ using LibCore.Geo;
 using LibCore.Geometry;
 using LibCore.Helpers;
 using LibCore.Units;
-using LibGeotools.CoordinateSystems;
 using LibInterfaces;
 using LibControls;
 using LibControls.Editors;
@@ -17,7 +16,6 @@ using LibControls.Maps;
 using LibMapPoint;
 using LibPointCollections.CoordinateSystems;
 using LibPointCollections.Geo;
-using LibTerraMapPro.Data;
 using System.Windows.Forms;
 using Collection = LibCore.Data.Collection;
 

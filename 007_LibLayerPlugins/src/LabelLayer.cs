@@ -5,7 +5,6 @@ using LibCore;
 using LibGraphics;
 using LibMapPoint;
 using LibLabelEngine;
-using LibGraphs;
 using LibControls;
 using LibControls.Maps;
 using System.Windows.Forms;

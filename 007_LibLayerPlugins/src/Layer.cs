@@ -799,5 +799,19 @@ namespace LibLayerPlugins {
             throw new NotImplementedException("You must implement this method in the derived class");
         }
         #endregion Clone Methods
+
+        #region Populate Menu Items
+
+        /// <summary>
+        /// The base layer has no layer-specific menu items, so it offers no popup menu; derived
+        /// layers override both methods to add theirs.
+        /// </summary>
+        public virtual object GetLayerPopupMenu(object a_ToolbarManagerObject) {
+            return null;
+        }
+
+        public virtual void PopulateMenuItems(object a_PopupMenuObject) {
+        }
+        #endregion Populate Menu Items
     }
 }

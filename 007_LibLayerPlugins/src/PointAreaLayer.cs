@@ -7,7 +7,6 @@ using LibCore.Geo;
 using LibCore.Graphics;
 using LibControls.Editors;
 using LibControls.Maps;
-using LibGeotools.CoordinateSystems;
 using LibInterfaces;
 using LibLabelEngine;
 using LibGeotools.Geometries;

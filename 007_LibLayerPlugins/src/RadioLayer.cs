@@ -6,12 +6,10 @@ using System.Windows.Forms;
 
 using LibCore;
 using LibCore.Data;
-using LibCore.Filters;
 using LibCore.Geo;
 using LibControls;
 using LibControls.Maps;
 using LibGraphics;
-using LibGraphs;
 using LibInterfaces;
 using LibLabelEngine;
 using LibMapPoint;

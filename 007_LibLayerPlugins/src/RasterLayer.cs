@@ -15,12 +15,10 @@ using LibCore.Geometry;
 using LibCore.Graphics;
 using LibCore.Helpers;
 using LibCore.Units;
-using LibCore.Xml;
 
 using LibControls.Maps;
 
 using LibPointCollections.CoordinateSystems;
-using LibPointCollections.Math;
 using LibPointCollections.Geo;
 
 using LibGraphics.Drawing;

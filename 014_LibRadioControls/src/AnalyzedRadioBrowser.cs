@@ -8,6 +8,7 @@ using LibCore;
 using LibCore.Data;
 using LibCore.Units;
 using LibGeotools;
+using LibGraphs;
 using LibOpenGL;
 using LibPluginInterfaces;
 using LibPointCollections.Geo;

@@ -19,10 +19,12 @@ using LibCore;
 using LibCore.Helpers;
 using LibCore.Data;
 using LibCore.Geo;
+using LibCore.Urns;
 using LibCore.Units;
 
 using LibControls;
 using LibControls.Misc;
+using UrnEnum = LibCore.Urns.Globals.Enums;
 
 using LibPointCollections.Geo;
 using LibPointCollections.CoordinateSystems;
@@ -38,6 +40,7 @@ using LibPropagation.FrequencyTables;
 
 using LibRadioControls.Interference;
 
+using LibMapPoint.Common;
 
 
 using LibControls.Maps;

@@ -7,6 +7,7 @@ using LibCore;
 using LibCore.Data;
 using LibControls;
 using LibPropagation;
+using LibPropagation.Engine;
 using LibRadioEngineering;
 using LibRadioControls.Interference;
 using System.Windows.Forms;

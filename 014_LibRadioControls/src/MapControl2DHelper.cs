@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using LibCore;
 using LibCore.Geo;
+using LibPropagation.Engine;
 using LibControls.Maps;
 
 namespace LibRadioControls

@@ -17,6 +17,7 @@ using LibRadioEngineering;
 using LibControls;
 using LibControls.Maps;
 using LibRadioDatabases;
+using LibGraphs;
 using LibPropagation;
 
 namespace LibRadioControls

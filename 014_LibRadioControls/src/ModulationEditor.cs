@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using LibCore;
+using LibGraphs;
 using LibControls;
 
 using DevExpress.XtraEditors;

@@ -12,7 +12,11 @@ using System.IO;
 using LibPropagation;
 
 using LibCore;
+using LibCore.PathManagement;
 using LibCore.Data;
+using LibCore.MiscControls;
+using LibCore.Statistics;
+using LibCore.Engine;
 using LibCore.Editors;
 
 namespace LibRadioControls

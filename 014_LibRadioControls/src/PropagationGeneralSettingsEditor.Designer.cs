@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using LibCore;
+using LibCore.Engine;
 using LibControls;
 using LibControls.Editors;
 

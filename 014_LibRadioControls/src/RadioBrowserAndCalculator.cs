@@ -21,6 +21,7 @@ using DevExpress.XtraNavBar;
 
 using LibCore;
 using LibControls;
+using LibGraphs;
 using LibGeotools;
 using LibPointCollections.Geo;
 using LibRadioEngineering;

@@ -25,9 +25,12 @@ using LibControls;
 using LibRadioEngineering.Interfaces;
 using LibCore;
 using LibCore.Helpers;
+using LibGraphs;
 using LibControls.Grids;
 using LibControls.Buttons;
 using LibSharedHelpers;
+using LibControls.ObjectEditors;
+using LibControls.ListEditors;
 using LibCore.Data;
 
 namespace LibRadioControls

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors;
 using LibCore;
 using LibCore.Data;
 using LibRadioControls.Properties;
+using LibRadioEngineering.Data;
 using LibRadioEngineering.Interfaces;
 
 namespace LibRadioControls

@@ -10,16 +10,20 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 
 using LibCore;
+using LibCore.Text;
 using LibCore.Geo;
 using LibCore.Helpers;
 
 using LibCore.Data;
 
+using LibSharedCode;
 
+using LibGraphs.Geo;
 using LibControls.Maps;
 
 using LibRadioEngineering.Interfaces;

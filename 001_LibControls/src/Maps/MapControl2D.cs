@@ -300,12 +300,10 @@ namespace LibControls.Maps
 					return true;
 				case Keys.Add:
 				case Keys.Oemplus:
-				case Keys.PageUp:
 					SetZoomLevel(m_ZoomLevel - 1);
 					return true;
 				case Keys.Subtract:
 				case Keys.OemMinus:
-				case Keys.PageDown:
 					SetZoomLevel(m_ZoomLevel + 1);
 					return true;
 			}

@@ -1,0 +1,9 @@
+namespace LibLayerPlugins
+{
+    /// <summary>
+    /// Label settings a layer keeps for its labels (RadioLayer's callsign labels).
+    /// </summary>
+    public class AdvancedLabelProperties
+    {
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using LibControls.Maps;
+using LibCore.Geo;
+using LibPointCollections.CoordinateSystems;
+using Xunit;
+
+namespace SolraLia.Tests
+{
+    // 001_LibControls: the 2D map's lat/lon <-> pixel transform, pan and zoom.
+    public class ControlsTests
+    {
+        private static MapControl2D CreateMap()
+        {
+            MapControl2D map = new MapControl2D();
+            map.Size = new Size(400, 300);
+            map.MapCenter = new LatLon(42.0, -72.0);
+            return map;
+        }
+
+        [Fact]
+        public void LatLonPointMapsToAPixelAndBack()
+        {
+            using (MapControl2D map = CreateMap())
+            {
+                LatLonCoordinateSystem cs = map.CoordinateSystem;
+                Assert.Equal(400, cs.NumXPoints);
+                Assert.Equal(300, cs.NumYPoints);
+
+                // The centre of the map lies in the middle of the control.
+                Point center = cs.GetIndex(new LatLon(42.0, -72.0));
+                Assert.InRange(center.X, 198, 201);
+                Assert.InRange(center.Y, 148, 151);
+
+                // A point north-east of the centre lies right of and above it, and comes back
+                // within one pixel's step.
+                LatLon point = new LatLon(42.0 + 40 * cs.YStep, -72.0 + 60 * cs.XStep);
+                Point pixel = cs.GetIndex(point);
+                Assert.InRange(pixel.X - center.X, 59, 61);
+                Assert.InRange(center.Y - pixel.Y, 39, 41);
+                LatLon back = (LatLon)cs.GetCoordinate(pixel);
+                Assert.True(Math.Abs(back.Lat - point.Lat) <= cs.YStep);
+                Assert.True(Math.Abs(back.Lon - point.Lon) <= cs.XStep);
+
+                // The map draws into an image of the control's size.
+                using (Image image = map.GetCurrentMapImage())
+                    Assert.Equal(new Size(400, 300), image.Size);
+            }
+        }
+
+        [Fact]
+        public void PanAndZoomChangeTheShownExtent()
+        {
+            using (MapControl2D map = CreateMap())
+            {
+                LatLonBoundingBox before = map.CoordinateSystem.Extent;
+                double step = map.CoordinateSystem.Step;
+
+                // Pan right by a quarter of the view: same size, moved east by 100 pixels.
+                map.ScrollMap(Keys.Right);
+                LatLonBoundingBox panned = map.CoordinateSystem.Extent;
+                Assert.Equal(before.Width, panned.Width, 9);
+                Assert.Equal(before.Left + 100 * step, panned.Left, 9);
+                Assert.Equal(before.Top, panned.Top, 9);
+
+                // The up arrow pans north by a quarter of the height.
+                Assert.True(map.ReProcessDialogKey(Keys.Up));
+                Assert.Equal(panned.Top + 75 * step, map.CoordinateSystem.Extent.Top, 9);
+
+                // One zoom level out doubles the step and the shown extent, around the same centre.
+                LatLon center = map.MapCenter;
+                map.SetZoomLevel(9);
+                LatLonBoundingBox zoomedOut = map.CoordinateSystem.Extent;
+                Assert.Equal(2 * step, map.CoordinateSystem.Step, 12);
+                Assert.Equal(2 * before.Width, zoomedOut.Width, 9);
+                Assert.Equal(center.Lat, zoomedOut.CenterLocation.Lat, 9);
+                Assert.Equal(center.Lon, zoomedOut.CenterLocation.Lon, 9);
+
+                // "+" zooms back in.
+                Assert.True(map.ReProcessDialogKey(Keys.Add));
+                Assert.Equal(before.Width, map.CoordinateSystem.Extent.Width, 9);
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using LibCore;
+using LibCore.Geo;
+using LibCore.Units;
+using LibRadioDatabases;
+using LibRadioEngineering.Antenna;
+using LibRadioEngineering.Calculators;
+using Xunit;
+
+namespace SolraLia.Tests
+{
+    // 015_LibRadioDatabases and 016_LibRadioEngineering: a radio with an antenna pattern read
+    // from a .PT2 file, and the free-space loss.
+    public class RadioTests
+    {
+        // A small PT2 file (hosts.md §22.E): header keys, then one radial per line, HORZ/VERT in
+        // hundredths of a degree and FIELD in thousandths of the full field.
+        private const string c_Pt2 =
+            "MAKE: RadioTests\r\nMODEL: CARDIOID\r\nGAIN: 6.0\r\nFREQ: 450.0\r\nRADIALS: 4\r\n" +
+            "RADIAL VALUES\r\n" +
+            "HORZ:0 VERT:0 FIELD:1000\r\n" +
+            "HORZ:9000 VERT:0 FIELD:707\r\n" +
+            "HORZ:18000 VERT:0 FIELD:200\r\n" +
+            "HORZ:27000 VERT:0 FIELD:707\r\n";
+
+        [Fact]
+        public void RadioGetsItsAntennaPatternFromAPt2FileThroughTheManager()
+        {
+            // <folder>/<make>/<model>.PT2, the folder named by the AntennaData.Source setting.
+            string l_Folder = Path.Combine(Path.GetTempPath(), "SolraLiaRadioTests", "AntennaPatterns");
+            Directory.CreateDirectory(Path.Combine(l_Folder, "RadioTests"));
+            File.WriteAllText(Path.Combine(l_Folder, "RadioTests", "CARDIOID.PT2"), c_Pt2);
+            AppSettings.Set(AppSettingsTypeEnum.Main, "AntennaData.Source", l_Folder);
+            // The manager is made once per process; if another test made it first, add the folder.
+            if (AntennaPatternManager.Instance.AntennaPatternFolder != l_Folder)
+            {
+                AntennaPatternManager.Instance.PopulateRepository(l_Folder);
+            }
+            Assert.Contains("CARDIOID", AntennaPatternManager.Instance.GetAntennaPatternModels("RadioTests"));
+
+            BaseRadio l_Radio = new BaseRadio();
+            l_Radio.Frequency = (Megahertz)450.0;
+            l_Radio.LocationLatLon = new LatLon(40.0, -75.0);
+            l_Radio.ERP = (Watt)100.0;
+            l_Radio.AntennaGain = (dBd)6.0;
+            l_Radio.AntennaMake = "RadioTests";
+            l_Radio.AntennaModel = "CARDIOID";
+
+            AntennaPattern l_Pattern = l_Radio.AntennaPattern;
+            Assert.Equal(450.0, l_Pattern.Frequency.Value);
+            Assert.Equal(100.0, l_Radio.ERP.Value);
+            Assert.Equal(40.0, l_Radio.LocationLatLon.Lat);
+            Assert.Equal(4, l_Pattern.HPattern.PolarPointsList.Count);
+            Assert.False(l_Pattern.IsHPatternOmniDirectional);
+
+            // Relative field at 90 and 180 degrees as listed, 135 halfway between them; the gain
+            // there is 6 dB + 20 log10(0.2) = -7.979 dB.
+            Assert.Equal(0.707, l_Pattern.GetAntennaField(90.0, 0.0), 9);
+            Assert.Equal(0.2, l_Pattern.GetAntennaField(180.0, 0.0), 9);
+            Assert.Equal(0.4535, l_Pattern.GetAntennaField(135.0, 0.0), 9);
+            Assert.Equal(-7.979, l_Pattern.Gain.Value + 20.0 * Math.Log10(l_Pattern.GetAntennaField(180.0, 0.0)), 3);
+        }
+
+        [Fact]
+        public void FreeSpaceLossFor100MHzOver10km()
+        {
+            // 32.45 + 20 log10(100) + 20 log10(10) = 32.45 + 40 + 20 = 92.45 dB.
+            dB l_Loss = PathLoss.GetFreeSpaceLoss((Megahertz)100.0, (Kilometer)10.0);
+            Assert.Equal(92.45, l_Loss.Value, 9);
+        }
+    }
+}
