@@ -18,7 +18,7 @@ using LibPointCollections.CoordinateSystems;
 namespace LibLayerPlugins {
     [LibControls.Maps.MapLayerDisplayable(false)]
     [Serializable]
-    public class Layer : LibGraphics.Drawing.DrawableObject, LibPluginInterfaces.Layer.ILayerPlugin {
+    public class Layer : LibGraphics.Drawing.DrawableObject, LibPluginInterfaces.Layer.ILayerPlugin, LibPluginInterfaces.IPlugin {
         [Flags]
         protected enum EventsToProcessEnum {
             /// <summary>
@@ -325,7 +325,8 @@ namespace LibLayerPlugins {
                 senderEvents.Add(a_EventArgs as LayerChangedEventArgs);
                 return;
             }
-            // Other values, including Data, Order and Removed, fall through without action.
+            // Other values, including SublayerAdded, SublayerMoved and SublayerRemoved, fall through
+            // without action.
             switch (eventArgs.PropertyChanged) {
                 case LayerPropertyChanged.Visible:
                     // The first visible sublayer in list order becomes the background and every
@@ -344,10 +345,10 @@ namespace LibLayerPlugins {
                     }
                     Redraw(a_Sender as Layer, a_EventArgs as LayerChangedEventArgs);
                     break;
-                case LayerPropertyChanged.LayerSpecific:
+                case LayerPropertyChanged.NeedsRedraw:
                     Redraw(a_Sender as Layer, a_EventArgs as LayerChangedEventArgs);
                     break;
-                case LayerPropertyChanged.BoundTo:
+                case LayerPropertyChanged.Cursor:
                     FireLayerChangedEvent(a_Sender as Layer, a_EventArgs as LayerChangedEventArgs);
                     break;
                 // The old name must already be a key in m_SublayerNames. Otherwise this throws,
@@ -531,6 +532,55 @@ namespace LibLayerPlugins {
                 Draw(a_Graphics);
             }
         }
+
+        /// <summary>
+        /// Draws the matrix one pixel per grid point from the top-left corner, each value coloured
+        /// by the scale (gradient levels blended towards the next level) at the layer's alpha.
+        /// NaN takes the scale's NaN colour; values outside the scale stay transparent.
+        /// </summary>
+        protected void DrawMatrix(Graphics a_Graphics, LibPointCollections.Geo.GeoMatrixF a_Matrix, ColorScale a_ColorScale) {
+            float[,] values = (a_Matrix == null || a_ColorScale == null) ? null : a_Matrix.Matrix;
+            if (values == null || values.Length == 0) {
+                return;
+            }
+            int numY = values.GetLength(0);
+            int numX = values.GetLength(1);
+            int[] pixels = new int[numX * numY];
+            for (int y = 0; y < numY; y++) {
+                for (int x = 0; x < numX; x++) {
+                    float value = values[y, x];
+                    uint argb;
+                    if (float.IsNaN(value)) {
+                        argb = a_ColorScale.NaNColor;
+                    } else {
+                        int level = a_ColorScale.FindLevelIndex(value);
+                        if (level < 0 || level >= a_ColorScale.NumLevels) {
+                            continue;
+                        }
+                        argb = a_ColorScale.m_ColorLevelColors[level];
+                        if (a_ColorScale.m_ColorGradientFlags[level] && a_ColorScale.m_ColorGradientCoefficients != null) {
+                            double delta = value - a_ColorScale.m_ColorLevelValues[level];
+                            Color color = Color.FromArgb((int)argb);
+                            argb = (uint)Color.FromArgb(color.A,
+                                Math.Max(0, Math.Min(255, (int)(color.R + a_ColorScale.m_ColorGradientCoefficients[level, 0] * delta))),
+                                Math.Max(0, Math.Min(255, (int)(color.G + a_ColorScale.m_ColorGradientCoefficients[level, 1] * delta))),
+                                Math.Max(0, Math.Min(255, (int)(color.B + a_ColorScale.m_ColorGradientCoefficients[level, 2] * delta)))).ToArgb();
+                        }
+                    }
+                    uint alpha = (argb >> 24) * m_Alpha / 255;
+                    pixels[y * numX + x] = (int)((alpha << 24) | (argb & 0x00FFFFFF));
+                }
+            }
+            using (Bitmap image = new Bitmap(numX, numY, System.Drawing.Imaging.PixelFormat.Format32bppArgb)) {
+                System.Drawing.Imaging.BitmapData data = image.LockBits(new Rectangle(0, 0, numX, numY),
+                    System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                for (int y = 0; y < numY; y++) {
+                    System.Runtime.InteropServices.Marshal.Copy(pixels, y * numX, data.Scan0 + y * data.Stride, numX);
+                }
+                image.UnlockBits(data);
+                a_Graphics.DrawImage(image, new Rectangle(0, 0, numX, numY));
+            }
+        }
         #endregion Accessor Methods
         #region List Related
 
@@ -539,7 +589,7 @@ namespace LibLayerPlugins {
         }
 
         public void Redraw() {
-            Redraw(this, new LayerChangedEventArgs(LayerPropertyChanged.LayerSpecific));
+            Redraw(this, new LayerChangedEventArgs(LayerPropertyChanged.NeedsRedraw));
         }
 
         protected void Redraw(LayerChangedEventArgs a_EventArgs) {
@@ -589,7 +639,7 @@ namespace LibLayerPlugins {
                 // The name table is not updated, so the replaced layer stays registered under its
                 // name.
                 m_Sublayers[a_Index] = (Layer)value;
-                FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.Data, null, value));
+                FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.SublayerAdded, null, value));
             }
         }
 
@@ -601,7 +651,7 @@ namespace LibLayerPlugins {
                 // Only the name table changes; the ordered list and the draw order are not
                 // affected.
                 m_SublayerNames[a_Name] = (Layer)value;
-                FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.Data, null, value));
+                FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.SublayerAdded, null, value));
             }
         }
 
@@ -627,7 +677,7 @@ namespace LibLayerPlugins {
             // assigned. That assignment then reaches it through the sublayer's own setter.
             LibCore.Helpers.EventHelper.RegisterEventHandlers(a_Sublayer, this);
             a_Sublayer.CoordinateSystem = m_CoordinateSystem;
-            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.Data, null, a_Sublayer));
+            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.SublayerAdded, null, a_Sublayer));
         }
 
         void System.Collections.IList.Remove(object a_Sublayer) {
@@ -644,7 +694,7 @@ namespace LibLayerPlugins {
             // The key used is the sublayer's current Name. This only matches if renames were
             // re-keyed through OnLayerChanged.
             m_SublayerNames.Remove((a_Sublayer as Layer).Name);
-            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.Removed, a_Sublayer, null));
+            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.SublayerRemoved, a_Sublayer, null));
         }
 
         public void RemoveAt(int a_Index) {
@@ -667,7 +717,7 @@ namespace LibLayerPlugins {
             }
             m_Sublayers.Clear();
             m_SublayerNames.Clear();
-            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.Removed));
+            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.SublayerRemoved));
         }
 
         int System.Collections.IList.IndexOf(object a_Sublayer) {
@@ -699,7 +749,7 @@ namespace LibLayerPlugins {
             m_SublayerNames.Add(a_Sublayer.Name, a_Sublayer);
             LibCore.Helpers.EventHelper.RegisterEventHandlers(a_Sublayer, this);
             a_Sublayer.CoordinateSystem = m_CoordinateSystem;
-            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.Data, null, a_Sublayer));
+            Redraw(new LayerChangedEventArgs(LayerPropertyChanged.SublayerAdded, null, a_Sublayer));
             return newSublayerIndex;
         }
         #region ICollection Members
@@ -724,8 +774,8 @@ namespace LibLayerPlugins {
                 ((Layer)m_Sublayers[0]).IsBackground = true;
                 ((Layer)m_Sublayers[1]).IsBackground = false;
             }
-            // This raises Order directly without setting m_Redraw, unlike the Redraw overloads.
-            FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.Order));
+            // This raises SublayerMoved directly without setting m_Redraw, unlike the Redraw overloads.
+            FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.SublayerMoved));
         }
 
         public void MoveUp(string a_SublayerName) {
@@ -743,7 +793,7 @@ namespace LibLayerPlugins {
                 ((Layer)m_Sublayers[0]).IsBackground = true;
                 ((Layer)m_Sublayers[1]).IsBackground = false;
             }
-            FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.Order));
+            FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.SublayerMoved));
         }
 
         public void MoveDown(string a_SublayerName) {

@@ -137,7 +137,7 @@ namespace LibLayerPlugins
                         result = (l_Distance * 1000.0).ToString("0.#### m");
                     }
                     break;
-                case DefaultUnitEnum.Imperical:
+                case DefaultUnitEnum.English:
                     result = l_Distance.ToString("0.#### mi");
                     break;
             }

@@ -248,9 +248,9 @@ namespace LibLayerPlugins
                 // The bounding rectangle of each ring is taken from points at 315, 45 and 225
                 // degrees, so its size comes from the diagonal points and the rectangle is placed
                 // at the 315 degree point.
-                topLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)315d, GeoCalcMethodEnum.Vincenty);
-                lowerRight = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)45d, GeoCalcMethodEnum.Vincenty);
-                lowerLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)225d, GeoCalcMethodEnum.Vincenty);
+                topLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)315d, GeoCalcMethodEnum.Ellipsoid);
+                lowerRight = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)45d, GeoCalcMethodEnum.Ellipsoid);
+                lowerLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)225d, GeoCalcMethodEnum.Ellipsoid);
 
 
                 Point topLeftPoint = this.CoordinateSystem.GetIndex((PointD)topLeft);
@@ -268,7 +268,7 @@ namespace LibLayerPlugins
 
                 // The label sits on the ring at LabelBearing degrees, 90 by default, and is
                 // shifted 30 pixels left of that point.
-                LatLon labelPoint = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, this.m_LabelBearing, GeoCalcMethodEnum.Vincenty);
+                LatLon labelPoint = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, this.m_LabelBearing, GeoCalcMethodEnum.Ellipsoid);
                 Point p = this.CoordinateSystem.GetIndex((PointD)labelPoint);
 
                 a_Graphics.DrawString(distance.ToString(),

@@ -381,6 +381,16 @@ namespace LibLayerPlugins
 			return true;
 		}
 
+		public override void Draw( Graphics a_Graphics )
+		{
+			if( !Visible )
+			{
+				return;
+			}
+			m_Redraw = false;
+			DrawMatrix( a_Graphics, m_AreaMatrix, m_ColorScale );
+		}
+
 		public override object Clone()
 		{
 			return new RasterLayer( this );
@@ -441,14 +451,14 @@ namespace LibLayerPlugins
 				{
 					// Put the current point in the collection
 					float curval = m_AreaMatrix.GetValue( currentPoint );
-					Meter meter = new Meter( ( double )curval );
+					Meter meter = ( Meter )( double )curval;
 					collection.SetObject( DefaultUnits.Convert( meter ), "keyRasterValue", "Elevation", "value at the current point", null );
 
 					// Get the min and max values and set them in the collection
 					float minval = 0, maxval = 0;
 					m_AreaMatrix.GetMinMaxValues( out minval, out maxval );
-					Meter minMeter = new Meter( ( double )minval );
-					Meter maxMeter = new Meter( ( double )maxval );
+					Meter minMeter = ( Meter )( double )minval;
+					Meter maxMeter = ( Meter )( double )maxval;
 					collection.SetObject( DefaultUnits.Convert( minMeter ), "keyMinValue", "Min. Elevation", "Minimum Elevation within the raster matrix", null );
 					collection.SetObject( DefaultUnits.Convert( maxMeter ), "keyMaxValue", "Max. Elevation", "Maximim Elevation within the raster matrix", null );
 					layerName = "Terrain Layer Data";

@@ -17,8 +17,8 @@ namespace LibLayerPlugins
 		/// <summary>
 		/// Static, so these two styles are shared by all road layers.
 		/// </summary>
-		protected static MapStyleEnum m_BackgroundMapStyle = MapStyleEnum.RoadBackgroundMap;
-		protected static MapStyleEnum m_NonBackgroundMapStyle = MapStyleEnum.Aerial;
+		protected static MapStyleEnum m_BackgroundMapStyle = MapStyleEnum.Road;
+		protected static MapStyleEnum m_NonBackgroundMapStyle = MapStyleEnum.RoadTerrain;
 		protected Image m_MapPointImage;
 		protected Rectangle m_MapPointImageExtent = Rectangle.Empty;
 		protected CoordinateSystem m_MapPointImageCoordSys;

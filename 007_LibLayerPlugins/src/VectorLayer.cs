@@ -146,7 +146,7 @@ namespace LibLayerPlugins
 				{
 					PerfTimer pt = new  PerfTimer();
 					pt.Start();
-					VectorEngine.Instance.GetVectorDataAndLabels( this.Name, m_CoordinateSystem, m_CoordinateSystem.Resolution, m_LabelPriority, out m_VectorData, out ArrayList nearLabels );
+					VectorEngine.Instance.GetVectorDataAndLabels( this.Name, (Envelope)m_CoordinateSystem, (LibCore.Units.Kilometer)m_CoordinateSystem.Resolution, m_LabelPriority, out m_VectorData, out ArrayList nearLabels );
 					Log.Debug( "Getting " + ( m_VectorData != null ? m_VectorData.GetNumGeometries().ToString() : "0" ) + " vector geometries took " + pt.Stop() + " ms." );
 					pt.Start();
 					LabelEngine.Instance.UnregisterLabels( this );
@@ -155,7 +155,7 @@ namespace LibLayerPlugins
 				}
 				else
 				{
-					m_VectorData = VectorEngine.Instance.GetVectorData( this.Name, m_CoordinateSystem, m_CoordinateSystem.Resolution );
+					m_VectorData = VectorEngine.Instance.GetVectorData( this.Name, (Envelope)m_CoordinateSystem, (LibCore.Units.Kilometer)m_CoordinateSystem.Resolution );
 				}
 			}
 		}

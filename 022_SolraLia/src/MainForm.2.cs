@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using LibCore.Helpers;
-using LibCore.Views;
 using LibMapPoint;
 using LibCore.Data;
 using LibCore;
@@ -13,14 +12,11 @@ using LibControls;
 using LibPopulationEngine;
 using LibPropagation;
 using LibRadioControls;
-using LibRadioControls.Controls.UmtsControls;
-using LibRadioControls.Licensing;
 using LibRadioControls.Propagation;
 using LibRasterEngine;
 using System.Diagnostics;
 using System.IO;
 using System.Xml.Serialization;
-using LibRadioControls.Controls;
 using DevExpress.XtraTreeList;
 using LibControls.Maps;
 
@@ -575,8 +571,8 @@ namespace SolraLia
                 if (form.SelectedOption == "AddInterfaceStudyAdvanced")
                 {
                     // This mutates the shared m_Band in place. Later path profile studies built
-                    // from m_Band also see BandType.SINGLE.
-                    m_Band.BandType = BandType.SINGLE;
+                    // from m_Band also see BandType.None.
+                    m_Band.BandType = BandType.None;
                     SetupTimerExecutionMethod(new TimerExecutionMethodType(this.CreateInterferenceAnalyzer), 100);
                     return;
                 }

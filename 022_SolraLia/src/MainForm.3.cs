@@ -15,11 +15,8 @@ using LibControls;
 using LibControls.Helpers;
 using LibControls.DocumentView;
 using LibControls.Maps;
-using LibControls.Layout;
-using LibControls.Wizard;
 using LibControls.Helpers;
 using LibRadioControls;
-using LibRadioControls.Charting;
 using LibRadioControls.Propagation;
 using LibPropagation.TSB88;
 using LibRasterEngine;
@@ -58,7 +55,7 @@ namespace SolraLia
                 {
                     // Without the selector, the shared m_Band is reset to Unknown and the study
                     // gets no country.
-                    m_Band.BandType = BandType.Unknown;
+                    m_Band.BandType = BandType.None;
                     a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Regular, null, m_Band);
                 }
             }
@@ -174,13 +171,13 @@ namespace SolraLia
         {
             // BandType is set on the shared m_Band before the timer is started, because the
             // analyzer is created later from the timer and reads m_Band then.
-            m_Band.BandType = BandType.Unknown;
+            m_Band.BandType = BandType.None;
             SetupTimerExecutionMethod(new TimerExecutionMethodType(CreateInterferenceAnalyzer), 100);
         }
 
         private void m_MenuButton_AdvancedPropagation_All_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            m_Band.BandType = BandType.Unknown;
+            m_Band.BandType = BandType.None;
             SetupTimerExecutionMethod(new TimerExecutionMethodType(CreateAdvancedPropagationAnalyzer), 100);
         }
 
@@ -213,7 +210,7 @@ namespace SolraLia
                 m_DefaultUnit_Metric.Checked = false;
             }
 
-            AppSettings.Set(AppSettingsTypeEnum.PCR, "MainForm.DefaultUnit", DefaultUnits.DefaultUnit.ToString());
+            AppSettings.Set(AppSettingsTypeEnum.User, "MainForm.DefaultUnit", DefaultUnits.DefaultUnit.ToString());
 
             m_InUnitChange = false;
         }
@@ -289,7 +286,7 @@ namespace SolraLia
 
             // An item name that matches none of the branches still saves the previous
             // DefaultFieldUnit, with all items left unchecked.
-            AppSettings.Set(AppSettingsTypeEnum.PCR, "MainForm.DefaultFieldUnit", DefaultUnits.DefaultFieldUnit.ToString());
+            AppSettings.Set(AppSettingsTypeEnum.User, "MainForm.DefaultFieldUnit", DefaultUnits.DefaultFieldUnit.ToString());
             
             m_InUnitChange = false;
         }
@@ -331,7 +328,7 @@ namespace SolraLia
         {
             // The 800 vacated band type must be in place on m_Band before the deferred
             // CreateInterferenceAnalyzer800Vacated runs.
-            m_Band.BandType = BandType.Unknown800Vacated;
+            m_Band.BandType = BandType.BAND_800;
             SetupTimerExecutionMethod(new TimerExecutionMethodType(CreateInterferenceAnalyzer800Vacated), 100);
         }
 
@@ -342,7 +339,7 @@ namespace SolraLia
 
         public void CreateInterferenceAnalyzer800Vacated(MacroPropagationStudy a_MacroPropagationStudy)
         {
-            Band Band = new Band(BandType.Unknown800Vacated);
+            Band Band = new Band(BandType.BAND_800);
 
             // A study passed in keeps its own country. The 800 vacated flag is set on it either
             // way.
@@ -582,7 +579,7 @@ namespace SolraLia
                 LicenseAgreement LicenseAgreement = new LicenseAgreement();
                 if (LicenseAgreement.ShowDialog() == DialogResult.OK)
                 {
-                    AppSettings.Set(AppSettingsTypeEnum.PCR, "Application.ShowLicenseAgreement", false);
+                    AppSettings.Set(AppSettingsTypeEnum.User, "Application.ShowLicenseAgreement", false);
                 }
                 else
                 {
@@ -695,13 +692,13 @@ namespace SolraLia
                 int l_WindowHwnd = WinAPI.FindWindow("RAppWindow_Login", null);
                 if (l_WindowHwnd != 0)
                 {
-                    MessageHelper.PostMessage((uint)l_WindowHwnd, (uint)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
+                    MessageHelper.PostMessage((uint)l_WindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
                 }
 
                 int l_BootstrapWindowHwnd = WinAPI.FindWindow("RAppWindow_SolraLiaBootstrap", null);
                 if (l_BootstrapWindowHwnd != 0)
                 {
-                    MessageHelper.PostMessage((uint)l_BootstrapWindowHwnd, (uint)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
+                    MessageHelper.PostMessage((uint)l_BootstrapWindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
                 }
             }
             catch

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace LibControls.Grids
+{
+	//##################################################################################################################
+	/// <summary>
+	/// The dialog around a GridColumnLayoutEditor: the editor's OK and Cancel close it with that
+	/// result; the layout is edited in place.
+	/// </summary>
+	public class GridColumnLayoutEditorForm : Form
+	{
+		public GridColumnLayoutEditorForm(List<string> a_ListOfSupportedObjectTypeNames, string a_TitleBarText, string a_FormTitle, GridViewLayout a_GridViewLayout)
+		{
+			Text = a_TitleBarText;
+			StartPosition = FormStartPosition.Manual;
+			ShowInTaskbar = false;
+			MinimizeBox = false;
+			MaximizeBox = false;
+
+			Label titleLabel = new Label();
+			titleLabel.Text = a_FormTitle;
+			titleLabel.Font = new Font(Font, FontStyle.Bold);
+			titleLabel.Dock = DockStyle.Top;
+			titleLabel.Height = 20;
+
+			m_GridColumnLayoutEditor = new GridColumnLayoutEditor();
+			m_GridColumnLayoutEditor.Initialize(a_ListOfSupportedObjectTypeNames, a_GridViewLayout);
+			m_GridColumnLayoutEditor.Dock = DockStyle.Fill;
+			ClientSize = new Size(m_GridColumnLayoutEditor.Width, m_GridColumnLayoutEditor.Height + titleLabel.Height);
+
+			Controls.Add(m_GridColumnLayoutEditor);
+			Controls.Add(titleLabel);
+		}
+		//-------------------------------------------------------------------------------------------------------------
+		private GridColumnLayoutEditor m_GridColumnLayoutEditor;
+	}
+	//##################################################################################################################
+}

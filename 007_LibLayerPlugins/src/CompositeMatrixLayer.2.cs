@@ -1,0 +1,29 @@
+using LibCore;
+using LibPointCollections.Geo;
+
+namespace LibLayerPlugins
+{
+	public partial class CompositeMatrixLayer
+	{
+		/// <summary>
+		/// Cancels the calculation still running and starts one on the thread pool that fills
+		/// a_MatrixToFill through the data source; the result comes back in OnTaskCompletedEvent
+		/// under the "CompositeMatrix" parameter.
+		/// </summary>
+		private void StartCompoisteMatrixCalculations(GeoMatrixF a_MatrixToFill)
+		{
+			if (m_TaskItem != null && !m_TaskItem.IsDone)
+			{
+				m_TaskItem.Cancel();
+			}
+
+			m_TaskItem = new TaskItem(Name, Name + " " + m_TaskItemCounter++, null, 0, WorkItemPriority.Normal, true,
+				new TaskItemDelegate(m_CompositeMatrixDataSource.CalculateCompositeMatrix), this, null);
+			m_TaskItem.Parameters.SetData("CompositeMatrix", a_MatrixToFill);
+			m_TaskItem.TaskProgressEvent += new TaskItemEventHandler(OnTaskProgressEvent);
+			m_TaskItem.TaskCompletedEvent += new TaskItemEventHandler(OnTaskCompletedEvent);
+			m_TaskItem.TaskCancelledEvent += new TaskItemEventHandler(OnTaskCancelledEvent);
+			m_TaskItem.ExecuteTaskItem();
+		}
+	}
+}
