@@ -144,7 +144,7 @@ namespace LibCore
 				///Setup the watcher.
 				///  FileSystemWatcher:Filter IS CASE-SENSITIVE!!!!!
 				///  http://msdn.microsoft.com/library/default.asp?url=/library/en-us/cpref/html/frlrfsystemiofilesystemwatcherclassfilterpropertytopic.asp
-				FileSystemWatcher Watcher				= new FileSystemWatcher(FolderName, "*.*");
+				FileSystemWatcher Watcher				= new FileSystemWatcher(Path.GetDirectoryName(a_FullFileName), "*.*");
 				Watcher.NotifyFilter					= NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
 				Watcher.Changed	+= new FileSystemEventHandler(OnFileChanged);
 				Watcher.Created	+= new FileSystemEventHandler(OnFileCreated);
@@ -264,7 +264,7 @@ namespace LibCore
 				///
 				///  FileSystemWatcher:Filter IS CASE-SENSITIVE!!!!!
 				///  http://msdn.microsoft.com/library/default.asp?url=/library/en-us/cpref/html/frlrfsystemiofilesystemwatcherclassfilterpropertytopic.asp
-				FileSystemWatcher FolderWatcher				= new FileSystemWatcher(FullFolderName, a_FolderFilter);
+				FileSystemWatcher FolderWatcher				= new FileSystemWatcher(Path.GetFullPath(a_FullFolderName), a_FolderFilter);
 				
 				FolderWatcher.NotifyFilter					= NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
 				FolderWatcher.Changed	+= new FileSystemEventHandler(OnFileChanged);

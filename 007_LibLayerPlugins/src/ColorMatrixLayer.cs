@@ -332,6 +332,17 @@ namespace LibLayerPlugins
         }
         #endregion
         
+        public override void Draw(System.Drawing.Graphics a_Graphics)
+        {
+            if (!Visible) return;
+            m_Redraw = false;
+            PrepareVisibleAreaMatrix();
+            if (m_VisibleAreaMatrix == null)
+                FillWithBlankColor(a_Graphics);
+            else
+                DrawMatrix(a_Graphics, m_VisibleAreaMatrix, m_ColorScale);
+        }
+
         public override object Clone()
         {
             return new MatrixLayer(this);
@@ -636,6 +647,17 @@ namespace LibLayerPlugins
         }
         #endregion
         
+        public override void Draw(System.Drawing.Graphics a_Graphics)
+        {
+            if (!Visible) return;
+            m_Redraw = false;
+            PrepareVisibleAreaMatrix();
+            if (m_AreaMatrix == null || m_AreaMatrix.IsEmpty)
+                FillWithBlankColor(a_Graphics);
+            else
+                DrawMatrix(a_Graphics, m_AreaMatrix, m_ColorScale);
+        }
+
         public override object Clone()
         {
             return new PopulationLayer(this);

@@ -1,3 +1,4 @@
+using System.Drawing;
 using LibCore;
 using LibPointCollections.Geo;
 
@@ -5,6 +6,25 @@ namespace LibLayerPlugins
 {
 	public partial class CompositeMatrixLayer
 	{
+		/// <summary>
+		/// Shows the matrix once one is available (a finished calculation or an overlapping copy
+		/// of the last one); until then the view is filled with the blank colour.
+		/// </summary>
+		public override void Draw(Graphics a_Graphics)
+		{
+			if (!Visible)
+			{
+				return;
+			}
+			m_Redraw = false;
+			if (!m_VisiblaeAreaMatrixAvailable && !PrepareVisibleAreaMatrix())
+			{
+				FillWithBlankColor(a_Graphics);
+				return;
+			}
+			DrawMatrix(a_Graphics, m_VisibleAreaMatrix, m_ColorScale);
+		}
+
 		/// <summary>
 		/// Cancels the calculation still running and starts one on the thread pool that fills
 		/// a_MatrixToFill through the data source; the result comes back in OnTaskCompletedEvent

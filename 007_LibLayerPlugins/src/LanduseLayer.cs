@@ -390,6 +390,15 @@ namespace LibLayerPlugins
             return true;
         }
         #endregion
+
+        public override void Draw(Graphics a_Graphics)
+        {
+            if (!this.Visible)
+                return;
+            m_Redraw = false;
+            DrawMatrix(a_Graphics, m_AreaMatrix, m_ColorScale);
+        }
+
         #region public override object Clone()
 
         /// <summary>  

@@ -13,7 +13,6 @@ using LibPointCollections.Geo;
 
 using LibGeotools;
 
-using LibInterfaces.DotNetSpectre;
 
 using LibRadioEngineering;
 using LibRadioEngineering.Antenna;
@@ -198,7 +197,7 @@ namespace LibPropagation {
                 l_ModifiedRadius = l_Radius * (Kilometer)l_PatternGain;
 
                 // The point is projected along a great circle from the transmitter.
-                l_BoundaryPoint = GeoCalc.GetLatLonFromBearing(l_TXLocation, l_ModifiedRadius, l_Bearing, GeoCalcMethodEnum.Great_Circle);
+                l_BoundaryPoint = GeoCalc.GetLatLonFromBearing(l_TXLocation, l_ModifiedRadius, l_Bearing, GeoCalcMethodEnum.Sphere);
 
                 // One row is written per radial, in increasing bearing order, which fixes the
                 // order of the outline points.

@@ -9,7 +9,6 @@ using LibCore;
 using LibCore.Helpers;
 using LibGeotools.Geometries;
 using LibGeotools.Data;
-using LibRadioEngineering.Data;
 using LibRCGatewayShared;
 using LibRadioDatabases;
 
@@ -283,7 +282,7 @@ namespace LibPropagation
 			try
 			{
 				string radioDatabaseGateway = GatewayServices.GatewayServiceAddress;
-				string filterXmlResults = GatewayHelper.CallRemoteFunction(radioDatabaseGateway, "QueryRadios", radioQueryDefinition.QueryRequest, ref user) as string;
+				string filterXmlResults = GatewayHelper.CallRemoteFunction(radioDatabaseGateway, "QueryRadios", radioQueryDefinition.QueryRequest, out user) as string;
 				if (!string.IsNullOrEmpty(filterXmlResults))
 				{
 					if (!RadioDatabaseHelper.ImportRadiosFromText(filterXmlResults, radioList))

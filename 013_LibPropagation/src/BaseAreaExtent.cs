@@ -4,17 +4,14 @@ using System.ComponentModel;
 using LibRadioEngineering.Interfaces;
 
 using LibCore;
-using LibCore.Agents;
 using LibCore.Units;
 using LibCore.Graphics;
 using LibCore.Geo;
 using LibCore.Helpers;
 
 using LibPointCollections;
-using LibPointCollections.Common;
 using LibPointCollections.CoordinateSystems;
 using LibPointCollections.Geo;
-using LibPointCollections.Georgraphics;
 
 namespace LibPropagation
 {	

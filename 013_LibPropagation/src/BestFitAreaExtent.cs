@@ -13,7 +13,7 @@ namespace LibPropagation {
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(PropertyGridSorter))]
-	[AdditionalClassInformation("Best Fit Area Extent", 1)]
+	[AdditionalClassInformation("Best Fit Area Extent", 1, false)]
 	public class BestFitAreaExtent : BaseAreaExtent {
 		private const double c_Ca_Dist = 101.2594;
 		private const double c_Cb_Dist = -8.389;

@@ -21,7 +21,7 @@ namespace LibPropagation
         public CombinerSigma()
         {
             m_Name = "Standard Deviation σ";
-            m_CombinerType = Combiner.CombinerTypeEnum.Sigma;
+            m_CombinerType = CombinerTypeEnum.Sigma;
 
             m_CombinerCode = null;
             m_CombineMatrixValuesMethod = Combine;

@@ -9,7 +9,7 @@ using System.Resources;
 using LibCore;
 using LibCore.Geo;
 using LibCore.Helpers;
-using LibGraphs.Plots;
+using Units = LibCore.Units;
 using LibControls;
 using LibGeotools;
 using LibInterfaces;
@@ -306,7 +306,7 @@ namespace LibPropagation
                     // back along the reverse bearing (Angle - 180). Lat and Lon are rewritten to
                     // the result, Distance is set to the limit, and Angle is kept.
                     LatLon l_LLDest = GeoCalc.GetLatLonFromBearing(new LatLon(l_Lat, l_Lon), (Units.Kilometer)a_LimitingRadius.Value,
-                                    (Units.Degree)(l_Bearing - 180), GeoCalcMethodEnum.Andoyer);
+                                    (Units.Degree)(l_Bearing - 180), GeoCalcMethodEnum.Ellipsoid);
                     l_Table.Rows[i]["Distance"] = a_LimitingRadius.Value;
                     l_Table.Rows[i]["Lat"] = l_LLDest.Lat;
                     l_Table.Rows[i]["Lon"] = l_LLDest.Lon;
@@ -359,7 +359,7 @@ namespace LibPropagation
             {
                 l_LL.Lat = (double)l_Table.Rows[i]["Lat"];
                 l_LL.Lon = (double)l_Table.Rows[i]["Lon"];
-                l_CS.GetIndex(l_LL, ref l_X, ref l_Y);
+                l_CS.GetIndex(l_LL, out l_X, out l_Y);
                 l_Points[i] = new System.Drawing.Point(l_X,l_Y);
                 if (i == 0)
                 {

@@ -224,8 +224,8 @@ namespace LibPropagation
 			// encloses the whole query circle.
 			Kilometer l_QuasaTiaQueryDistance = (Kilometer) (Math.Sqrt(2) * l_QueryDistance.Value);
 			LatLon l_RadioLatLon = a_AnalyzedRadio.LocationLatLon;
-			LatLon l_NWLatLonCorner = GeoCalc.GetLatLonFromBearing(l_RadioLatLon, l_QuasaTiaQueryDistance, (Degree)315, GeoCalcMethodEnum.WinProp);
-			LatLon l_SELatLonCorner = GeoCalc.GetLatLonFromBearing(l_RadioLatLon, l_QuasaTiaQueryDistance, (Degree)135, GeoCalcMethodEnum.WinProp);
+			LatLon l_NWLatLonCorner = GeoCalc.GetLatLonFromBearing(l_RadioLatLon, l_QuasaTiaQueryDistance, (Degree)315, GeoCalcMethodEnum.Sphere);
+			LatLon l_SELatLonCorner = GeoCalc.GetLatLonFromBearing(l_RadioLatLon, l_QuasaTiaQueryDistance, (Degree)135, GeoCalcMethodEnum.Sphere);
 
 			RadioQueryDefinition l_RadioQueryDef = new RadioQueryDefinition();
 			l_RadioQueryDef.CountyEnabled = false;
@@ -348,10 +348,10 @@ namespace LibPropagation
 
 			Kilometer l_DistanceBetweenTowers;
 			Degree l_BearingTCtoTR, l_BearingTRtoTC;
-			GeoCalc.GetBearingAndDistance(l_TCLocation, l_TRLocation, GeoCalcMethodEnum.WinProp, out l_BearingTCtoTR, out l_DistanceBetweenTowers);
+			GeoCalc.GetBearingAndDistance(l_TCLocation, l_TRLocation, GeoCalcMethodEnum.Sphere, out l_BearingTCtoTR, out l_DistanceBetweenTowers);
 			// Both calls write the same distance; only the reverse bearing is needed from the
 			// second.
-			GeoCalc.GetBearingAndDistance(l_TRLocation, l_TCLocation, GeoCalcMethodEnum.WinProp, out l_BearingTRtoTC, out l_DistanceBetweenTowers);
+			GeoCalc.GetBearingAndDistance(l_TRLocation, l_TCLocation, GeoCalcMethodEnum.Sphere, out l_BearingTRtoTC, out l_DistanceBetweenTowers);
 
 			LatLon l_ContourPointC, l_ContourPointR;
 			l_ContourPointC = l_PropagationContourC.GetPointAtBearing(l_BearingTCtoTR);

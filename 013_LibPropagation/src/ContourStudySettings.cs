@@ -143,12 +143,12 @@ namespace LibPropagation {
 			else { _Country = "ITU"; }
 
 			switch (a_Band.BandType) {
-				case BandType.FM: { _SrvSignal = (dBµ)60.0; break; }
-				case BandType.HF: { _SrvSignal = (dBµ)60.0; break; }
-				case BandType.LF: { _SrvSignal = (dBµ)31.0; break; }
-				case BandType.VHF: { _SrvSignal = (dBµ)37.0; break; }
-				case BandType.UHF: { _SrvSignal = (dBµ)39.0; break; }
-				case BandType.SHF: { _SrvSignal = (dBµ)40.0; break; }
+				case BandType.BAND_FM: { _SrvSignal = (dBµ)60.0; break; }
+				case BandType.BAND_AM: { _SrvSignal = (dBµ)60.0; break; }
+				case BandType.BAND_VHFLO: { _SrvSignal = (dBµ)31.0; break; }
+				case BandType.BAND_VHFHI: { _SrvSignal = (dBµ)37.0; break; }
+				case BandType.BAND_UHF: { _SrvSignal = (dBµ)39.0; break; }
+				case BandType.BAND_MW: { _SrvSignal = (dBµ)40.0; break; }
 				default: { _SrvSignal = (dBµ)39.0; break; }
 			}
 
@@ -194,7 +194,7 @@ namespace LibPropagation {
 
 			// FM replaces the narrowband offsets with 0/200/400/600 kHz and disables the 800 kHz
 			// row. Row indices assume the five rows added above, in this order.
-			if (a_Band.BandType == BandType.FM) {
+			if (a_Band.BandType == BandType.BAND_FM) {
 				_SrvSignal = (dBµ)60.0;
 				m_ContourStudyLevelElements[0].SrvLevel.Level = _SrvSignal;
 				m_ContourStudyLevelElements[0].IxLevel.Level = (dBµ)40.0;

@@ -6,11 +6,8 @@ using LibCore.Geo;
 using LibCore.Units;
 using LibProjects;
 using System.Windows.Forms;
-using LibControls.Windows;
 using LibRasterEngine;
 using LibPointCollections.Geo;
-using LibPointCollections.Lists;
-using LibCore.Configuration;
 using LibControls;
 
 namespace LibPropagation
@@ -146,7 +143,7 @@ namespace LibPropagation
             // The box is padded by the project's clutter margin plus 20 km. This makes room for
             // the 16 km profiles, which are fanned toward the other station and can leave the bare
             // two-point box.
-            LatLonBoundingBox latLonBBox = latLonBBoxBase.Expand( (Kilometer)((Project.CurrentProject as IPropagationAreaExtent).ElevationClutterExtraInKilometers + 20));
+            LatLonBoundingBox latLonBBox = latLonBBoxBase.Expand( (Kilometer)(Project.CurrentProject.ElevationClutterExtraInKilometers + 20));
 
             if (LibRasterEngine.RasterTerrain.Instance.GetDefaultGroup() == null)
                 return false;
@@ -174,7 +171,7 @@ namespace LibPropagation
 
             DataSourceTileLoadingProgress progress = new DataSourceTileLoadingProgress(Project.CurrentProject, null);
 
-            GeoMatrixF m = RasterTerrain.Instance.LoadMatrix(RasterTerrain.Instance.GetDefaultGroup(), coordinateSystem, progress);
+            RasterMatrix m = RasterTerrain.Instance.LoadMatrix(RasterTerrain.Instance.GetDefaultGroup(), coordinateSystem, progress);
 
             if (m == null)
             {
@@ -190,7 +187,7 @@ namespace LibPropagation
 
             // The profile buffer holds 2048 samples, which covers the 161 samples requested per
             // radial.
-            TerrainProfile profile = new TerrainProfile(2048, 10, false, GeoCalcMethodEnum.DistancedBasedMathCalc, 0);
+            TerrainProfile profile = new TerrainProfile(2048, 10, false, GeoCalcMethodEnum.Sphere, 0);
 
             Kilometer startSpacing = 3;
             Kilometer endSpacing = 16;
@@ -215,8 +212,8 @@ namespace LibPropagation
 
             // Only the second call's distance is kept, and it is the same station-to-station
             // distance as the first.
-            GeoCalc.GetBearingAndDistance(proposedLatLon, existingLatLon, GeoCalcMethodEnum.DistancedBasedMathCalc, out bearingAB, out dist);
-            GeoCalc.GetBearingAndDistance(existingLatLon, proposedLatLon, GeoCalcMethodEnum.DistancedBasedMathCalc, out bearingBA, out dist);
+            GeoCalc.GetBearingAndDistance(proposedLatLon, existingLatLon, GeoCalcMethodEnum.Sphere, out bearingAB, out dist);
+            GeoCalc.GetBearingAndDistance(existingLatLon, proposedLatLon, GeoCalcMethodEnum.Sphere, out bearingBA, out dist);
 
             LatLon centerPoint;
             Degree angleA;
@@ -263,10 +260,10 @@ namespace LibPropagation
                     Degree newAngle = angleA + angleOffset * j;
 
                     // get the coordinate at the end of the profile
-                    LatLon endPoint = GeoCalc.GetLatLonFromBearing(centerPoint, endSpacing, newAngle, GeoCalcMethodEnum.DistancedBasedMathCalc);
+                    LatLon endPoint = GeoCalc.GetLatLonFromBearing(centerPoint, endSpacing, newAngle, GeoCalcMethodEnum.Sphere);
 
                     // Load the profile data
-                    m.GetTerrainProfileData(centerPoint, endPoint, totalSteps, GeoCalcMethodEnum.DistancedBasedMathCalc, profile, false, 0, 0);
+                    m.GetTerrainProfileData(centerPoint, endPoint, totalSteps, GeoCalcMethodEnum.Sphere, profile, false, 0, 0);
 
                     // When no radiation-centre AMSL is given, it is derived from the ground
                     // elevation at the profile start plus the AGL height. It is set on the first

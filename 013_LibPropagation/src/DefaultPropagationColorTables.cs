@@ -3,13 +3,7 @@ using System.Drawing;
 using LibCore;
 using LibCore.Data;
 using LibInterfaces;
-using LibGraphs;
-using LibGraphs.Profiles;
-using LibGraphs.Profiles.LossProfiles;
-using LibGraphs.Profiles.TerrainProfiles;
 using LibRasterEngine;
-using LibRasterEngine.GeoReferencedTiles;
-using LibGraphs.Profiles.GainProfiles;
 
 namespace LibPropagation
 {

@@ -6,7 +6,6 @@ using LibCore.Data;
 using LibCore.Helpers;
 
 using LibRadioEngineering;
-using LibRadioEngineering.Classes;
 using LibRadioEngineering.Helpers;
 using LibRadioEngineering.Interfaces;
 
@@ -716,37 +715,37 @@ namespace LibPropagation
 
             // A band missing from this list has no default radio, so GetDefaultNewRadio for it has
             // nothing registered to return.
-            band = new Band(BandType.FM);
+            band = new Band(BandType.BAND_FM);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default FM Radio";
             SetNewRadio(radio.Name, radio, false);
 	        
-	        band = new Band(BandType.TV);
+	        band = new Band(BandType.BAND_TV);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default TV Radio";
             SetNewRadio(radio.Name, radio, false);
 
-	        band = new Band(BandType.VHFLo);
+	        band = new Band(BandType.BAND_VHFLO);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default VHFLo Radio";
             SetNewRadio(radio.Name, radio, false);
 	        
-	        band = new Band(BandType.VHFHi);
+	        band = new Band(BandType.BAND_VHFHI);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default VHFHi Radio";
             SetNewRadio(radio.Name, radio, false);
 
-	        band = new Band(BandType.UHF);
+	        band = new Band(BandType.BAND_UHF);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default UHF Radio";
             SetNewRadio(radio.Name, radio, false);
 
-	        band = new Band(BandType._800);
+	        band = new Band(BandType.BAND_800);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default 800 Radio";
             SetNewRadio(radio.Name, radio, false);
 
-            band = new Band(BandType.MW);
+            band = new Band(BandType.BAND_MW);
 	        radio = RadioHelper.CreateDefaultRadioForBand(band);
 	        radio.Name = "Default MW Radio";
             SetNewRadio(radio.Name, radio, false);

@@ -12,12 +12,6 @@ namespace LibPropagation
   [System.ComponentModel.TypeConverter(typeof(PropertyGridSorter))]
   public class FreeSpaceLossAreaExtent : BaseAreaExtent
   {
-    public enum AreaTypeEnum : int
-    {
-      Rectangular = 1,
-      Circular = 2
-    };
-
     /// <summary>
     /// Default field strength threshold of 50 dBµ for the free-space limit.
     /// </summary>
@@ -28,7 +22,7 @@ namespace LibPropagation
     /// </summary>
     private Kilometer m_LimitingRadius = (Kilometer)double.NaN;
     private Kilometer m_MaximumRadius = (Kilometer)250;
-    private FreeSpaceLossAreaExtent.AreaTypeEnum m_AreaType = FreeSpaceLossAreaExtent.AreaTypeEnum.Circular;
+    private AreaTypeEnum m_AreaType = AreaTypeEnum.Circular;
 
     #region Properties
     private IRadio m_RadioObject;
@@ -79,9 +73,9 @@ namespace LibPropagation
     [System.ComponentModel.Browsable(true)]
     [System.ComponentModel.DisplayName("Area Type")]
     [System.ComponentModel.Category("Area constraints")]
-    [System.ComponentModel.DefaultValue(FreeSpaceLossAreaExtent.AreaTypeEnum.Circular)]
+    [System.ComponentModel.DefaultValue(AreaTypeEnum.Circular)]
     [System.ComponentModel.Description("Choose between rectangular or Circular area type")]
-    public FreeSpaceLossAreaExtent.AreaTypeEnum AreaType
+    public AreaTypeEnum AreaType
     {
       get { return m_AreaType; }
       set { m_AreaType = value; }

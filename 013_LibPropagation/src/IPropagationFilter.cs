@@ -5,7 +5,7 @@ namespace LibPropagation
     /// <summary>
     /// This interface is used to define direct areas that we may want to limit the processing for
     /// </summary>
-    public interface IPropagationFilter
+    public partial interface IPropagationFilter
     {
         /// <summary>
         /// Returns true if the point is to be skipped during propagation matrix calculations

@@ -2,9 +2,7 @@ using System;
 
 using LibCore;
 using LibCore.Geo;
-using LibCore.Geo.Interfaces;
 using LibCore.Units;
-using LibCore.Units.Interfaces;
 
 namespace LibPropagation
 {

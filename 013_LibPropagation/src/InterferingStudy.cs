@@ -8,15 +8,12 @@ using System.Collections.Specialized;
 using LibCore;
 using LibCore.Geo;
 using LibCore.Data;
-using LibCore.Collections;
 using LibCore.Units;
 
 using LibRadioEngineering.Interfaces;
 
 using LibRadioDatabases;
 
-using LibPointCollections.Abstracts;
-using LibPointCollections.Collections;
 
 namespace LibPropagation
 {
@@ -73,13 +70,13 @@ namespace LibPropagation
 		//----------------------------------------------------------------------
 		private double GetRankingDistance(IRadio a_RadioA, IRadio a_RadioB)
 		{
-			Kilometer distanceAB = null;
-			Degree bearingAB = null;
-			Degree bearingBA = null;
+			Kilometer distanceAB;
+			Degree bearingAB;
+			Degree bearingBA;
 			LatLon ptA = a_RadioA.LocationLatLon;
 			LatLon ptB = a_RadioB.LocationLatLon;
-			GeoCalc.GetBearingAndDistance(ptA, ptB, GeoCalcMethodEnum.Rhumb, ref bearingAB, ref distanceAB);
-			GeoCalc.GetBearingAndDistance(ptB, ptA, GeoCalcMethodEnum.Rhumb, ref bearingBA, ref distanceAB);
+			GeoCalc.GetBearingAndDistance(ptA, ptB, GeoCalcMethodEnum.Sphere, out bearingAB, out distanceAB);
+			GeoCalc.GetBearingAndDistance(ptB, ptA, GeoCalcMethodEnum.Sphere, out bearingBA, out distanceAB);
 
 			// Falls back to 37 dBu when no contour ID is set, the translation table is disabled or
 			// its lookup throws; any level outside 0..128 is also reset to 37.
@@ -132,10 +129,10 @@ namespace LibPropagation
 			// 46/28; other band types keep them as they are.
 			switch (a_RadioA.Band.BandType)
 			{
-				case BandType.VHFLow:
-				case BandType.VHF:
-				case BandType.UHF:
-				case BandType.Other:
+				case BandType.BAND_VHFLO:
+				case BandType.BAND_VHFHI:
+				case BandType.BAND_UHF:
+				case BandType.BAND_800:
 					contourLevel = contourLevel + 9;
 					interferingContourLevel = interferingContourLevel + 9;
 					break;
@@ -156,8 +153,8 @@ namespace LibPropagation
 			// service contour of A toward B plus interfering contour of B toward A
 			LatLon contourPointA = PropagationContour.CalculateContourPointAtBearing(a_RadioA, contourLevel, bearingAB, chartServiceA);
 			LatLon contourPointB = PropagationContour.CalculateContourPointAtBearing(a_RadioB, interferingContourLevel, bearingBA, chartInterferingB);
-			Kilometer reachA = GeoCalc.GetDistance(ptA, contourPointA, GeoCalcMethodEnum.Rhumb);
-			Kilometer reachB = GeoCalc.GetDistance(ptB, contourPointB, GeoCalcMethodEnum.Rhumb);
+			Kilometer reachA = GeoCalc.GetDistance(ptA, contourPointA, GeoCalcMethodEnum.Sphere);
+			Kilometer reachB = GeoCalc.GetDistance(ptB, contourPointB, GeoCalcMethodEnum.Sphere);
 			Kilometer reachTotal = reachA + reachB;
 			// Margin = distance between the stations minus both reaches, e.g. 60 km apart with
 			// reaches 25 and 20 km leaves 15 km.
@@ -166,8 +163,8 @@ namespace LibPropagation
 			// same, with the time percentages of the charts swapped
 			LatLon contourPointA2 = PropagationContour.CalculateContourPointAtBearing(a_RadioA, contourLevel, bearingAB, chartInterferingA);
 			LatLon contourPointB2 = PropagationContour.CalculateContourPointAtBearing(a_RadioB, interferingContourLevel, bearingBA, chartServiceB);
-			Kilometer reachA2 = GeoCalc.GetDistance(ptA, contourPointA2, GeoCalcMethodEnum.Rhumb);
-			Kilometer reachB2 = GeoCalc.GetDistance(ptB, contourPointB2, GeoCalcMethodEnum.Rhumb);
+			Kilometer reachA2 = GeoCalc.GetDistance(ptA, contourPointA2, GeoCalcMethodEnum.Sphere);
+			Kilometer reachB2 = GeoCalc.GetDistance(ptB, contourPointB2, GeoCalcMethodEnum.Sphere);
 			Kilometer reachTotal2 = reachA2 + reachB2;
 			Kilometer margin2 = distanceAB - reachTotal2;
 

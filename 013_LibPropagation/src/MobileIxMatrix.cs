@@ -4,9 +4,9 @@ using System.Text;
 using LibCore;
 using LibCore.Data;
 using LibCore.Units;
+using LibCore.Geo;
 using LibCore.Helpers;
 
-using LibGraphs.Common;
 
 using LibControls;
 
@@ -105,8 +105,8 @@ namespace LibPropagation
 
 			//required matrices for TalkBack
 			TalkBackMatrix l_TalkBackMatrixNew = new TalkBackMatrix(m_MobileIxTxRxSet.CenterLocationExisting,
-				m_MobileIxTxRxSet.AreaExtentExisting, m_MobileIxTxRxSet.MobileRxExisting, m_MobileIxTxRxSet.MobileTxNew,
-				m_MobileIxTxRxSet.AreaExtentNew, m_MacroPropagationStudy.PropagationStudyDefaults.DefaultMatrixDescriptions.GetFirtsObject());
+				m_MobileIxTxRxSet.AreaExtentExisting as IPropagationAreaExtent, m_MobileIxTxRxSet.MobileRxExisting, m_MobileIxTxRxSet.MobileTxNew,
+				m_MobileIxTxRxSet.AreaExtentNew as IPropagationAreaExtent, m_MacroPropagationStudy.PropagationStudyDefaults.DefaultMatrixDescriptions.GetFirtsObject());
 			l_Result = (bool)l_TalkBackMatrixNew.CalculateMatrix(null);
 
 			if (!l_Result)
@@ -124,8 +124,8 @@ namespace LibPropagation
 			}
 
 			TalkBackMatrix l_TalkBackMatrixExisting = new TalkBackMatrix(m_MobileIxTxRxSet.CenterLocationExisting,
-				m_MobileIxTxRxSet.AreaExtentExisting, m_MobileIxTxRxSet.MobileRxExisting, m_MobileIxTxRxSet.MobileTxExisting,
-				m_MobileIxTxRxSet.AreaExtentExisting, m_MacroPropagationStudy.PropagationStudyDefaults.DefaultMatrixDescriptions.GetFirtsObject());
+				m_MobileIxTxRxSet.AreaExtentExisting as IPropagationAreaExtent, m_MobileIxTxRxSet.MobileRxExisting, m_MobileIxTxRxSet.MobileTxExisting,
+				m_MobileIxTxRxSet.AreaExtentExisting as IPropagationAreaExtent, m_MacroPropagationStudy.PropagationStudyDefaults.DefaultMatrixDescriptions.GetFirtsObject());
 			l_Result = (bool)l_TalkBackMatrixExisting.CalculateMatrix(null);
 
 			if (!l_Result)
@@ -267,7 +267,7 @@ namespace LibPropagation
 
 						if (l_ShouldDump)
 						{
-							StringHelper.WriteToFile(l_CasualtyDescription.ToString(), @"c:\MobileIxTileDump.txt");
+							StringHelper.WriteToFile(l_CasualtyDescription.ToString(), @"c:\MobileIxTileDump.txt", false);
 						}
 
 						// If no existing tile passes the threshold the divisor is zero; 0/0 gives

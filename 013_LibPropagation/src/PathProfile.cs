@@ -11,19 +11,14 @@ using LibCore;
 using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
-using LibCore.Network;
 using LibCore.Units;
 using LibRasterEngine;
-using LibGraphs;
 
 using LibRadioEngineering;
-using LibRadioEngineering.Terrain;
 using LibRadioEngineering.Interfaces;
 using LibRadioEngineering.Antenna;
-using LibRadioEngineering.Settings;
 
 using LibPointCollections.Geo;
-using LibInterfaces.Propagation;
 using LibGeotools;
 using LibRadioDatabases;
 using System.Drawing.Imaging;
@@ -133,10 +128,10 @@ namespace LibPropagation
 
         public PathProfile()
         {
-            m_TerrainProfile = new TerrainProfile(2048, 10, true, GeoCalcMethodEnum.Vincenty, m_kFactor);
+            m_TerrainProfile = new TerrainProfile(2048, 10, true, GeoCalcMethodEnum.Ellipsoid, m_kFactor);
         }
 
-        public PathProfile(LatLon a_StartLatLon, LatLon a_EndLatLon)
+        public PathProfile(LatLon a_StartLatLon, LatLon a_EndLatLon) : this()
         {
             m_StartLocationLatLon = a_StartLatLon;
             m_EndLocationLatLon = a_EndLatLon;
@@ -257,7 +252,7 @@ namespace LibPropagation
         {
             if (!m_EndLocationLatLon.IsEmpty && !m_StartLocationLatLon.IsEmpty)
             {
-                GeoCalc.GetBearingAndDistance(m_StartLocationLatLon, m_EndLocationLatLon, GeoCalcMethodEnum.Vincenty, ref m_Bearing, ref m_Length);
+                GeoCalc.GetBearingAndDistance(m_StartLocationLatLon, m_EndLocationLatLon, GeoCalcMethodEnum.Ellipsoid, out m_Bearing, out m_Length);
             }
             else
             {
@@ -330,7 +325,7 @@ namespace LibPropagation
             try
             {
                 m_TerrainProfile.ExtractTerrainProfile(m_StartLocationLatLon, m_EndLocationLatLon, m_PointSpacing,
-                    m_kFactor, true, m_TerrainDataSource, GeoCalcMethodEnum.Vincenty);
+                    m_kFactor, true, m_TerrainDataSource, GeoCalcMethodEnum.Ellipsoid);
             }
             catch (Exception)
             {
@@ -990,7 +985,7 @@ namespace LibPropagation
 
                 if (IsValidStartEndLocation() == true)
                 {
-                    return GeoCalc.GetBearing(m_StartLocationLatLon, m_EndLocationLatLon, GeoCalcMethodEnum.Vincenty);
+                    return GeoCalc.GetBearing(m_StartLocationLatLon, m_EndLocationLatLon, GeoCalcMethodEnum.Ellipsoid);
                 }
                 return m_Bearing; 
             }
@@ -998,7 +993,7 @@ namespace LibPropagation
                 m_Bearing = value;
                 if (m_StartLocationLatLon.IsEmpty == false && !m_Length.IsNaN())
                 {
-                    m_EndLocationLatLon = GeoCalc.GetLatLonFromBearing(m_StartLocationLatLon, m_Length, m_Bearing, GeoCalcMethodEnum.Vincenty);
+                    m_EndLocationLatLon = GeoCalc.GetLatLonFromBearing(m_StartLocationLatLon, m_Length, m_Bearing, GeoCalcMethodEnum.Ellipsoid);
                 }
                 SetModified();
             }

@@ -10,7 +10,6 @@ using LibRasterEngine;
 using LibRCGatewayShared;
 using LibControls;
 using LibControls.Editors;
-using LibControls.Events;
 using LibCore_CYRETIX;
 
 using LibPointCollections.Geo;
@@ -117,7 +116,7 @@ namespace LibPropagation
 			{
 				m_LastOpenedStudyFullFileName = value;
 				// Writes through to per-user settings so the path survives a restart.
-				AppSettings.Set( AppSettingsTypeEnum.LocalUser, c_LastOpenedFullFileName, m_LastOpenedStudyFullFileName );
+				AppSettings.Set( AppSettingsTypeEnum.User, c_LastOpenedFullFileName, m_LastOpenedStudyFullFileName );
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace LibPropagation {
 		}
 
 		public PopulationGeometryEx(LibGeotools.Geometries.Geometry a_Geometry, string a_Name) {
-			m_PopulationGeometry = new PopulationGeometry(a_Geometry, a_Name, LibPopulationEngine.PopulationRaceEnum.All);
+			m_PopulationGeometry = new PopulationGeometry(a_Geometry, a_Name, LibPopulationEngine.PopulationRaceEnum.Total);
 			m_GeometryOperationEnum = GeometryOperationEnum.None;
 		}
 	}

@@ -105,7 +105,7 @@ namespace LibPropagation
         {
           foreach (PopulationMatrixEx pmx in this.m_PopulationMatrices)
           {
-            if (pmx.ComparisonOperator != ComparisonOperatorEnum.NotCompare) return true;
+            if (pmx.ComparisonOperator != ComparisonOperatorEnum.None) return true;
           }
         }
 
@@ -247,7 +247,7 @@ namespace LibPropagation
 
         foreach (PopulationMatrixEx pmx in this.m_PopulationMatrices)
         {
-          if (pmx.ComparisonOperator == ComparisonOperatorEnum.NotCompare) continue;
+          if (pmx.ComparisonOperator == ComparisonOperatorEnum.None) continue;
           grid = pmx.Matrix;
           if(null == grid) continue;
 

@@ -6,14 +6,9 @@ using LibCore.Geo;
 using LibCore;
 using LibCore.Units;
 using LibRadioEngineering.Interfaces;
-using LibPointCollections.Lists;
-using LibRadioDatabases.Users;
-using LibCore.Configuration;
 using LibProjects;
 using LibRasterEngine;
-using RcGateway.Shared;
 using LibPopulationEngine;
-using ClientAgency = LibRadioDatabases.Users.ClientAgency;
 
 namespace LibPropagation
 {

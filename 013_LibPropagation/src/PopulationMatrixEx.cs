@@ -1,6 +1,5 @@
 using System;
 
-using LibPropagation.Resources;
 using LibCore;
 
 using LibPointCollections;

@@ -84,7 +84,7 @@ namespace LibPropagation
       {
         // Only a distance below the chart's first distance is extrapolated, with the closed-form
         // expression below. Points past the far end or outside the HAAT range give NaN.
-        if (l_ClosestRangeDistance == RangeContainsValueEnum.BelowLowestValue)
+        if (l_ClosestRangeDistance == RangeContainsValueEnum.BeforeStart)
         {
           // The log term needs a positive distance; zero gives +infinity and a negative gives NaN.
           return (a_RadiatedFS - l_Factor + 106.92 - 20.0 * Math.Log10(a_DirectionalDistance * 3.0) - 4.3);

@@ -201,30 +201,30 @@ namespace LibPropagation
 
       // FM, TV 2-13 and AM are remapped to bands that have charts. The 88 MHz cut splits TV into
       // low and high VHF.
-      if (l_Band == BandType.FM)
+      if (l_Band == BandType.BAND_FM)
       {
         Log.Info("The VHF-LO charts are used for FM.");
-        l_Band = new Band(BandType.B100MHz);
+        l_Band = new Band(BandType.BAND_VHFLO);
       }
 
-      if (l_Band == BandType.Television13)
+      if (l_Band == BandType.BAND_TV)
       {
         if (a_Radio.Frequency <= (Megahertz)88.0)
         {
           Log.Info("The VHF-LO charts are used for TV 2-6.");
-          l_Band = new Band(BandType.B100MHz);
+          l_Band = new Band(BandType.BAND_VHFLO);
         }
         else
         {
           Log.Info("The VHF-HI charts are used for TV 7-13.");
-          l_Band = new Band(BandType.Television7to13);
+          l_Band = new Band(BandType.BAND_VHFHI);
         }
       }
 
-      if (l_Band == BandType.B10kHz)
+      if (l_Band == BandType.BAND_AM)
       {
         Log.Error("Cannot select a Propagation chart. The AM functionality is not implemented yet. The VHF-LO charts will be used instead.");
-        l_Band = new Band(BandType.B100MHz);
+        l_Band = new Band(BandType.BAND_VHFLO);
       }
 
       /// Now, lets get a list of chart names for the specified group, this is the first criteria

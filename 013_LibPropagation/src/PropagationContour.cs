@@ -159,7 +159,7 @@ namespace LibPropagation
             // as the upper bound even if the field is still above the level.
             while (l_Loop < 20)
             {
-                l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Distance, a_BearingAngle);
+                l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Distance, a_BearingAngle, GeoCalcMethodEnum.Ellipsoid);
                 l_CalculatedFS = (float)a_PropagationChart.CalculateFieldStrength(l_DirectionalLevel.Value, (double)a_Radio.Frequency, l_Distance, l_HeightAboveAverageTerrain);
                 if (l_CalculatedFS <= l_Level)
                     break;
@@ -176,7 +176,7 @@ namespace LibPropagation
             double l_Search1 = l_Min + l_Max;
             while (l_Search1 > 0){
                 l_Search1 = (l_Min + l_Max) / 2.0;
-                l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, a_BearingAngle);
+                l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, a_BearingAngle, GeoCalcMethodEnum.Ellipsoid);
                 l_CalculatedFS = (float)a_PropagationChart.CalculateFieldStrength(l_DirectionalLevel.Value, (double)a_Radio.Frequency, l_Search1, l_HeightAboveAverageTerrain);
                 if (Math.Abs(l_CalculatedFS - l_Level) < l_Epsilon)
                     return l_Search;
@@ -286,10 +286,7 @@ namespace LibPropagation
             // level. For example, 41 dBµ is searched as 50 dBµ.
             switch (l_Radio.Band.BandType)
             {
-                case BandType.VHF_TV:
-                case BandType.UHF_TV:
-                case BandType.VHF_DigitalTV:
-                case BandType.UHF_DigitalTV:
+                case BandType.BAND_TV:
                     l_ContourLevel = l_ContourLevel + 9.0;
                     break;
             }
@@ -364,7 +361,7 @@ namespace LibPropagation
                 l_Loop = 0;
                 while (l_Loop < 20)
                 {
-                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Distance, l_Bearing);
+                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Distance, l_Bearing, GeoCalcMethodEnum.Ellipsoid);
                     l_CalculatedFS = (float)l_EPropCalculator.CalculateFieldStrength(l_DirectionalLevel.Value, l_Location, l_Search, l_Bearing, (Kilometer)l_Distance, l_Parameters);
                     if (l_CalculatedFS <= l_ContourLevel)
                         break;
@@ -380,7 +377,7 @@ namespace LibPropagation
                 while (l_Search1 > 0)
                 {
                     l_Search1 = (l_Min + l_Max) / 2.0;
-                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, l_Bearing);
+                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, l_Bearing, GeoCalcMethodEnum.Ellipsoid);
                     l_CalculatedFS = (float)l_EPropCalculator.CalculateFieldStrength(l_DirectionalLevel.Value, l_Location, l_Search, l_Bearing, (Kilometer)l_Search1, l_Parameters);
                     // A row is added only when bisection lands within tolerance, so a radial can
                     // end up with no row and the table can hold fewer rows than radials.
@@ -394,7 +391,7 @@ namespace LibPropagation
                                 if (l_Search1 > m_ContourDescriptor.Limit.Value)
                                 {
                                     l_Search1 = m_ContourDescriptor.Limit.Value;
-                                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, l_Bearing);
+                                    l_Search = GeoCalc.GetLatLonFromBearing(l_Location, (Kilometer)l_Search1, l_Bearing, GeoCalcMethodEnum.Ellipsoid);
                                 }
                         l_DataRow = l_DataTable.NewRow();
                         l_DataRow["Angle"] = l_Bearing;
@@ -575,10 +572,10 @@ namespace LibPropagation
             Degree l_Bearing;
             Kilometer l_Distance;
 
-            GeoCalc.GetBearingAndDistance(m_Radio.LocationLatLon, a_Point, GeoCalcMethodEnum.Vincenty, out l_Bearing, out l_Distance);
+            GeoCalc.GetBearingAndDistance(m_Radio.LocationLatLon, a_Point, GeoCalcMethodEnum.Ellipsoid, out l_Bearing, out l_Distance);
             if(double.IsNaN(l_Bearing.Value))
             {
-                GeoCalc.GetBearingAndDistance(m_Radio.LocationLatLon, a_Point, GeoCalcMethodEnum.Vincenty, out l_Bearing, out l_Distance);
+                GeoCalc.GetBearingAndDistance(m_Radio.LocationLatLon, a_Point, GeoCalcMethodEnum.Ellipsoid, out l_Bearing, out l_Distance);
             }
 
             Kilometer l_ContourDistance = GetContourRadialValueAtBearing(l_Bearing);

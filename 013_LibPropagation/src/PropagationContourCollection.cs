@@ -2,8 +2,6 @@ namespace LibPropagation
 {
   using System;
 
-  using LibCore.Utils;
-  using LibGraphs;
 
   /// <summary>
   /// Typed collection of the contours belonging to one radio's propagation results.

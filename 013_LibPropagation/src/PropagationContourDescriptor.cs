@@ -10,17 +10,13 @@ using LibPointCollections.CoordinateSystems;
 using System.Drawing;
 using System.Windows.Forms;
 using LibRasterEngine;
-using LibRasterEngine.Geotools;
 using LibGeotools;
-using LibGeotools.CoordinateSystems.Projections;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using LibGraphs.Contours;
 using LibRadioEngineering.Interfaces;
 using System.Runtime.Serialization;
 using LibRadioEngineering;
-using LibRadioEngineering.IrregularTerrainModel;
 
 namespace LibPropagation
 {

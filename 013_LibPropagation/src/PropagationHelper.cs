@@ -1,17 +1,14 @@
 using System;
 
-using LibInterfaces.DotNetSpectre;
 using LibCore;
 using LibCore.Units;
 using LibCore.Geo;
-using LibCore.MapTools;
 using LibCore.Helpers;
 using LibCore.Interfaces;
 
 using LibRasterEngine;
 
 using LibRadioDatabases;
-using LibRadioDatabases.Data.ITUP.P526;
 
 using LibRadioEngineering;
 using LibRadioEngineering.Interfaces;

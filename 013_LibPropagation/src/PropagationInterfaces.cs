@@ -120,12 +120,11 @@ namespace LibPropagation
         PropagationTerrainDescriptor PropagationTerrainDescriptor { get; set; }
     }
 
-    public interface IPropagationFilter : ICloneable
+    /// <summary>
+    /// SkipPoint is declared in IPropagationFilter.cs.
+    /// </summary>
+    public partial interface IPropagationFilter : ICloneable
     {
-        /// <summary>
-        /// Returning true excludes the point from the calculation.
-        /// </summary>
-        bool SkipPoint(LibCore.Geo.LatLon a_LatLon);
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]

@@ -204,49 +204,6 @@ namespace LibPropagation
         }
 
         /// <summary>
-        /// Finds the calculator class through the PropagationModelAttribute on the model-properties
-        /// type, then builds it by reflection. Returns null on any failure and logs the reason. The
-        /// calculator type must have a public parameterless constructor.
-        /// </summary>
-        protected IPropagationCalculator CreatePropagationCalculator()
-        {
-            IPropagationModelProperties modelProps = m_PropagationMatrixDescriptor.PropagationModelProperties;
-
-            if (modelProps == null)
-            {
-                Log.Error("Missing Propagation Model Properties. Cannot create propagation calculator.");
-                return null;
-            }
-
-            Type provPropType = modelProps.GetType();
-            object[] propAtts = provPropType.GetCustomAttributes(typeof(PropagationModelAttribute), true);
-
-            if (propAtts == null)
-            {
-                Log.Error("The Propagation Property class " + provPropType.FullName + " does not have PropagationModelAttribute attached.");
-                return null;
-            }
-
-            PropagationModelAttribute propAttrib = propAtts[0] as PropagationModelAttribute;
-            if (propAttrib == null)
-            {
-                Log.Error("The Propagation Property class " + provPropType.FullName + " does not have PropagationModelAttribute attached.");
-                return null;
-            }
-
-            Type propCalcType = TypeHelper.FindType(propAttrib.PropagationModelCalculatorFullTypeName);
-            if (propCalcType == null)
-            {
-                Log.Error("Cannot find Propagation Calculator class " + propAttrib.PropagationModelCalculatorFullTypeName);
-                return null;
-            }
-
-            IPropagationCalculator propCalc = Activator.CreateInstance(propCalcType) as IPropagationCalculator;
-
-            return propCalc;
-        }
-
-        /// <summary>
         /// Fills cell (iX, iY) from the nearest calculated neighbours along its row and its column.
         /// Negative-infinity cells are passed over during the search. A NaN cell ends the search on
         /// that side with nothing found. Each axis needs a value on both sides to produce a result.
@@ -535,7 +492,7 @@ namespace LibPropagation
                     // parallel.
                     lock (m_PropagationCalculatorLock)
                     {
-                        propagationCalculator = CreatePropagationCalculator();
+                        propagationCalculator = PropagationCalculatorHelper.CreatePropagationCalculator(m_PropagationMatrixDescriptor.PropagationModelProperties);
                         propagationCalculator.Initialize(m_PropagationMatrixDescriptor);
                     }
 
@@ -607,7 +564,7 @@ namespace LibPropagation
                 float val = 0;
                 float prevVal = 0;
 
-                GeoCalcMethodEnum geoCalcMethod = GeoCalcMethodEnum.Vincenty;
+                GeoCalcMethodEnum geoCalcMethod = GeoCalcMethodEnum.Ellipsoid;
 
                 progEventArgs.Min = 0;
                 progEventArgs.Max = propagationMatrix.CoordinateSystem.NumXPoints * propagationMatrix.CoordinateSystem.NumYPoints;
@@ -705,7 +662,7 @@ namespace LibPropagation
                                     }
                                 }
 
-                                GeoCalc.GetBearingAndDistance(radioLLAux, tempLLAux, geoCalcMethod, ref bearing, ref distance);
+                                GeoCalc.GetBearingAndDistance(radioLLAux, tempLLAux, geoCalcMethod, out bearing, out distance);
 
                                 // The bearing is normalised to 0–360 before the antenna pattern is
                                 // looked up. For example, -30° becomes 330°.

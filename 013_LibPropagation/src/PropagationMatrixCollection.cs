@@ -2,7 +2,6 @@ using System;
 
 using LibCore;
 using LibRadioEngineering.Interfaces;
-using Hashes = LibCore.Hashes;
 
 namespace LibPropagation
 {

@@ -7,7 +7,6 @@ using LibCore.Helpers;
 using LibRadioDatabases;
 using LibRadioEngineering;
 using LibRadioEngineering.Interfaces;
-using LibPointCollections.Points;
 using LibCore.Geo;
 using LibPointCollections.CoordinateSystems;
 using System.Windows.Forms;

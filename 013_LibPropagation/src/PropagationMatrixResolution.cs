@@ -77,7 +77,7 @@ namespace LibPropagation {
 			if (String.IsNullOrEmpty(m_DefaultResolutionString)) { m_DefaultResolutionString = c_ResolutionString_30; }
 		}
 		private static void SaveDefaultResolutionString(string a_DefaultResolutionString) {
-			AppSettings.Set(AppSettingsTypeEnum.Local, c_AppSettings_DefaultMatrixResolution, a_DefaultResolutionString);
+			AppSettings.Set(AppSettingsTypeEnum.User, c_AppSettings_DefaultMatrixResolution, a_DefaultResolutionString);
 			m_DefaultResolutionString = a_DefaultResolutionString;
 		}
 	}

@@ -13,8 +13,6 @@ namespace LibPropagation
   using LibCore.Geo;
   using LibCore.Geometry;
   using LibCore.Units;
-  using LibCore.Utils;
-  using LibGraphs;
   using LibPointCollections.CoordinateSystems;
   using LibPointCollections.Geo;
   using LibRadioEngineering;
@@ -243,7 +241,7 @@ namespace LibPropagation
       LatLonBoundingBox lResultLatLonBoundingBox = LatLonBoundingBox.Empty;
       bool IsFirstLatLonBoundingBox = true;
       SingleRadioPropagation lSingleRadioPropagation = null;
-      LatLonBoundingBox lLatLonBoundingBox = null;
+      LatLonBoundingBox lLatLonBoundingBox = LatLonBoundingBox.Empty;
       foreach (KeyValuePair<object, object> lKeyValuePair in this.m_RadioPropagationCollection)
       {
         lSingleRadioPropagation = lKeyValuePair.Value as SingleRadioPropagation;

@@ -13,11 +13,8 @@ using LibPointCollections.Geo;
 
 using LibRasterEngine;
 
-using LibGraphs;
-using LibGraphs.Charts;
 
 using LibRadioDatabases;
-using LibRadioDatabases.Data.ITUP.P526;
 
 using LibRadioEngineering;
 using LibRadioEngineering.Antenna;

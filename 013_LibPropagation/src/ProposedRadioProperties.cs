@@ -375,7 +375,7 @@ namespace LibPropagation
 		{
 			// Range checking is skipped when no band is set and for AM and None bands; the flag is
 			// read before anything else so every entry in one call is checked the same way.
-			bool l_ValidateFrequency = (m_Band != null && m_Band.BandType != BandType.AM && m_Band.BandType != BandType.None);
+			bool l_ValidateFrequency = (m_Band != null && m_Band.BandType != BandType.BAND_AM && m_Band.BandType != BandType.None);
 			m_FrequencyLine = a_FrequencyLine;
 			m_FrequencyList.Clear();
 			if (string.IsNullOrEmpty(a_FrequencyLine))

@@ -365,85 +365,85 @@ namespace LibPropagation
         {
             get
             {
-                bool queryField = GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.FM_Broadcast);
+                bool queryField = GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_FM);
                 return queryField;
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.FM_Broadcast, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_FM, value); }
         }
 
         public bool IsTV
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.TV_Broadcast);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_TV);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.TV_Broadcast, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_TV, value); }
         }
 
         public bool IsVHFLo
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Land_Mobile_Low);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_VHFLO);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Land_Mobile_Low, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_VHFLO, value); }
         }
 
         public bool IsVHFHi
         {
             get
             {
-                BandType vhfHi = BandType.Land_Mobile_High;
+                BandType vhfHi = BandType.BAND_VHFHI;
                 return GetBandQueryFlag(AvailableQueryFields.c_Band, vhfHi);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Land_Mobile_High, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_VHFHI, value); }
         }
 
         public bool IsUHF
         {
             get
             {
-                BandType uhf = BandType.Land_Mobile;
+                BandType uhf = BandType.BAND_UHF;
                 bool queryField = GetBandQueryFlag(AvailableQueryFields.c_Band, uhf);
                 return queryField;
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Land_Mobile, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_UHF, value); }
         }
 
         public bool Is800
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType._800MHZProtection);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_800);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType._800MHZProtection, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_800, value); }
         }
 
         public bool IsMW
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Microwave);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_MW);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Microwave, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_MW, value); }
         }
 
         public bool IsPLO
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.PLO);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_PAGLO);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.PLO, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_PAGLO, value); }
         }
 
         public bool IsPPB
         {
             get
             {
-                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Personal_Point_to_Basestation);
+                return GetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_PAGPB);
             }
-            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.Personal_Point_to_Basestation, value); }
+            set { SetBandQueryFlag(AvailableQueryFields.c_Band, BandType.BAND_PAGPB, value); }
         }
 
         public bool ERPEnabled

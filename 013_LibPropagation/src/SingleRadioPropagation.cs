@@ -8,8 +8,6 @@ using LibCore;
 using LibCore.Helpers;
 using LibCore.Units;
 
-using LibPropagation.PostCalculation;
-using LibPropagation.GraphData;
 
 using LibPointCollections.CoordinateSystems;
 
@@ -587,7 +585,7 @@ namespace LibPropagation
                 // Create a MobileRX using the stations antenna height
                 Meter l_AntennaHeight = 2;
                 LongleyRiceProperties l_LongleyRiceProperties;
-                if (a_MatrixDescriptor.PropagationModelProperties is LongleyRice122)
+                if (a_MatrixDescriptor.PropagationModelProperties is LongleyRiceProperties)
                 {
                     l_LongleyRiceProperties = a_MatrixDescriptor.PropagationModelProperties as LongleyRiceProperties;
                     if (l_LongleyRiceProperties != null)
@@ -646,7 +644,7 @@ namespace LibPropagation
             // that type cannot be built as a ContourBase, and SetContour then ignores it. Radio is
             // set by property name, so the contour type needs a settable "Radio" property.
             Type l_ContourType = a_ContourDescriptor.ContourClassType;
-            ContourBase l_Contour = ObjectHelper.CreateObjectOfType(l_ContourType) as ContourBase;
+            ContourBase l_Contour = ObjectHelper.CreateObjectOfType(l_ContourType.FullName) as ContourBase;
             if (l_Contour != null)
             {
                 l_Contour.ContourDescriptor = a_ContourDescriptor;

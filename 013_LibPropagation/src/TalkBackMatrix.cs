@@ -7,7 +7,6 @@ using LibRasterEngine;
 using LibPointCollections.Geo;
 using LibPointCollections.CoordinateSystems;
 using LibCore;
-using LibCore.Collections;
 using LibCore.Data;
 using LibCore.Geometry;
 using LibCore.Geo;
@@ -16,8 +15,6 @@ using LibControls;
 using LibRadioEngineering;
 using System.Threading;
 using LibRadioEngineering.Antenna;
-using LibRadioEngineering.Attributes;
-using LibRadioEngineering.InterferenceAnalysis;
 using LibRadioEngineering.Interfaces;
 
 namespace LibPropagation
@@ -253,7 +250,7 @@ namespace LibPropagation
                     // PreCalculate runs outside it.
                     lock (PropagationMatrix.m_PropagationCalculatorLock)
                     {
-                        propagationCalculator = CreatePropagationCalculator();
+                        propagationCalculator = PropagationCalculatorHelper.CreatePropagationCalculator(m_PropagationMatrixDescriptor.PropagationModelProperties);
                         propagationCalculator.Initialize(m_PropagationMatrixDescriptor);
                     }
 
@@ -313,7 +310,7 @@ namespace LibPropagation
                 // thins cells using the previous neighbour's strength.
                 float strengthValue = 0;
                 float previousStrengthValue = 0;
-                GeoCalcMethodEnum geoCalcMethodEnum = GeoCalcMethodEnum.Ellipsoidal;
+                GeoCalcMethodEnum geoCalcMethodEnum = GeoCalcMethodEnum.Ellipsoid;
 
                 e.Min = 0;
                 e.Max = matrix.CoordinateSystem.NumXPoints * matrix.CoordinateSystem.NumYPoints;

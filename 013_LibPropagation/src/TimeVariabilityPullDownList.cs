@@ -7,14 +7,9 @@ using System.Globalization;
 using LibCore;
 using LibCore.Units;
 using LibCore.Data;
-using LibCore.Svc;
-using LibControls.Collections;
-using LibControls.PropertyControls;
-using LibControls.SettingsControls;
 using LibRasterEngine;
 using LibRadioEngineering.Interfaces;
 using LibRadioEngineering;
-using LibRadioEngineering.Utilities;
 using LibPopulationEngine;
 using LibRadioDatabases;
 

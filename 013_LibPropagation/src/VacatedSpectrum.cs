@@ -12,27 +12,16 @@ using LibCore.Data;
 using LibCore.Units;
 
 using LibRasterEngine;
-using LibRasterEngine.Geotools;
 using LibGeotools;
-using LibGeotools.CoordinateSystems.Projections;
 
 using LibPointCollections.Geo;
 
-using LibPointCollections.F3DCollections;
 using LibControls;
-using LibGraphs;
-using LibGraphs.Contours;
 
 using LibPointCollections;
 
-using LibPointCollections.Geo.F3DCollections;
-using LibPointCollections.Geo.Label;
-using LibPointCollections.Geo.PolyLine;
-using LibPointCollections.Geo.Raster;
 using LibPointCollections.CoordinateSystems;
 
-using LibCore.Analysis;
-using LibRasterEngine.IrregularTerrainModel;
 using LibRadioDatabases;
 using LibRCGatewayShared;
 using LibRadioEngineering;
@@ -126,8 +115,8 @@ namespace LibPropagation
 
 			LatLon radioLatLon = a_AnalyzedRadio.LocationLatLon;
 
-			GeoCalc.GetLatLonFromBearing(radioLatLon, boxDiagonalToCoverCircle, (Degree)315.0, GeoCalcMethodEnum.NormalElliptical);
-			GeoCalc.GetLatLonFromBearing(radioLatLon, boxDiagonalToCoverCircle, (Degree)135.0, GeoCalcMethodEnum.NormalElliptical);
+			GeoCalc.GetLatLonFromBearing(radioLatLon, boxDiagonalToCoverCircle, (Degree)315.0, GeoCalcMethodEnum.Ellipsoid);
+			GeoCalc.GetLatLonFromBearing(radioLatLon, boxDiagonalToCoverCircle, (Degree)135.0, GeoCalcMethodEnum.Ellipsoid);
 
 			RadioQueryDefinition query = new RadioQueryDefinition();
 			query.FrequencyEnabled = true;
@@ -167,7 +156,7 @@ namespace LibPropagation
 			{
 				string address = LibRCGatewayShared.GatewayServices.GatewayServiceAddress;
 				string method = "QueryRadios";
-				response = GatewayHelper.CallRemoteFunction(address, method, query.QueryRequest, ref remoteMessage) as string;
+				response = GatewayHelper.CallRemoteFunction(address, method, query.QueryRequest, out remoteMessage) as string;
 
 				if (response != null)
 				{
@@ -248,7 +237,7 @@ namespace LibPropagation
 		private void FootprintTestTread(SingleRadioPropagation a_SingleRadioPropagation)
 		{
 			TaskItemDelegate taskItemDelegate = new TaskItemDelegate(FootprintTest);
-			TaskItem taskItem = new TaskItem("FootprintTest", "FootprintTest for " + a_SingleRadioPropagation.Radio.Name, "", 0, WorkItemPriority.High, true, taskItemDelegate, this, (TaskItemEventHandler)null);
+			TaskItem taskItem = new TaskItem("FootprintTest", "FootprintTest for " + a_SingleRadioPropagation.Radio.Name, "", 0, WorkItemPriority.Highest, true, taskItemDelegate, this, (TaskItemEventHandler)null);
 			ReusableTaskGroups.Instance.AddAndExecuteTaskItem("Footprint Test", taskItem);
 		}
 

@@ -31,7 +31,7 @@ namespace LibPropagation
 		{
 			string groupName = RasterTerrain.Instance.GetDefaultGroup();
 			if (!RasterTerrain.Instance.ContainsGroup(groupName) &&
-				!RasterEngine.RasterEngine.Instance.Contains(groupName))
+				!RasterEngine.Instance.Contains(groupName))
 			{
 				groupName = RasterTerrain.Instance.GetDefaultGroup();
 			}

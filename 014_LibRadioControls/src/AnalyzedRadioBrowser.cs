@@ -8,7 +8,6 @@ using LibCore;
 using LibCore.Data;
 using LibCore.Units;
 using LibGeotools;
-using LibGraphs;
 using LibOpenGL;
 using LibPluginInterfaces;
 using LibPointCollections.Geo;

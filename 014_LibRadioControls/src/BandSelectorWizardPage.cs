@@ -101,21 +101,21 @@ namespace LibRadioControls {
             // If the sender matches no band edit, the band keeps the type from Band.Empty.
             Band Band = Band.Empty;
             if (CheckEdit == m_AMBandCheckEdit) {
-                Band.BandType = BandType.AM;
+                Band.BandType = BandType.BAND_AM;
             } else if (CheckEdit == m_FMBandCheckEdit) {
-                Band.BandType = BandType.FM;
+                Band.BandType = BandType.BAND_FM;
             } else if (CheckEdit == m_TVBandCheckEdit) {
-                Band.BandType = BandType.TV;
+                Band.BandType = BandType.BAND_TV;
             } else if (CheckEdit == m_VHFLoBandCheckEdit) {
-                Band.BandType = BandType.VHFLo;
+                Band.BandType = BandType.BAND_VHFLO;
             } else if (CheckEdit == m_VHFHiBandCheckEdit) {
-                Band.BandType = BandType.VHFHi;
+                Band.BandType = BandType.BAND_VHFHI;
             } else if (CheckEdit == m_UHFBandCheckEdit) {
-                Band.BandType = BandType.UHF;
+                Band.BandType = BandType.BAND_UHF;
             } else if (CheckEdit == m_800BandCheckEdit) {
-                Band.BandType = BandType.EightHundred;
+                Band.BandType = BandType.BAND_800;
             } else if (CheckEdit == m_MWBandCheckEdit) {
-                Band.BandType = BandType.MW;
+                Band.BandType = BandType.BAND_MW;
             } else if (CheckEdit == m_AllBandsCheckEdit) {
                 Band.BandType = BandType.All;
             }
@@ -134,14 +134,14 @@ namespace LibRadioControls {
             // The study must not be null here. This runs from the property setter after the field
             // is assigned, so handlers raised by the Checked changes below act on this same study.
             Band Band = m_MacroPropagationStudy.Band;
-            m_AMBandCheckEdit.Checked = ((Band.BandType & BandType.AM) != 0);
-            m_FMBandCheckEdit.Checked = ((Band.BandType & BandType.FM) != 0);
-            m_TVBandCheckEdit.Checked = ((Band.BandType & BandType.TV) != 0);
-            m_VHFLoBandCheckEdit.Checked = ((Band.BandType & BandType.VHFLo) != 0);
-            m_VHFHiBandCheckEdit.Checked = ((Band.BandType & BandType.VHFHi) != 0);
-            m_UHFBandCheckEdit.Checked = ((Band.BandType & BandType.UHF) != 0);
-            m_800BandCheckEdit.Checked = ((Band.BandType & BandType.EightHundred) != 0);
-            m_MWBandCheckEdit.Checked = ((Band.BandType & BandType.MW) != 0);
+            m_AMBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_AM) != 0);
+            m_FMBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_FM) != 0);
+            m_TVBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_TV) != 0);
+            m_VHFLoBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_VHFLO) != 0);
+            m_VHFHiBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_VHFHI) != 0);
+            m_UHFBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_UHF) != 0);
+            m_800BandCheckEdit.Checked = ((Band.BandType & BandType.BAND_800) != 0);
+            m_MWBandCheckEdit.Checked = ((Band.BandType & BandType.BAND_MW) != 0);
             m_AllBandsCheckEdit.Checked = ((Band.BandType & BandType.All) != 0);
 
             m_DefaultRadioEditor.IntroduceThroughParentObject(m_MacroPropagationStudy.PropagationStudyDefaults, "NewRadio");

@@ -154,8 +154,8 @@ namespace LibRadioControls
 		private void simpleButton1_Click(object sender, EventArgs e)
 		{
 			// Saves the choice so the next dialog opens on it.
-			LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.FileBased, "CountryBandSelectorForm.SelectedCountry", cbCountries.EditValue as string);
-			LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.FileBased, "CountryBandSelectorForm.SelectedBand", cbBands.EditValue as string);
+			LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.User, "CountryBandSelectorForm.SelectedCountry", cbCountries.EditValue as string);
+			LibCore.AppSettings.Set(LibCore.AppSettingsTypeEnum.User, "CountryBandSelectorForm.SelectedBand", cbBands.EditValue as string);
 
 			this.DialogResult = DialogResult.OK;
 		}

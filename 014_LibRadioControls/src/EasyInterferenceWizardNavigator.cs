@@ -421,7 +421,7 @@ namespace LibRadioControls
         {
             if (m_MacroPropagationStudy == null)
             {
-                m_MacroPropagationStudy = new LibPropagation.MacroPropagationStudy(LibPropagation.PropagationStudyTypeEnum.Intereference);
+                m_MacroPropagationStudy = new LibPropagation.MacroPropagationStudy(LibPropagation.PropagationStudyTypeEnum.Interference);
                 m_MacroPropagationStudy.IsStudyAdvanced = false;
             }
 

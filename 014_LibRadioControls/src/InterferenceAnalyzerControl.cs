@@ -19,12 +19,10 @@ using LibCore;
 using LibCore.Helpers;
 using LibCore.Data;
 using LibCore.Geo;
-using LibCore.Urns;
 using LibCore.Units;
 
 using LibControls;
 using LibControls.Misc;
-using UrnEnum = LibCore.Urns.Globals.Enums;
 
 using LibPointCollections.Geo;
 using LibPointCollections.CoordinateSystems;
@@ -40,7 +38,6 @@ using LibPropagation.FrequencyTables;
 
 using LibRadioControls.Interference;
 
-using LibMapPoint.Common;
 
 
 using LibControls.Maps;
@@ -1230,7 +1227,7 @@ namespace LibRadioControls
 
             Band l_Band;
             l_Band = a_NewProposedRadioProperties.Band;
-            if (l_Band.BandType == BandType.NotFound)
+            if (l_Band.BandType == BandType.None)
             {
                 Log.Error("A valid Band is required.");
                 return null;

@@ -7,7 +7,6 @@ using LibCore;
 using LibCore.Data;
 using LibControls;
 using LibPropagation;
-using LibPropagation.Engine;
 using LibRadioEngineering;
 using LibRadioControls.Interference;
 using System.Windows.Forms;

@@ -5,11 +5,7 @@ using LibCore.Helpers;
 using LibPluginInterfaces.Layer;
 
 using LibOpenGL;
-using LibOpenGL.Common;
-using LibOpenGL.Assets.Shaders;
-using LibOpenGL.Renderers.Common;
 
-using LibPointCollections.Common;
 using LibPointCollections.Geo;
 
 using LibMapPoint;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LibCore;
 using LibCore.Geo;
-using LibPropagation.Engine;
 using LibControls.Maps;
 
 namespace LibRadioControls

@@ -3,15 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views;
 
 using LibRadioEngineering;
 
 using LibPropagation;
 using LibCore;
-using LibGraphs;
-using LibCore.Colors;
 using LibControls;
 using LibControls.Editors;
 

@@ -17,7 +17,6 @@ using LibRadioEngineering;
 using LibControls;
 using LibControls.Maps;
 using LibRadioDatabases;
-using LibGraphs;
 using LibPropagation;
 
 namespace LibRadioControls
@@ -382,7 +381,7 @@ namespace LibRadioControls
                 // 18.5 km). With 30 km radii each, the two areas overlap.
                 m_MobileIxTxRxSet.CenterLocationNew = new LatLon("29-05-00.0 N", "80-55-00.0 W");
                 m_MobileIxTxRxSet.AreaRadiusNew = (Kilometer)30;
-                m_MobileIxTxRxSet.MobileTxNew.Band = new LibCore.Data.Band(LibCore.Data.BandType.Mobile);
+                m_MobileIxTxRxSet.MobileTxNew.Band = new LibCore.Data.Band(LibCore.Data.BandType.BAND_UHF);
                 m_MobileIxTxRxSet.MobileTxNew.Frequency = (Megahertz)463.8;
                 m_MobileIxTxRxSet.MobileTxNew.ERP = (Watt)50;
                 m_MobileIxTxRxSet.MobileTxNew.AntennaHeightAGL = (Meter)2;
@@ -390,7 +389,7 @@ namespace LibRadioControls
 
                 m_MobileIxTxRxSet.CenterLocationExisting = new LatLon("28-55-00.0 N", "80-55-00.0 W");
                 m_MobileIxTxRxSet.AreaRadiusExisting = (Kilometer)30;
-                m_MobileIxTxRxSet.MobileTxExisting.Band = new LibCore.Data.Band(LibCore.Data.BandType.Mobile);
+                m_MobileIxTxRxSet.MobileTxExisting.Band = new LibCore.Data.Band(LibCore.Data.BandType.BAND_UHF);
                 // 463.8125 MHz against the proposed 463.8 MHz puts the two systems 12.5 kHz apart.
                 m_MobileIxTxRxSet.MobileTxExisting.Frequency = (Megahertz)463.8125;
                 m_MobileIxTxRxSet.MobileTxExisting.ERP = (Watt)50;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using LibCore;
-using LibGraphs;
 using LibControls;
 
 using DevExpress.XtraEditors;

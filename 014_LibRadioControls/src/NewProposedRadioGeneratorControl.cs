@@ -507,7 +507,7 @@ namespace LibRadioControls
         {
             // In an advanced study the search runs with no band and an empty country, so it is not
             // limited to this study's band and country.
-            LibCore.Data.Band band = new LibCore.Data.Band(LibCore.Data.BandType.NONE);
+            LibCore.Data.Band band = new LibCore.Data.Band(LibCore.Data.BandType.None);
             string country = "";
             if (m_MacroPropagationStudy.IsStudyAdvanced==false)
             {
@@ -720,10 +720,10 @@ namespace LibRadioControls
                 return false;
             }
 
-            // Only UNSPECIFIED is rejected; a band of type NONE passes this check.
-            if (m_NewProposedRadioProperties.Band.BandType == LibCore.Data.BandType.UNSPECIFIED)
+            // A band of type None is rejected.
+            if (m_NewProposedRadioProperties.Band.BandType == LibCore.Data.BandType.None)
             {
-                if (m_NewProposedRadioProperties.Band.BandType == LibCore.Data.BandType.UNSPECIFIED)
+                if (m_NewProposedRadioProperties.Band.BandType == LibCore.Data.BandType.None)
                 {
                     LibCore.Log.Error("A valid Band is required");
                     LibControls.MessageDialog.Show("A valid Band is required", "New Proposed Radio validation");

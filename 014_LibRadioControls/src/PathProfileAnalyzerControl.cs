@@ -12,12 +12,7 @@ using System.IO;
 using LibPropagation;
 
 using LibCore;
-using LibCore.PathManagement;
 using LibCore.Data;
-using LibCore.MiscControls;
-using LibCore.Statistics;
-using LibCore.Engine;
-using LibCore.Editors;
 
 namespace LibRadioControls
 {

@@ -8,7 +8,7 @@ namespace LibRadioControls
         private LibControls.Misc.CollapsibleSplitter m_CollapsibleSplitter;
         private DevExpress.XtraEditors.PanelControl m_BottomLeftPanel;
         private DevExpress.XtraEditors.PanelControl m_RightPanel;
-        private LibGraphs.GraphControl m_GraphControl;
+        private ZedGraph.ZedGraphControl m_GraphControl;
         private DevExpress.XtraNavBar.NavBarControl navBarControl1;
         private DevExpress.XtraNavBar.NavBarGroup m_PathProfileDefinitionGroup;
         private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer1;
@@ -67,7 +67,7 @@ namespace LibRadioControls
             this.m_PathProfilePropagationGroup = new DevExpress.XtraNavBar.NavBarGroup();
             this.m_CollapsibleSplitter = new LibControls.Misc.CollapsibleSplitter();
             this.m_RightPanel = new DevExpress.XtraEditors.PanelControl();
-            this.m_GraphControl = new LibGraphs.GraphControl();
+            this.m_GraphControl = new ZedGraph.ZedGraphControl();
             this.m_BarManager = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.barSubItem1 = new DevExpress.XtraBars.BarSubItem();
@@ -256,7 +256,7 @@ namespace LibRadioControls
             this.m_GraphControl.Name = "m_GraphControl";
             this.m_GraphControl.PanButtons = System.Windows.Forms.MouseButtons.Left;
             this.m_GraphControl.PanButtons2 = System.Windows.Forms.MouseButtons.Middle;
-            this.m_GraphControl.PaneTitle = ((LibGraphs.Label)(resources.GetObject("m_GraphControl.PaneTitle")));
+            this.m_GraphControl.GraphPane.Title.Text = ((string)(resources.GetObject("m_GraphControl.PaneTitle")));
             this.m_GraphControl.PanModifierKeys = System.Windows.Forms.Keys.Shift;
             this.m_GraphControl.PanModifierKeys2 = System.Windows.Forms.Keys.None;
             this.m_GraphControl.PointDateFormat = "g";

@@ -9,7 +9,7 @@ using LibCore;
 using LibCore.Helpers;
 using LibCore.Units;
 
-using LibGraphs;
+using ZedGraph;
 using LibPointCollections;
 using LibPropagation;
 using LibRasterEngine;

@@ -182,7 +182,7 @@ namespace LibRadioControls {
 		public void LoadFromFile() {
 			// Falls back to the *.rcprf pattern when there is no remembered file or it has no
 			// extension.
-			string lastFullFileName = AppSettings.Get<string>("PathProfile.LastOpenedFullFileName", String.Empty);
+			string lastFullFileName = AppSettings.Get("PathProfile.LastOpenedFullFileName", String.Empty);
 			string extension = System.IO.Path.GetExtension(lastFullFileName);
 			if(String.IsNullOrEmpty(extension)) {
 				extension = "*.rcprf";

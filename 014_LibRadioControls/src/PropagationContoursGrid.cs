@@ -221,7 +221,7 @@ namespace LibRadioControls
 							return;
 						}
 						UIModalEditorDialog dlg = UIModalEditorDialog.EditObject(
-							typeof(ColorSelector.ColorSelectorControl).FullName,
+							typeof(LibControls.ColorSelector.ColorSelectorControl).FullName,
 							prompt,
 							true,
 							editColor,

@@ -11,7 +11,6 @@ using LibControls;
 using LibControls.Maps;
 using LibCore;
 using LibCore.Data;
-using LibCore.Events;
 using LibPropagation;
 using LibRadioEngineering;
 using LibRadioEngineering.Interfaces;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using LibCore;
-using LibCore.Engine;
 using LibControls;
 using LibControls.Editors;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using LibPropagation;
 using LibCore;

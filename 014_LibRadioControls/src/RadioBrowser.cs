@@ -62,7 +62,7 @@ namespace LibRadioControls
     private bool m_ShowRowIndex = true;
     private bool m_ShowSelect = true;
 
-    private BandType m_DefaultQueryBand = BandType.FM;
+    private BandType m_DefaultQueryBand = BandType.BAND_FM;
     public LibCore.Data.Band m_Band = (LibCore.Data.Band)(string)null;
     public bool m_Exclude_Roving = true;
     #region COLUMNS
@@ -816,7 +816,7 @@ namespace LibRadioControls
         string FullFileName = FileHelper.SelectFileName_Open(LastOpenedFile, "Select Radio Transmitter File to Load", ext, filter);
         if (!string.IsNullOrEmpty(FullFileName))
         {
-            AppSettings.Set(AppSettingsTypeEnum.Repository, "RadioBrowser.LastOpenedFullFileName", FullFileName);
+            AppSettings.Set(AppSettingsTypeEnum.User, "RadioBrowser.LastOpenedFullFileName", FullFileName);
             LoadFromFile(FullFileName);
         }
     }

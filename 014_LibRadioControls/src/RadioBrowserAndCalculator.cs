@@ -21,7 +21,6 @@ using DevExpress.XtraNavBar;
 
 using LibCore;
 using LibControls;
-using LibGraphs;
 using LibGeotools;
 using LibPointCollections.Geo;
 using LibRadioEngineering;
@@ -47,7 +46,7 @@ namespace LibRadioControls
         private ImageList m_ImageList;
 
         private PanelControl m_CancelCalculationsPanel;
-        private ProgressBarControl m_ProgressBar;
+        private DevExpress.XtraEditors.ProgressBarControl m_ProgressBar;
         private SimpleButton m_CancelCalculationButton;
 
         private MacroPropagationStudy m_MacroPropagationStudy = null;

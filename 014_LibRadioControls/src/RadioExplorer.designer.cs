@@ -63,7 +63,7 @@ namespace LibRadioControls
             this.m_CollapsibleSplitter.TabIndex = 1;
             this.m_CollapsibleSplitter.TabStop = false;
             this.m_CollapsibleSplitter.UseAnimations = false;
-            this.m_CollapsibleSplitter.VisualStyle = VisualStyles.Default;
+            this.m_CollapsibleSplitter.VisualStyle = VisualStyles.Mozilla;
             // 
             // m_RightPanel
             // 

@@ -3,19 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LibRadioEngineering;
 using LibPropagation;
-using LibPropagation.Interfaces;
-using LibRadioEngineering.Data;
-using LibRadioEngineering.Radio_Data;
-using LibRadioEngineering.Base;
-using LibRadioEngineering.Bands;
 using LibRadioEngineering.Interfaces;
 using LibMapPoint;
-using LibMapPoint.Interfaces;
-using LibGeotools.Vincenty;
 using LibCore.Data;
-using LibCore.Enums;
 using LibCore.Interfaces;
-using LibRadioDatabases.Data;
 using LibRCGatewayShared;
 
 namespace LibRadioControls

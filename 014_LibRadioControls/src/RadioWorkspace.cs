@@ -25,12 +25,8 @@ using LibControls;
 using LibRadioEngineering.Interfaces;
 using LibCore;
 using LibCore.Helpers;
-using LibGraphs;
 using LibControls.Grids;
-using LibControls.Buttons;
 using LibSharedHelpers;
-using LibControls.ObjectEditors;
-using LibControls.ListEditors;
 using LibCore.Data;
 
 namespace LibRadioControls
@@ -53,7 +49,7 @@ namespace LibRadioControls
         bool m_ShowRowIndex = true;
         bool m_ShowSelect = true;
 
-        BandType m_DefaultQueryBand = BandType.FM_Broadcast;
+        BandType m_DefaultQueryBand = BandType.BAND_FM;
 
         public enum WhichRowsEnum 
         {
@@ -845,7 +841,7 @@ namespace LibRadioControls
             string strFileName = FileHelper.SelectFileName_Open(strOpenedRadios, "Select Radio Transmitter File to Load", strOpenedRadiosExtension, strDescription);
             if (!string.IsNullOrEmpty(strFileName))
             {
-                AppSettings.Set(AppSettingsTypeEnum.UserSettings, "RadioBrowser.LastOpenedFullFileName", strFileName);
+                AppSettings.Set(AppSettingsTypeEnum.User, "RadioBrowser.LastOpenedFullFileName", strFileName);
                 LoadFromFile(strFileName);
             }
         }// private void LoadFromFile()

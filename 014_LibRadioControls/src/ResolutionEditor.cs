@@ -105,7 +105,7 @@ namespace LibRadioControls
             if (this.m_ValueGetSetPropertyName != null && m_DataSource != null)
             {
                 string l_ResolutionValue = null;
-                object l_GetReturn = TypeHelper.GetPropertyValue(m_DataSource, this.m_ValueGetSetPropertyName);
+                object l_GetReturn = ObjectHelper.GetPropertyValue(m_DataSource, this.m_ValueGetSetPropertyName);
 
                 l_ResolutionValue = l_GetReturn as string;
 
@@ -124,7 +124,7 @@ namespace LibRadioControls
             {              
                     // Writes the display text, not EditValue. Both columns are ResolutionInSec, so
                     // the text is the same label, for example 3".
-                    TypeHelper.SetPropertyValue(m_DataSource, this.m_ValueGetSetPropertyName, this.m_ResolutionLookupEdit.Text);             
+                    ObjectHelper.SetPropertyValue(m_DataSource, this.m_ValueGetSetPropertyName, this.m_ResolutionLookupEdit.Text);             
             }
             else if ( m_PropagationMatrixResolution != null )
             {

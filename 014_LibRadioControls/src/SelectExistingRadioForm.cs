@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using LibCore;
 using LibCore.Data;
 using LibRadioControls.Properties;
-using LibRadioEngineering.Data;
 using LibRadioEngineering.Interfaces;
 
 namespace LibRadioControls

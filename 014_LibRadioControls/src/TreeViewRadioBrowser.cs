@@ -10,25 +10,20 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 
 using LibCore;
-using LibCore.Text;
 using LibCore.Geo;
 using LibCore.Helpers;
 
 using LibCore.Data;
 
-using LibSharedCode;
 
-using LibGraphs.Geo;
 using LibControls.Maps;
 
 using LibRadioEngineering.Interfaces;
 
-using LibRadioDatabases.SharedDataset;
 
 using LibPluginInterfaces;
 using LibPropagation;
@@ -37,7 +32,6 @@ using LibControls;
 
 namespace LibRadioControls
 {  
-    public delegate VoidPrototype CreateNewRadioDelegate();
 
     /// <summary>
     /// Summary description for TreeViewRadioBrowser.
@@ -52,7 +46,7 @@ namespace LibRadioControls
             get { return m_ExtendedRowData; }
             set { m_ExtendedRowData = value; }
         }
-        protected Band m_DefaultQueryBand = new Band(BandType.LTE);
+        protected Band m_DefaultQueryBand = new Band(BandType.BAND_FM);
 
         public Band DefaultQueryBand
         {

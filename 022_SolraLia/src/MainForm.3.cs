@@ -53,7 +53,7 @@ namespace SolraLia
                 }
                 else
                 {
-                    // Without the selector, the shared m_Band is reset to Unknown and the study
+                    // Without the selector, the shared m_Band is reset to None and the study
                     // gets no country.
                     m_Band.BandType = BandType.None;
                     a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Regular, null, m_Band);

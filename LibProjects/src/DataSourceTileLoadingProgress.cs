@@ -41,7 +41,7 @@ namespace LibProjects
         /// <summary>
         /// Loads the group's terrain onto the given grid; null when the group has no data there.
         /// </summary>
-        public static GeoMatrixF LoadMatrix(this RasterTerrain a_RasterTerrain, string a_GroupName, LatLonCoordinateSystem a_CoordinateSystem, DataSourceTileLoadingProgress a_Progress)
+        public static RasterMatrix LoadMatrix(this RasterTerrain a_RasterTerrain, string a_GroupName, LatLonCoordinateSystem a_CoordinateSystem, DataSourceTileLoadingProgress a_Progress)
         {
             if (a_Progress != null)
             {
@@ -58,7 +58,7 @@ namespace LibProjects
                 Log.Error("Terrain group " + a_GroupName + " could not be loaded");
                 return null;
             }
-            return l_Matrix;
+            return new RasterMatrix(l_Matrix);
         }
     }
 }

@@ -14,15 +14,13 @@ namespace RCGateway
         public const string c_ObjectUri = "RCGatewayService";
 
         /// <summary>
-        /// RCGateway.exe [port] [data file]; runs until killed (Ctrl+C).
+        /// RCGateway.exe [port]; answers from RCGatewayData.txt beside the exe and runs until killed (Ctrl+C).
         /// </summary>
         public static int Main(string[] a_Args)
         {
             int l_Port = (a_Args.Length > 0) ? int.Parse(a_Args[0]) : c_DefaultPort;
-            if (a_Args.Length > 1)
-            {
-                GatewayData.DataFileName = a_Args[1];
-            }
+            // GatewayCompression leaves its buffer dump (c:\RCGatewayBuffer.bin) in the working folder: keep it beside the exe
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             GatewayData.Load();
 
             IDictionary l_Properties = new Hashtable();

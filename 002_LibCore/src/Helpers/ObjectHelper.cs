@@ -56,15 +56,19 @@ namespace LibCore.Helpers
         }
 
         /// <summary>
-        /// Creates an object of the named type with its parameterless constructor; null when the type is unknown.
+        /// Creates an object of the named type with the constructor that takes the arguments; null when the type is unknown.
         /// </summary>
-        public static object CreateObjectOfType(string a_TypeFullName)
+        public static object CreateObjectOfType(string a_TypeFullName, params object[] a_Arguments)
         {
             Type type = TypeHelper.FindType(a_TypeFullName);
             if (type == null)
             {
                 Log.Error("Cannot find type " + a_TypeFullName);
                 return null;
+            }
+            if (a_Arguments != null && a_Arguments.Length > 0)
+            {
+                return Activator.CreateInstance(type, a_Arguments);
             }
             return Activator.CreateInstance(type, true);
         }

@@ -4,7 +4,6 @@ using System.Text;
 using LibCore.Geo;
 using System.Windows.Forms;
 using LibCore.Data;
-using LibPointCollections.Points;
 
 namespace LibPropagation.FrequencyTables
 {

@@ -65,8 +65,8 @@ namespace LibPropagation.Helpers
       LatLon l_NWPoint = a_AnalyzedRadio.LocationLatLon;
       // Results are discarded and l_NWPoint is not reassigned, so the query below is centred on
       // the radio's own location.
-      GeoCalc.GetLatLonFromBearing(l_NWPoint, l_XtraDistance, 315, GeoCalcMethodEnum.Yang);
-      GeoCalc.GetLatLonFromBearing(l_NWPoint, l_XtraDistance, 135, GeoCalcMethodEnum.Yang);
+      GeoCalc.GetLatLonFromBearing(l_NWPoint, l_XtraDistance, 315, GeoCalcMethodEnum.Sphere);
+      GeoCalc.GetLatLonFromBearing(l_NWPoint, l_XtraDistance, 135, GeoCalcMethodEnum.Sphere);
 
       RadioQueryDefinition l_RadioQueryDef = new RadioQueryDefinition();
       l_RadioQueryDef.FrequencyEnabled = true;
@@ -101,7 +101,7 @@ namespace LibPropagation.Helpers
         string l_GatewayServiceAddress = GatewayServices.GatewayServiceAddress;
         string l_ResultString = GatewayHelper.CallRemoteFunction(l_GatewayServiceAddress, 
                                                  "QueryRadios", 
-                                                 l_RadioQueryDef.QueryRequest, ref l_ErrorOutputString) as string;
+                                                 l_RadioQueryDef.QueryRequest, out l_ErrorOutputString) as string;
         if (l_ResultString != null)
         {
           RadioDatabaseHelper.ImportRadiosFromText(l_ResultString, l_Radios);

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 
 using LibCore;
 using LibCore.Geo;
+using Units = LibCore.Units;
 using LibRadioEngineering.Database;
 using LibRadioEngineering.Radio;
 

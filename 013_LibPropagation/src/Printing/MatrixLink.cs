@@ -3,10 +3,7 @@ using System.Drawing;
 
 using LibCore;
 using LibRadioEngineering;
-using LibCore.Collections;
 using LibCore.Data;
-using LibControls.Collections;
-using LibControls.MapControl;
 using LibRadioEngineering.Interfaces;
 using LibRasterEngine;
 using LibControls.Printing;

@@ -6,10 +6,8 @@ using System.Drawing.Design;
 using LibCore;
 using LibCore.Data;
 using LibCore.Helpers;
-using LibCore.MapTools;
 using LibCore.Units;
 
-using LibGraphs.Charts;
 
 using LibControls;
 

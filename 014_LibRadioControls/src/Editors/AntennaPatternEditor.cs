@@ -63,7 +63,7 @@ namespace LibRadioControls.Editors
           m_Azimuth = value;
           m_AntennaPattern.HPatternRotation = m_Azimuth;
           m_HPatternGraph.SetAntennPattern(m_AntennaPattern,
-            AntennaPatternType.Horizontal);
+            AntennaPatternType.Horizantal);
         }
       }
     }
@@ -154,14 +154,14 @@ namespace LibRadioControls.Editors
 
         // The vertical graph is drawn before MechanicalDowntilt is set. If the new value equals
         // the current field, the setter skips, and this earlier draw is the only one.
-        MechanicalDowntilt = m_AntennaPattern.MPatternRotation;
+        MechanicalDowntilt = (double)m_AntennaPattern.MPatternRotation;
 
         m_HPatternGraph.SetAntennPattern(m_AntennaPattern,
-          AntennaPatternType.Horizontal);
+          AntennaPatternType.Horizantal);
 
         // As with the tilt, the horizontal graph is drawn first, so a pattern whose azimuth
         // matches the current field still shows.
-        Azimuth = m_AntennaPattern.Azimuth;
+        Azimuth = (double)m_AntennaPattern.Azimuth;
         m_Text_Azimuth.EditValue = Azimuth.ToString();
         m_Text_Azimuth.Refresh();
       }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.ComponentModel;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 
@@ -131,7 +130,7 @@ namespace LibRadioControls.Interference
             // 
             // m_BindingSource
             // 
-            this.m_BindingSource.DataSource = typeof(LibRadioControls.Interference.TwoInterferingRadios);
+            this.m_BindingSource.DataSource = typeof(LibRadioControls.TwoInterferingRadios);
             // 
             // m_ExistingCallsign
             // 

@@ -202,7 +202,7 @@ namespace LibRadioControls.Interference
             this.m_txExistingFrequency.Text = "Frequency";
 
             // m_BbindingSource
-            this.m_BbindingSource.DataSource = typeof(LibRadioControls.Interference.TwoInterferingRadios);
+            this.m_BbindingSource.DataSource = typeof(LibRadioControls.TwoInterferingRadios);
 
             // m_txExistingCallsign
             this.m_txExistingCallsign.Borders = DevExpress.XtraPrinting.BorderSide.All;

@@ -705,7 +705,7 @@ namespace LibRadioControls.Interference
             // earlier group.
             m_TaskGroupUniqueName = TaskManager.Instance.GetUniqueTaskGroupName("Interference Calculations");
             TaskItemDelegate l_TaskItemPrepareForInterferenceCalculations = new TaskItemDelegate(PrepareForInterferenceCalculationsThread);
-            TaskItem l_TaskItem = new TaskItem("Prepare For Interferece Calculations", "Prepare For Interferece Calculations #" + m_SelectedRadioList.ToString(), null, 0, WorkItemPriority.High, true, l_TaskItemPrepareForInterferenceCalculations, this, null);
+            TaskItem l_TaskItem = new TaskItem("Prepare For Interferece Calculations", "Prepare For Interferece Calculations #" + m_SelectedRadioList.ToString(), null, 0, WorkItemPriority.Highest, true, l_TaskItemPrepareForInterferenceCalculations, this, null);
             l_TaskItem.TaskProgressEvent += new TaskItemEventHandler(OnTaskProgressEvent_PrepareForInterferenceCalculations);
             l_TaskItem.TaskCompletedEvent += new TaskItemEventHandler(OnTaskCompletedEvent_PrepareForInterferenceCalculations);
             l_TaskItem.TaskCancelledEvent += new TaskItemEventHandler(OnTaskCancelledEvent_PrepareForInterferenceCalculations);

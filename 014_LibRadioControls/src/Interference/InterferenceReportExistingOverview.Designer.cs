@@ -120,7 +120,7 @@ namespace LibRadioControls.Interference
             // 
             // m_BindingSource
             // 
-            this.m_BindingSource.DataSource = typeof(LibRadioControls.Interference.TwoInterferingRadios);
+            this.m_BindingSource.DataSource = typeof(LibRadioControls.TwoInterferingRadios);
             // 
             // m_ExistingCallsign
             // 

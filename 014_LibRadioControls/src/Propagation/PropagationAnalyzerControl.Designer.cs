@@ -33,11 +33,11 @@ namespace LibRadioControls.Propagation
       this.components = new System.ComponentModel.Container();
       this.m_SplitContainerControl = new DevExpress.XtraEditors.SplitContainerControl();
       this.m_GroupControl2 = new DevExpress.XtraEditors.GroupControl();
-      this.m_PropagationMatrixCalculatorDesigner = new LibRadioControls.Propagation.PropagationMatrixCalculatorDesigner();
-      this.m_PropagationContourDesigner = new LibRadioControls.Propagation.PropagationContourDesigner();
-      this.m_PropagationObjectSelector = new LibRadioControls.Propagation.PropagationObjectSelector();
+      this.m_PropagationMatrixCalculatorDesigner = new LibRadioControls.PropagationMatrixCalculatorDesigner();
+      this.m_PropagationContourDesigner = new LibRadioControls.PropagationContourDesigner();
+      this.m_PropagationObjectSelector = new LibRadioControls.PropagationObjectSelector();
       this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
-      this.m_CompositeCombinerControl = new LibRadioControls.Propagation.CompositeCombinerControl();
+      this.m_CompositeCombinerControl = new LibRadioControls.CompositeCombinerControl();
       this.m_ButtonRefresh = new DevExpress.XtraEditors.SimpleButton();
       this.m_ControlHelpersControl = new LibSharedHelpers.ControlHelpersControl();
       this.m_BarManager = new DevExpress.XtraBars.BarManager(this.components);
