@@ -774,7 +774,8 @@ namespace LibLayerPlugins {
                 ((Layer)m_Sublayers[0]).IsBackground = true;
                 ((Layer)m_Sublayers[1]).IsBackground = false;
             }
-            // This raises SublayerMoved directly without setting m_Redraw, unlike the Redraw overloads.
+            // This raises SublayerMoved directly without setting m_Redraw, unlike the Redraw
+            // overloads.
             FireLayerChangedEvent(new LayerChangedEventArgs(LayerPropertyChanged.SublayerMoved));
         }
 

@@ -652,10 +652,10 @@ namespace LibPropagation
 
 			}
 			
-			// Looks up by key, so combiner order indexes must be exactly 0 to Count-1.
+			// Read by position, in order index order; the indexes need not run without gaps.
 			for (int i = 0; i < matrixCombinerList.Count; i++)
 			{
-				Combiner comb = matrixCombinerList[i];
+				Combiner comb = matrixCombinerList.Values[i];
 				if (comb != null)
 				{
 					SetMatrixCombiner(comb.Name, comb, false);

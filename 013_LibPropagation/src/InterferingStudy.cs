@@ -125,7 +125,7 @@ namespace LibPropagation
 			}
 			catch { }
 
-			// VHF Low, VHF, UHF and Other bands raise both levels by 9 dB, e.g. 37/19 becomes
+			// VHF low, VHF high, UHF and 800 MHz bands raise both levels by 9 dB, e.g. 37/19 becomes
 			// 46/28; other band types keep them as they are.
 			switch (a_RadioA.Band.BandType)
 			{

@@ -52,6 +52,7 @@ namespace SolraLia
 
             AcceptButton = m_AgreeButton;
             CancelButton = m_DeclineButton;
+            ActiveControl = m_AgreeButton;
         }
     }
 }

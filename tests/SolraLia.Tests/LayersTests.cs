@@ -39,7 +39,9 @@ namespace SolraLia.Tests
             typeof(LibLayerPlugins.Layer).ToString();
             MapLayersManager.PopulateLayerManager();
             MapLayersManager manager = MapLayersManager.Instance;
-            Assert.Equal("LibLayerPlugins.RasterLayer", manager.GetLayerDescriptor("Terrain 3 sec").PluginImplementor);
+            MapLayerDescriptor terrain = manager.GetLayerDescriptor("Terrain 3 sec");
+            Assert.True(terrain != null, "The terrain group of the sample is not in the catalogue");
+            Assert.Equal("LibLayerPlugins.RasterLayer", terrain.PluginImplementor);
             Assert.NotNull(manager.GetLayerDescriptor("Radio Layer"));
             Assert.NotNull(manager.GetLayerDescriptor("Vector Layer"));
             // The base layer and the label layer are not displayable.

@@ -183,6 +183,12 @@ namespace LibPropagation.Settings {
             SetDefaultColorTables();
         }
 
+        /// <summary>
+        /// The default objects manager makes its copies for a band.
+        /// </summary>
+        public PropagationGeneralSettings(LibCore.Data.Band a_Band) : this() {
+        }
+
         private void SetDefaultColorTables() {
             m_FSColorTable = LibPropagation.DefaultPropagationColorTables.GetDefaultColorTable("ColorTablesCategory_FS", true);
         }
