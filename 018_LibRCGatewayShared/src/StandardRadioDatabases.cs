@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LibCore ;
 
 namespace LibRCGatewayShared
@@ -15,18 +16,17 @@ namespace LibRCGatewayShared
     {
       get
       {
-        // Fetches only once, while the list is still null. If the remote call returns something
-        // that is not a RadioDatabasesCollection, the cast gives null and the next access throws.
+        // Fetches only once, while the list is still null; the gateway answers the list of databases.
         if ( m_RadioDatabasesCollection.RadioDatabases == null )
         {
           string clientVersion = "";
           string requestBody = "";
           
-          m_RadioDatabasesCollection = GatewayHelper.CallRemoteFunction( 
+          m_RadioDatabasesCollection.RadioDatabases = GatewayHelper.CallRemoteFunction( 
             GatewayServices.GatewayServiceAddress, 
             "GetOnlineRadioDatabases", 
             requestBody,
-            out clientVersion) as RadioDatabasesCollection ;
+            out clientVersion) as List<RadioDatabase> ;
         }
         return m_RadioDatabasesCollection;
       }

@@ -102,7 +102,8 @@ namespace LibCore.Data
 			else m_DataSources.Add(a_DataSource);
 
 			SettingsKey key = GetSettingsKey(true);
-			if (key != null) a_DataSource.WriteToSettings(key.CreateSubKey(a_DataSource.NodeName));
+			// A source with no node name (e.g. a raster group) is not stored.
+			if (key != null && !string.IsNullOrEmpty(a_DataSource.NodeName)) a_DataSource.WriteToSettings(key.CreateSubKey(a_DataSource.NodeName));
 		}
 
 		public void Clear()
