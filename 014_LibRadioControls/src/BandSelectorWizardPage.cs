@@ -162,12 +162,12 @@ namespace LibRadioControls {
         private void m_AddMatrixCheckEdit_CheckedChanged(object sender,EventArgs e) {
             // The setting is saved even when no study is set; the property setter then ignores the
             // value.
-            AppSettings.Set(AppSettingsTypeEnum.Study,"MacroPropagationStudy.IsStudyContainingMatrices",m_AddMatrixCheckEdit.Checked);
+            AppSettings.Set(AppSettingsTypeEnum.User,"MacroPropagationStudy.IsStudyContainingMatrices",m_AddMatrixCheckEdit.Checked);
             IsStudyContainsMatrices = m_AddMatrixCheckEdit.Checked;
         }
 
         private void m_AddContourCheckEdit_CheckedChanged(object sender,EventArgs e) {
-            AppSettings.Set(AppSettingsTypeEnum.Study,"MacroPropagationStudy.IsStudyContainingContours",m_AddContourCheckEdit.Checked);
+            AppSettings.Set(AppSettingsTypeEnum.User,"MacroPropagationStudy.IsStudyContainingContours",m_AddContourCheckEdit.Checked);
             IsStudyContainsContours = m_AddContourCheckEdit.Checked;
         }
     }

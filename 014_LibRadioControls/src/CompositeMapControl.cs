@@ -266,7 +266,7 @@ namespace LibRadioControls
 				if (Cominer_May == null)
 				{
 					 Cominer_May = new Combiner();
-					 Cominer_May.CombinerType=CombinerTypeEnum.MaxDBW;
+					 Cominer_May.CombinerType=CombinerTypeEnum.Max;
 				}
 
 				m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner=Cominer_May;

@@ -77,7 +77,7 @@ namespace LibRadioControls {
       m_NewRadioCategoryObjectEditor.SetCategory(categoryName, categoryName, m_Band);
       m_NewRadioCategoryObjectEditor.EditObject = DefaultPropagationObjectsManager.Instance.GetDefaultNewRadio(m_Band, true);
       // Stores the chosen band as the default for the next new radio.
-      AppSettings.Set(AppSettingsTypeEnum.Unique, "CreateNewRadioControl.DefaultBand", m_Band.BandName);
+      AppSettings.Set(AppSettingsTypeEnum.User, "CreateNewRadioControl.DefaultBand", m_Band.BandName);
     }
   }
 }

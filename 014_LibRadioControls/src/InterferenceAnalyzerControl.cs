@@ -1118,14 +1118,14 @@ namespace LibRadioControls
             }
 
             ContourBase l_Contour1;
-            l_Contour1 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Internal);
+            l_Contour1 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Service);
             if (l_Contour1 != null)
             {
                 l_IDrawableCanvasList.Add(l_Contour1);
             }
 
             ContourBase l_Contour2;
-            l_Contour2 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.External);
+            l_Contour2 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Interfering);
             if (l_Contour2 != null)
             {
                 l_IDrawableCanvasList.Add(l_Contour2);
@@ -1137,14 +1137,14 @@ namespace LibRadioControls
             if (l_ExistingSingleRadioPropagation != null)
             {
                 ContourBase l_Contour3;
-                l_Contour3 = l_ContourStudySettings.GetRegisteredContour(l_ExistingSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Internal);
+                l_Contour3 = l_ContourStudySettings.GetRegisteredContour(l_ExistingSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Service);
                 if (l_Contour3 != null)
                 {
                     l_IDrawableCanvasList.Add(l_Contour3);
                 }
 
                 ContourBase l_Contour4;
-                l_Contour4 = l_ContourStudySettings.GetRegisteredContour(l_ExistingSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.External);
+                l_Contour4 = l_ContourStudySettings.GetRegisteredContour(l_ExistingSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Interfering);
                 if (l_Contour4 != null)
                 {
                     l_IDrawableCanvasList.Add(l_Contour4);
@@ -1393,7 +1393,7 @@ namespace LibRadioControls
             if (l_ProposedCausingIx)
             {
                 ContourBase l_Contour2;
-                l_Contour2 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.External);
+                l_Contour2 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Interfering);
                 if (l_Contour2 != null)
                 {
                     l_IDrawableCanvasList.Add(l_Contour2);
@@ -1404,7 +1404,7 @@ namespace LibRadioControls
             {
 
                 ContourBase l_Contour1;
-                l_Contour1 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Internal);
+                l_Contour1 = l_ContourStudySettings.GetRegisteredContour(a_ExistingSingleRadioPropagation, l_ProposedSingleRadioPropagation, ContourTypeEnum.Service);
                 if (l_Contour1 != null)
                 {
                     l_IDrawableCanvasList.Add(l_Contour1);
@@ -1420,7 +1420,7 @@ namespace LibRadioControls
                 if (l_ProposedCausingIx)
                 {
                     ContourBase l_Contour3;
-                    l_Contour3 = l_ContourStudySettings.GetRegisteredContour(l_ProposedSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Internal);
+                    l_Contour3 = l_ContourStudySettings.GetRegisteredContour(l_ProposedSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Service);
                     if (l_Contour3 != null)
                     {
                         l_IDrawableCanvasList.Add(l_Contour3);
@@ -1430,7 +1430,7 @@ namespace LibRadioControls
                 else
                 {
                     ContourBase l_Contour4;
-                    l_Contour4 = l_ContourStudySettings.GetRegisteredContour(l_ProposedSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.External);
+                    l_Contour4 = l_ContourStudySettings.GetRegisteredContour(l_ProposedSingleRadioPropagation, a_ExistingSingleRadioPropagation, ContourTypeEnum.Interfering);
                     if (l_Contour4 != null)
                     {
                         l_IDrawableCanvasList.Add(l_Contour4);

@@ -372,7 +372,7 @@ namespace LibRadioControls
             }
             else
             {
-                m_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.ePropagationSingleMobileInterferenceStudy, null, LibCore.Data.Band.DefaultBand);
+                m_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, null, LibCore.Data.Band.DefaultBand);
                 m_MacroPropagationStudy.PropagationStudyDefaults.DefaultInterferenceSettings.IxColorTable = DefaultPropagationColorTables.GetDefaultColorTable("ColorTablesCategory_MobileToBase", true);
 
                 m_MobileIxTxRxSet = new MobileIxTxRxSet();

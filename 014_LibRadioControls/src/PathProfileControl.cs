@@ -167,7 +167,7 @@ namespace LibRadioControls
             {
                 // An empty name skips saving and leaves the remembered path as it is.
                 m_PathProfile.Save(a_FullFileName);
-                AppSettings.Set(AppSettingsTypeEnum.Path, "PathProfile.LastSavedFullFileName", a_FullFileName);
+                AppSettings.Set(AppSettingsTypeEnum.User, "PathProfile.LastSavedFullFileName", a_FullFileName);
             }
 
             Application.DoEvents();
@@ -184,7 +184,7 @@ namespace LibRadioControls
                 // editor binding.
                 if (path_profile != null) m_PathProfile.CopyFrom(path_profile);
 
-                AppSettings.Set(AppSettingsTypeEnum.Path, "PathProfile.LastOpenedFullFileName", a_FullFileName);
+                AppSettings.Set(AppSettingsTypeEnum.User, "PathProfile.LastOpenedFullFileName", a_FullFileName);
             }
             Application.DoEvents();
         }

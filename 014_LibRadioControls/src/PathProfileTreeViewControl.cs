@@ -170,7 +170,7 @@ namespace LibRadioControls {
 			if(!String.IsNullOrEmpty(a_FullFileName)) {
 				PathProfile pathProfile = PathProfile.Load(a_FullFileName);
 				if(pathProfile != null) {
-					AppSettings.Set(AppSettingsTypeEnum.CurrentAccount, "PathProfile.LastOpenedFullFileName",
+					AppSettings.Set(AppSettingsTypeEnum.User, "PathProfile.LastOpenedFullFileName",
 					                a_FullFileName);
 					AddPathProfile(pathProfile);
 					SelectActiveProfile(pathProfile);

@@ -104,7 +104,7 @@ namespace LibRadioControls
 
             if (!string.IsNullOrEmpty(l_FullFileName))
             {
-                AppSettings.Set(AppSettingsTypeEnum.Session, "ContourStudy.LastOpenedFullFileName", l_FullFileName);
+                AppSettings.Set(AppSettingsTypeEnum.User, "ContourStudy.LastOpenedFullFileName", l_FullFileName);
                 LoadFromFile(l_FullFileName);
             }
         }

@@ -350,7 +350,7 @@ namespace LibRadioControls
             heteroData.SetData("OBNodeName", "Propagation Study Defaults");
             heteroData.SetData("OBNodeImageIndex", c_ImageIndex_Defaults);
             heteroData.SetData(c_KeyCellStyle, c_CellStyle_DefaultsGroup);
-            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
             heteroData.SetData("OBNodeObject", m_MacroPropagationStudy.PropagationStudyDefaults);
             rootNode_Defaults.Tag = heteroData;
 
@@ -364,7 +364,7 @@ namespace LibRadioControls
             heteroData.SetData(c_KeyCellStyle, c_CellStyle_DefaultsItem);
             heteroData.SetData("OBNodeBackColor1", c_CellStyleColor1_DefaultsItem);
             heteroData.SetData("OBNodeBackColor2", c_CellStyleColor2_DefaultsItem);
-            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
             heteroData.SetData("OBNodeObject", m_MacroPropagationStudy.PropagationStudyDefaults.NewRadio);
             rootNode_Defaults_Radio.Tag = heteroData;
 
@@ -475,7 +475,7 @@ namespace LibRadioControls
             heteroData.SetData("OBNodeName", "Composite Matrix");
             heteroData.SetData("OBNodeImageIndex", c_ImageIndex_Radio );
             heteroData.SetData(c_KeyCellStyle, c_CellStyle_CompositeItem);
-            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+            heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
             heteroData.SetData("OBNodeObject", m_MacroPropagationStudy.PropagationStudyDefaults.NewRadio);
             node_CompositeStudy_Matrix.Tag = heteroData;
 
@@ -519,7 +519,7 @@ namespace LibRadioControls
                     heteroData.SetData("OBNodeBackColor1", a_BackColor1);
                     heteroData.SetData("OBNodeBackColor2", a_BackColor2);
                 }
-                heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+                heteroData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
                 heteroData.SetData("OBNodeObject", kvp.Value);
                 node.Tag = heteroData;
             }
@@ -796,7 +796,7 @@ namespace LibRadioControls
                     l_NodeData = node.Tag as HeteroData;
                     if (l_NodeData != null)
                     {
-                        l_NodeData .SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+                        l_NodeData .SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
                         l_NodeData .SetData("OBNodeObject", a_SingleRadioPropagation.Radio );
                     }
                 }
@@ -808,7 +808,7 @@ namespace LibRadioControls
                     l_NodeData = node.Tag as HeteroData;
                     if (l_NodeData != null)
                     {
-                        l_NodeData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.Object);
+                        l_NodeData.SetData("OBNodeType", ObjectBrowserNodeTypeEnum.WholeObject);
                         l_NodeData.SetData("OBNodeObject", a_SingleRadioPropagation.Radio);
                     }
                 }

@@ -203,9 +203,9 @@ namespace LibRadioControls
                 {
                     // The map is recentred only when the matrix centre lies outside the current
                     // view, so a result already in sight does not move the map.
-                    if (m_MapControl2D.CoordinateSystem.Extent.Contains(a_Matrix.CoordinateSystem.CenterLocation) == false)
+                    if (m_MapControl2D.CoordinateSystem.Extent.Contains((LibCore.Geo.LatLon)a_Matrix.CoordinateSystem.CenterLocation) == false)
                     {
-                        m_MapControl2D.MapCenter = a_Matrix.CoordinateSystem.CenterLocation;
+                        m_MapControl2D.MapCenter = (LibCore.Geo.LatLon)a_Matrix.CoordinateSystem.CenterLocation;
                     }
                 }
             }

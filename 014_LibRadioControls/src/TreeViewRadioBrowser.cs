@@ -1549,7 +1549,7 @@ namespace LibRadioControls
             
             // Removal runs against the study and the tree is rebuilt, because the nodes hold
             // references to the study's objects and would otherwise point at removed radios.
-            m_PropagationStudy.RemoveRadios(l_CandidatesForRemove, GridListStateEnum.BothSides);
+            m_PropagationStudy.RemoveRadios(l_CandidatesForRemove, GridListStateEnum.Both);
             PopulateTreeList();
             // This call must come after PopulateTreeList, since the rebuild clears all nodes and
             // the saved radio has to be found among the new root nodes.

@@ -572,7 +572,7 @@ namespace LibRadioControls.Propagation
         if(scc == null)
           {
           scc = new Combiner();
-          scc.CombinerType = CombinerTypeEnum.MaxFS;
+          scc.CombinerType = CombinerTypeEnum.Max;
           }
 
         // Stored in the study first, because the colour choice below reads the combiner back from
