@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using LibCore.Data;
+using LibCore.Geo;
+using LibCore.Helpers;
+using LibCore.Units;
+using LibPointCollections.Geo;
+using LibPropagation;
+using LibRadioDatabases;
+using LibRasterEngine;
+using Xunit;
+
+namespace SolraLia.Tests
+{
+    // 013_LibPropagation: field strength matrices, studies and path profiles over the terrain
+    // sample (022_SolraLia/Data, group "3 sec" around 40N 75W) and the chart set shipped in
+    // 022_SolraLia/PropagationCharts. The study classes are reached by name, as the program's
+    // default objects manager reaches them, so this file builds while parts of 013 wait.
+    public class PropagationTests
+    {
+        private static readonly LatLon c_Site = new LatLon(40.0, -75.0);
+        private static readonly Assembly s_Propagation = typeof(PropagationStudyTypeEnum).Assembly;
+
+        private static Type PropagationType(string a_Name)
+        {
+            Type type = s_Propagation.GetType("LibPropagation." + a_Name);
+            Assert.True(type != null, "LibPropagation." + a_Name + " is not built");
+            return type;
+        }
+
+        private static dynamic New(string a_Name, params object[] a_Arguments)
+        {
+            return Activator.CreateInstance(PropagationType(a_Name), a_Arguments);
+        }
+
+        // The program reads .\PropagationCharts from its working folder and the data folder
+        // from SolraLia.ini beside it.
+        private static void UseProgramData()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string part = null;
+            for (; !string.IsNullOrEmpty(dir) && part == null; dir = Path.GetDirectoryName(dir))
+            {
+                string candidate = Path.Combine(dir, "022_SolraLia");
+                if (Directory.Exists(Path.Combine(candidate, "PropagationCharts")))
+                    part = candidate;
+            }
+            Assert.NotNull(part);
+            Environment.CurrentDirectory = part;
+
+            string data = Path.Combine(part, "Data");
+            string ini = Path.Combine(FileHelper.GetProgramPath(), "SolraLia.ini");
+            string folder = File.Exists(ini) ? StringHelper.GetKeyValue(File.ReadAllText(ini), "DataFolder", "=", "\r\n") : null;
+            if (folder == null || !Directory.Exists(Path.Combine(folder, "Raster", "Terrain")))
+                File.WriteAllText(ini, "DataFolder=" + data + "\r\n");
+            RasterTerrain.Instance.Initialize();
+
+            // As the program starts: the default propagation objects and the offline contour table.
+            dynamic defaults = PropagationType("DefaultPropagationObjectsManager").GetProperty("Instance").GetValue(null, null);
+            defaults.Initialize(new Band(BandType.BAND_UHF));
+            ContourTranslationTable.SetupContourTranslationTableOffLine();
+        }
+
+        private static BaseRadio CreateRadio(string a_Name, LatLon a_Location)
+        {
+            BaseRadio radio = new BaseRadio(new Band(BandType.BAND_UHF));
+            radio.Name = a_Name;
+            radio.LocationLatLon = a_Location;
+            radio.Frequency = (Megahertz)453.0;
+            radio.ERP = (Watt)100.0;
+            radio.AntennaHeightAGL = (Meter)30.0;
+            return radio;
+        }
+
+        [Fact]
+        public void FieldStrengthFallsWithDistance()
+        {
+            UseProgramData();
+            BaseRadio radio = CreateRadio("Test site", c_Site);
+
+            dynamic descriptor = New("PropagationMatrixDescriptor");
+            descriptor.PropagationMatrixSettings = New("PropagationMatrixSettings");
+            descriptor.PropagationMatrixSettings.TalkOutMatrix = true;
+            descriptor.PropagationMatrixSettings.QuickCalculationMode = false;
+            descriptor.PropagationMatrixSettings.LanduseAttenuation = false;
+            descriptor.ResolutionString = "10 \"";
+            descriptor.AreaExtent = New("UserPointAndRadiusAreaExtent", c_Site, (Kilometer)8.0);
+            descriptor.Radio = radio;
+            descriptor.PropagationTerrainDescriptor = New("PropagationTerrainDescriptor", RasterTerrain.Instance.GetDefaultGroup(), (Kilometer)0.1, 1.333);
+            descriptor.PropagationModelProperties = New("ChartBasedPropagationProperties", radio.Band);
+
+            dynamic propagation = New("PropagationMatrix", radio, descriptor);
+            Assert.True((bool)propagation.CalculateMatrix(null));
+            GeoMatrixF matrix = propagation.Matrix;
+            Assert.NotNull(matrix);
+
+            foreach (double bearing in new[] { 0.0, 90.0, 200.0 })
+            {
+                float previous = float.PositiveInfinity;
+                foreach (double km in new[] { 1.0, 2.5, 4.0, 5.5, 7.0 })
+                {
+                    LatLon point = GeoCalc.GetLatLonFromBearing(c_Site, (Kilometer)km, (Degree)bearing, GeoCalcMethodEnum.Ellipsoid);
+                    float fs = matrix.GetValue(point);
+                    Assert.False(float.IsNaN(fs), "no field strength at " + km + " km, " + bearing + " deg");
+                    Assert.True(fs < previous, "field strength does not fall at " + km + " km, " + bearing + " deg");
+                    previous = fs;
+                }
+            }
+        }
+
+        [Fact]
+        public void StudySavedToAFileLoadsBackWithItsRadios()
+        {
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.FieldStrength, "USA", new Band(BandType.BAND_UHF));
+            study.AssociatedUIEditorFullClassName = "LibRadioControls.PropagationAnalyzerControl";
+            Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("North", new LatLon(40.05, -75.0))));
+            Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("South", new LatLon(39.95, -75.0))));
+
+            string file = Path.Combine(Path.GetTempPath(), "PropagationTests_" + Guid.NewGuid().ToString("N") + ".rcstudy");
+            try
+            {
+                study.SaveStudy(file);
+                Assert.True(File.Exists(file));
+
+                dynamic loaded = PropagationType("MacroPropagationStudy").GetMethod("Load").Invoke(null, new object[] { file });
+                Assert.NotNull((object)loaded);
+                Assert.Equal(PropagationStudyTypeEnum.FieldStrength, (PropagationStudyTypeEnum)loaded.PropagationStudyType);
+                Assert.Equal("USA", (string)loaded.Country);
+                Assert.Equal(BandType.BAND_UHF, (BandType)loaded.Band.BandType);
+                Assert.Equal((string)study.AssociatedUIEditorFullClassName, (string)loaded.AssociatedUIEditorFullClassName);
+                Assert.Same((object)loaded, (object)loaded.PropagationStudy_Analyzed.MyMacroPropagationStudy);
+                Assert.Same((object)loaded, (object)loaded.PathProfileStudy.MyMacroPropagationStudy);
+
+                Assert.Equal(2, (int)loaded.PropagationStudy_Analyzed.Count);
+                foreach (dynamic radio in loaded.PropagationStudy_Analyzed.RadioList)
+                {
+                    Assert.Contains((string)radio.Name, new[] { "North", "South" });
+                    Assert.NotNull((object)loaded.GetSingleRadioPropagation_Analyzed(radio));
+                    Assert.Equal(453.0, (double)radio.Frequency.Value, 6);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PathProfileIsComputedBetweenTwoPoints()
+        {
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.PathProfile, "USA", new Band(BandType.BAND_UHF));
+            dynamic profile = study.PathProfileStudy.CreateProfile();
+
+            ManualResetEvent done = new ManualResetEvent(false);
+            profile.PathProfileCalculatedEvent += new EventHandler((s, e) => done.Set());
+            profile.PathProfileFailedEvent += new EventHandler((s, e) => done.Set());
+
+            profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            profile.StartRadio = CreateRadio("Start", new LatLon(40.03, -75.07));
+            profile.EndLocationLatLon = new LatLon(39.97, -74.94);
+            Assert.True(done.WaitOne(60000), "the profile was not calculated");
+
+            // About 13 km at 100 m spacing.
+            Assert.InRange((double)profile.Length.Value, 12.0, 14.0);
+            TerrainProfile terrain = profile.TerrainProfile;
+            Assert.InRange(terrain.NumTerrainPoints, 120, 140);
+            for (int i = 0; i < terrain.NumTerrainPoints; i++)
+                Assert.InRange(terrain.GetEvelationAtPoint(i).Value, 50.0, 300.0);
+            Assert.NotNull((object)profile.ObstructionPoints);
+        }
+    }
+}
