@@ -50,6 +50,12 @@ namespace LibRadioDatabases
 
 		#region Serialization Routines
 
+		protected override void SerializeRadio(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			info.AddValue("c_ClassVersion", c_ClassVersion);
+			base.SerializeRadio(info, context);
+		}
+
 		protected override void DeserializeRadio(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			SerializationData X = new SerializationData(info);
