@@ -1103,7 +1103,7 @@ namespace LibRadioControls
             }
 
 
-            // Up to four contours are collected: Internal and External in each direction between
+            // Up to four contours are collected: Service and Interfering in each direction between
             // the existing radio and its parent proposed radio.
             List<IDrawableCanvas> l_IDrawableCanvasList = new List<IDrawableCanvas>();
 
@@ -1387,9 +1387,9 @@ namespace LibRadioControls
                 return null;
             }
 
-            // When the proposed radio causes interference, the existing radio's External contour
-            // is paired with the proposed radio's Internal one. Otherwise the roles swap: the
-            // existing radio's Internal contour is paired with the proposed radio's External one.
+            // When the proposed radio causes interference, the existing radio's Interfering contour
+            // is paired with the proposed radio's Service one. Otherwise the roles swap: the
+            // existing radio's Service contour is paired with the proposed radio's Interfering one.
             if (l_ProposedCausingIx)
             {
                 ContourBase l_Contour2;

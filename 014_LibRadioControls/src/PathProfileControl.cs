@@ -10,6 +10,7 @@ using LibCore.Helpers;
 using LibCore.Units;
 
 using ZedGraph;
+using LibGraphs;
 using LibPointCollections;
 using LibPropagation;
 using LibRasterEngine;

@@ -72,7 +72,7 @@ namespace SolraLia
 
                 // A new study is created only when the user confirms a country and band.
                 // Cancelling leaves no study, no tab and no change to the counter.
-                a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Simple, countryBandSelector.Country, countryBandSelector.Band);
+                a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, countryBandSelector.Country, countryBandSelector.Band);
             }
             Screen s = Screen.FromPoint(this.PointToScreen(this.Location));
             int iWindowWidth = s.Bounds.Width;

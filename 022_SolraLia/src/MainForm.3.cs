@@ -49,14 +49,14 @@ namespace SolraLia
                     if (DialogResult != DialogResult.OK)
                         return;
 
-                    a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Regular, CountryBandSelectorForm.Country, CountryBandSelectorForm.Band);
+                    a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, CountryBandSelectorForm.Country, CountryBandSelectorForm.Band);
                 }
                 else
                 {
                     // Without the selector, the shared m_Band is reset to None and the study
                     // gets no country.
                     m_Band.BandType = BandType.None;
-                    a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Regular, null, m_Band);
+                    a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, null, m_Band);
                 }
             }
 

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using LibControls;
+using LibCore;
+using LibCore.Data;
+using LibCore.Geo;
+using LibCore.Helpers;
+using LibControls.Maps;
+using LibCore.Units;
+using LibPropagation;
+using LibRadioControls;
+using LibRadioDatabases;
+using LibRadioEngineering.Interfaces;
+using LibRasterEngine;
+using Xunit;
+
+namespace SolraLia.Tests
+{
+    // 014_LibRadioControls: the propagation wizard walks its pages, and the radio browser shows
+    // the radios of a .rtx file.
+    public class RadioControlsTests
+    {
+        // As at start: SolraLia.ini beside the program names the sample data folder, the terrain
+        // and the map layer catalogue are loaded, then the default propagation objects.
+        private static void StartAsTheProgramDoes()
+        {
+            string data = null;
+            for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null && data == null; dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar)))
+            {
+                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "022_SolraLia", "Data") })
+                    if (Directory.Exists(Path.Combine(candidate, "Raster", "Terrain"))) { data = candidate; break; }
+            }
+            Assert.NotNull(data);
+            string ini = Path.Combine(FileHelper.GetProgramPath(), "SolraLia.ini");
+            string folder = File.Exists(ini) ? StringHelper.GetKeyValue(File.ReadAllText(ini), "DataFolder", "=", "\r\n") : null;
+            if (folder == null || !Directory.Exists(Path.Combine(folder, "Raster", "Terrain")))
+                File.WriteAllText(ini, "DataFolder=" + data + "\r\n");
+            RasterTerrain.Instance.Initialize();
+            typeof(LibLayerPlugins.Layer).ToString();
+            MapLayersManager.PopulateLayerManager();
+            // The default radios are made by type name from LibRadioDatabases, loaded by then.
+            typeof(BaseRadio).ToString();
+            DefaultPropagationObjectsManager.Instance.Initialize();
+        }
+
+        [Fact]
+        public void PropagationWizardStepsFromTheFirstPageToTheLast()
+        {
+            StartAsTheProgramDoes();
+            using (Form l_Host = new Form())
+            {
+                l_Host.Size = new System.Drawing.Size(1000, 700);
+                Band l_Band = new Band(BandType.BAND_UHF);
+                MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, "US", l_Band);
+                // Made through its type so this file builds while the navigator's part of
+                // LibRadioControls waits for its last gaps (see the 014 report).
+                Type l_NavigatorType = typeof(FinalWizardPage).Assembly.GetType("LibRadioControls.PropagationWizardNavigator");
+                Assert.True(l_NavigatorType != null, "PropagationWizardNavigator is not built into LibRadioControls yet");
+                IWizardNavigator l_Navigator = (IWizardNavigator)Activator.CreateInstance(l_NavigatorType, l_Study, l_Band, new CultureInfo("en-US"));
+                WizardControl l_Wizard = new WizardControl(l_Navigator);
+                l_Wizard.Dock = DockStyle.Fill;
+                l_Host.Controls.Add(l_Wizard);
+                l_Host.Show();
+                Application.DoEvents();
+
+                Assert.True(l_Navigator.CurrentPage.WizardPageDescriptor.IsFirstPage);
+                List<string> l_Visited = new List<string>();
+                for (int i = 0; i < 20 && !l_Navigator.CurrentPage.WizardPageDescriptor.IsLastPage; i++)
+                {
+                    l_Visited.Add(l_Navigator.CurrentPage.Name);
+                    l_Wizard.DisplayNextPage();
+                    Application.DoEvents();
+                }
+
+                // The last page is the final page, reached after at least the overview, the
+                // calculations and the composite map.
+                Assert.True(l_Navigator.CurrentPage.WizardPageDescriptor.IsLastPage);
+                Assert.IsType<FinalWizardPage>(l_Navigator.CurrentPage.WizardContentControl);
+                Assert.True(l_Visited.Count >= 3);
+                Assert.Equal(l_Visited.Count, new HashSet<string>(l_Visited).Count);
+            }
+        }
+
+        [Fact]
+        public void RadioBrowserShowsTheRadiosOfAnRtxFile()
+        {
+            // A .rtx file is a List<IRadio> written with the BinaryFormatter, as the browser saves it.
+            List<IRadio> l_Radios = new List<IRadio>();
+            for (int i = 0; i < 3; i++)
+            {
+                BaseRadio l_Radio = new BaseRadio();
+                l_Radio.CallSign = "WQT" + (100 + i);
+                l_Radio.Frequency = (Megahertz)(451.0 + i * 0.0125);
+                l_Radio.LocationLatLon = new LatLon(40.0 + i * 0.1, -75.0);
+                l_Radios.Add(l_Radio);
+            }
+            string l_File = Path.Combine(Path.GetTempPath(), "SolraLiaRadioControlsTests.rtx");
+            using (FileStream l_Stream = new FileStream(l_File, FileMode.Create))
+                new BinaryFormatter().Serialize(l_Stream, l_Radios);
+
+            using (Form l_Host = new Form())
+            {
+                RadioBrowser l_Browser = new RadioBrowser();
+                l_Browser.Dock = DockStyle.Fill;
+                l_Host.Controls.Add(l_Browser);
+                l_Host.Show();
+                Application.DoEvents();
+
+                // The browser's Open menu item ends in LoadFromFile(name) once a file is picked.
+                MethodInfo l_Load = typeof(RadioBrowser).GetMethod("LoadFromFile", BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(string) }, null);
+                l_Load.Invoke(l_Browser, new object[] { l_File });
+                Application.DoEvents();
+
+                List<IRadio> l_Shown = l_Browser.ObjectArray;
+                Assert.NotNull(l_Shown);
+                Assert.Equal(3, l_Shown.Count);
+                Assert.Equal(new[] { "WQT100", "WQT101", "WQT102" }, l_Shown.ConvertAll(r => r.CallSign).ToArray());
+                Assert.Equal(451.0125, l_Shown[1].Frequency.Value, 6);
+
+                // The grid view has one row per radio.
+                DevExpress.XtraGrid.Views.Grid.GridView l_View = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(RadioBrowser)
+                    .GetField("m_MainGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Browser);
+                Assert.Equal(3, l_View.RowCount);
+            }
+        }
+    }
+}
