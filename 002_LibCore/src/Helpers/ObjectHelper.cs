@@ -144,11 +144,14 @@ namespace LibCore.Helpers
         }
 
         /// <summary>
-        /// A new object built with the given constructor arguments, then given a deep copy of a_Object's fields.
+        /// A new object built with the given constructor arguments, then given a deep copy of a_Object's fields;
+        /// a type without such a constructor is copied as a whole.
         /// </summary>
         public static object DeepCopyClone(object a_Object, object[] a_ConstructorArguments)
         {
             if (a_Object == null) return null;
+            Type[] types = Type.GetTypeArray(a_ConstructorArguments ?? new object[0]);
+            if (a_Object.GetType().GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, types, null) == null) return DeepCopyClone(a_Object);
             object clone = Activator.CreateInstance(a_Object.GetType(), a_ConstructorArguments);
             DeepCopy(clone, a_Object);
             return clone;

@@ -23,6 +23,18 @@ namespace LibCore.Helpers
                 type = assembly.GetType(a_TypeFullName, false);
                 if (type != null) return type;
             }
+            // Not loaded yet: each part's assembly is named after its root namespace.
+            int dot = a_TypeFullName.IndexOf('.');
+            if (dot > 0)
+            {
+                try
+                {
+                    return Assembly.Load(a_TypeFullName.Substring(0, dot)).GetType(a_TypeFullName, false);
+                }
+                catch (Exception)
+                {
+                }
+            }
             return null;
         }
 

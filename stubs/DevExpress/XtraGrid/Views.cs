@@ -432,7 +432,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (SortInfo.Count > 0)
                 SortRows();
             DataGridView l_Grid = Grid;
-            if (l_Grid != null && !IsUpdating)
+            if (l_Grid != null && !l_Grid.IsDisposed && !IsUpdating)
             {
                 if (m_ColumnsDirty)
                     BuildColumns();
