@@ -2,10 +2,13 @@ using System;
 using System.Drawing;
 using System.IO;
 using LibControls.Maps;
+using LibCore;
 using LibCore.Geo;
 using LibCore.Helpers;
 using LibPluginInterfaces.Layer;
 using LibRasterEngine;
+using LibVectorEngine;
+using XMLSettings;
 using Xunit;
 
 namespace SolraLia.Tests
@@ -29,6 +32,21 @@ namespace SolraLia.Tests
             if (folder == null || !Directory.Exists(Path.Combine(folder, "Raster", "Terrain")))
                 File.WriteAllText(ini, "DataFolder=" + data + "\r\n");
             RasterTerrain.Instance.Initialize();
+            // The shipped MainSettings name the vector folder beside the terrain.
+            AppSettings.Set(AppSettingsTypeEnum.Main, "VectorData.Folder", Path.Combine(data, "Vector"));
+            if (!VectorDataManager.Instance.GetVectorDataNames().Contains("Roads"))
+                VectorDataManager.Instance.Scan(VectorDataManager.Instance.VectorDataFolder);
+        }
+
+        private static int CountPixels(MapControl2D a_Map, Func<Color, bool> a_Test)
+        {
+            int count = 0;
+            using (Bitmap image = (Bitmap)a_Map.GetCurrentMapImage())
+                for (int y = 0; y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                        if (a_Test(image.GetPixel(x, y)))
+                            count++;
+            return count;
         }
 
         [Fact]
@@ -43,7 +61,6 @@ namespace SolraLia.Tests
             Assert.True(terrain != null, "The terrain group of the sample is not in the catalogue");
             Assert.Equal("LibLayerPlugins.RasterLayer", terrain.PluginImplementor);
             Assert.NotNull(manager.GetLayerDescriptor("Radio Layer"));
-            Assert.NotNull(manager.GetLayerDescriptor("Vector Layer"));
             // The base layer and the label layer are not displayable.
             Assert.False(manager.IsExistingLayerName("Layer"));
 
@@ -55,15 +72,25 @@ namespace SolraLia.Tests
                 Assert.NotNull(layer);
 
                 // The sample's heights (about 100 to 250 m) are coloured over the whole view.
-                using (Bitmap image = (Bitmap)map.GetCurrentMapImage())
-                {
-                    int coloured = 0;
-                    for (int y = 0; y < image.Height; y += 5)
-                        for (int x = 0; x < image.Width; x += 5)
-                            if (image.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
-                                coloured++;
-                    Assert.True(coloured > (image.Width / 5) * (image.Height / 5) * 9 / 10, coloured + " coloured samples");
-                }
+                int coloured = CountPixels(map, c => c.ToArgb() != Color.White.ToArgb());
+                Assert.True(coloured > map.Width * map.Height * 9 / 10, coloured + " coloured pixels");
+            }
+        }
+
+        [Fact]
+        public void VectorLayerDrawsTheSampleRoadsFromTheirDescriptor()
+        {
+            UseSampleData();
+            MapLayersManager.PopulateLayerManager();
+            Assert.Equal("LibLayerPlugins.VectorLayer", MapLayersManager.Instance.GetLayerDescriptor("Roads").PluginImplementor);
+            using (MapControl2D map = new MapControl2D())
+            {
+                map.Size = new Size(200, 150);
+                map.SetMapCenterAndZoomLevel(new LatLon(40.0, -75.0), 4);
+                Assert.NotNull(map.CreateAndAddLayerToMap("Roads"));
+                // The descriptor's default style draws the two lines in red.
+                int red = CountPixels(map, c => c.R > 200 && c.G < 60 && c.B < 60);
+                Assert.True(red > 100, red + " red pixels");
             }
         }
     }

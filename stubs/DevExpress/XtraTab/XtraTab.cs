@@ -341,6 +341,13 @@ namespace DevExpress.XtraTab
                 SyncSelection();
         }
 
+        /// <summary>Raised only for a page that left TabPages, not for one hidden or moved.</summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            if (!(e.Control is XtraTabPage l_Page) || !TabPages.Contains(l_Page))
+                base.OnControlRemoved(e);
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
