@@ -18,7 +18,7 @@ namespace LibRadioControls
       "LibRadioDatabases.BaseRadio.Latitude",
       "LibRadioDatabases.BaseRadio.Longitude",
       "LibRadioDatabases.BaseRadio.GroundElevationString",
-      "LibRadioDatabases.BaseRadio.AntennaHeightAGL",
+      "LibRadioDatabases.BaseRadio.AntennaHeightAGLString",
       "LibRadioDatabases.BaseRadio.ERP",
       "LibRadioDatabases.BaseRadio.Frequency",
       "LibRadioDatabases.BaseRadio.StationClassCode",
@@ -33,14 +33,14 @@ namespace LibRadioControls
       "LibRadioDatabases.BaseRadio.City",
       "LibRadioDatabases.BaseRadio.Latitude",
       "LibRadioDatabases.BaseRadio.Longitude",
-      "LibRadioDatabases.BaseRadio.GroundElevation",
-      "LibRadioDatabases.BaseRadio.AntennaHeightAGL",
+      "LibRadioDatabases.BaseRadio.GroundElevationString",
+      "LibRadioDatabases.BaseRadio.AntennaHeightAGLString",
       "LibRadioDatabases.BaseRadio.ERP",
       "LibRadioDatabases.BaseRadio.Frequency",
       "LibRadioDatabases.BaseRadio.StationClassCode",
       "LibRadioDatabases.BaseRadio.Modulation",
       "LibRadioDatabases.BaseRadio.DatabaseName",
-      "LibRadioDatabases.BaseRadio.Status"
+      "LibRadioDatabases.BaseRadio.RadioStatus"
     };
 
     /// <summary>

@@ -10,6 +10,22 @@ namespace AxMapPoint
         private MapPoint.Map m_ActiveMap;
         private readonly MapPoint.Toolbars m_Toolbars = new MapPoint.Toolbars();
 
+        /// <summary>
+        /// MapPoint's setup leaves HKLM\SOFTWARE\Microsoft\MapPoint, which LibMapPoint checks before
+        /// opening a map; the stand-in writes it where the registry can be written (under Mono,
+        /// /etc/mono/registry).
+        /// </summary>
+        static AxMappointControl()
+        {
+            try
+            {
+                Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\MapPoint").Close();
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
         public AxMappointControl()
         {
             m_ActiveMap = new MapPoint.Map(this, MapPoint.GeoMapRegion.geoMapNAmerica);

@@ -39,6 +39,9 @@ namespace SolraLia.Tests
                 Assert.NotNull(probe);
                 Assert.Equal(value, probe.GetSetting("Address"));
                 Assert.Equal(7, probe.GetSetting("NotStored", 7));
+                // A key not in the file yet is handed out to store into, as the gateway and map settings do.
+                AppSettings.MainSettings["CoreTests/Unstored"].StoreSetting("Region", 2);
+                Assert.Equal(2, AppSettings.MainSettings["CoreTests/Unstored"].GetSetting("Region", 1));
             }
             finally
             {

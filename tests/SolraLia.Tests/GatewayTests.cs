@@ -164,6 +164,10 @@ namespace SolraLia.Tests
             Assert.Equal(39.0, uhf.LevelDbu);
             Assert.Equal("FCC", uhf.ContourChartsGroup);
             Assert.Equal(BandType.BAND_UHF, uhf.Band.BandType);
+
+            // A study's contour defaults look the table up by the country code the selector gives.
+            ContourTranslationTable.SetupContourTranslationTable(table);
+            Assert.Equal(41.0, ContourTranslationTable.GetContourTranslation(CountryCodes.GetCountryCode("USA"), new Band(BandType.BAND_UHF).BandIndex).LevelDbu);
         }
     }
 }

@@ -114,7 +114,7 @@ namespace SolraLia.Tests
         public void StudySavedToAFileLoadsBackWithItsRadios()
         {
             UseProgramData();
-            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.FieldStrength, "USA", new Band(BandType.BAND_UHF));
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.FieldStrength, "US", new Band(BandType.BAND_UHF));
             study.AssociatedUIEditorFullClassName = "LibRadioControls.PropagationAnalyzerControl";
             Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("North", new LatLon(40.05, -75.0))));
             Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("South", new LatLon(39.95, -75.0))));
@@ -128,7 +128,7 @@ namespace SolraLia.Tests
                 dynamic loaded = PropagationType("MacroPropagationStudy").GetMethod("Load").Invoke(null, new object[] { file });
                 Assert.NotNull((object)loaded);
                 Assert.Equal(PropagationStudyTypeEnum.FieldStrength, (PropagationStudyTypeEnum)loaded.PropagationStudyType);
-                Assert.Equal("USA", (string)loaded.Country);
+                Assert.Equal("US", (string)loaded.Country);
                 Assert.Equal(BandType.BAND_UHF, (BandType)loaded.Band.BandType);
                 Assert.Equal((string)study.AssociatedUIEditorFullClassName, (string)loaded.AssociatedUIEditorFullClassName);
                 Assert.Same((object)loaded, (object)loaded.PropagationStudy_Analyzed.MyMacroPropagationStudy);
@@ -152,7 +152,7 @@ namespace SolraLia.Tests
         public void PathProfileIsComputedBetweenTwoPoints()
         {
             UseProgramData();
-            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.PathProfile, "USA", new Band(BandType.BAND_UHF));
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.PathProfile, "US", new Band(BandType.BAND_UHF));
             dynamic profile = study.PathProfileStudy.CreateProfile();
 
             ManualResetEvent done = new ManualResetEvent(false);

@@ -43,11 +43,12 @@ namespace XMLSettings
         }
 
         /// <summary>
-        /// Gets the sub key at the given path ('/' separated), or null when it is missing.
+        /// Gets the sub key at the given path ('/' separated), creating it when it is missing: its
+        /// callers read and store settings on it straight away.
         /// </summary>
         public SettingsKey this[string keyPath]
         {
-            get { return OpenSubKey(keyPath); }
+            get { return CreateSubKey(keyPath); }
         }
         #endregion
 
