@@ -6,7 +6,8 @@ namespace LibCore
 {
 	/// <summary>
 	/// Typed reading of the fields of a <see cref="SerializationInfo"/> in a deserialization
-	/// constructor. Like SerializationInfo, reading a missing field throws SerializationException.
+	/// constructor. A field the stream does not hold reads as the type's default (null, 0, false),
+	/// so older streams and fields no longer written still load.
 	/// </summary>
 	public class SerializationData
 	{
@@ -26,13 +27,13 @@ namespace LibCore
 			return false;
 		}
 
-		public object Get(string a_Name) { return m_Info.GetValue(a_Name, typeof(object)); }
-		public bool GetBool(string a_Name) { return m_Info.GetBoolean(a_Name); }
-		public int GetInt32(string a_Name) { return m_Info.GetInt32(a_Name); }
-		public uint GetUInt32(string a_Name) { return m_Info.GetUInt32(a_Name); }
-		public float GetFloat(string a_Name) { return m_Info.GetSingle(a_Name); }
-		public double GetDouble(string a_Name) { return m_Info.GetDouble(a_Name); }
-		public string GetString(string a_Name) { return m_Info.GetString(a_Name); }
-		public Color GetColor(string a_Name) { return (Color)m_Info.GetValue(a_Name, typeof(Color)); }
+		public object Get(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetValue(a_Name, typeof(object)) : null; }
+		public bool GetBool(string a_Name) { return IsFieldAvailable(a_Name) && m_Info.GetBoolean(a_Name); }
+		public int GetInt32(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetInt32(a_Name) : 0; }
+		public uint GetUInt32(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetUInt32(a_Name) : 0; }
+		public float GetFloat(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetSingle(a_Name) : 0; }
+		public double GetDouble(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetDouble(a_Name) : 0; }
+		public string GetString(string a_Name) { return IsFieldAvailable(a_Name) ? m_Info.GetString(a_Name) : null; }
+		public Color GetColor(string a_Name) { return IsFieldAvailable(a_Name) ? (Color)m_Info.GetValue(a_Name, typeof(Color)) : Color.Empty; }
 	}
 }

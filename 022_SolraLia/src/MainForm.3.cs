@@ -505,6 +505,8 @@ namespace SolraLia
             {
                 m_MenuButton_Test.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             }
+            // The look and feel saved at close, and its check mark in the Appearance menu.
+            SetupAppearanceMenu();
         }
 
         void SetupMainFormCoordinates()

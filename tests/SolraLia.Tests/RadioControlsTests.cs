@@ -87,6 +87,19 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void ModalEditorOkHandsBackTheEditedObject()
+        {
+            // As the radio tree's "Select Modulation Type": an editor dialog that sets no parent property.
+            using (UIModalEditorDialog l_Dialog = UIModalEditorDialog.EditObject("LibRadioControls.ModulationEditor", "Select Modulation Type", true, "FM", new System.Drawing.Point(100, 100)))
+            {
+                l_Dialog.Show();
+                typeof(UIModalEditorDialog).GetMethod("m_OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Dialog, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, l_Dialog.DialogResult);
+                Assert.Equal("FM", l_Dialog.EditedObject);
+            }
+        }
+
+        [Fact]
         public void RadioBrowserShowsTheRadiosOfAnRtxFile()
         {
             // A .rtx file is a List<IRadio> written with the BinaryFormatter, as the browser saves it.

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using LibCore;
 using LibCore.Geo;
+using LibCore.Helpers;
 using LibCore.Units;
 using LibRadioDatabases;
 using LibRadioEngineering.Antenna;
@@ -60,6 +61,13 @@ namespace SolraLia.Tests
             Assert.Equal(0.2, l_Pattern.GetAntennaField(180.0, 0.0), 9);
             Assert.Equal(0.4535, l_Pattern.GetAntennaField(135.0, 0.0), 9);
             Assert.Equal(-7.979, l_Pattern.Gain.Value + 20.0 * Math.Log10(l_Pattern.GetAntennaField(180.0, 0.0)), 3);
+
+            // The pattern editor's Save and Open (.apb) keep the pattern.
+            string l_Apb = Path.Combine(l_Folder, "CARDIOID.apb");
+            SerializationHelper.SaveToFile(l_Apb, l_Pattern);
+            AntennaPattern l_Loaded = SerializationHelper.LoadFromFile(l_Apb) as AntennaPattern;
+            Assert.NotNull(l_Loaded);
+            Assert.Equal(0.2, l_Loaded.GetAntennaField(180.0, 0.0), 9);
         }
 
         [Fact]

@@ -16,8 +16,12 @@ namespace LibCore.Helpers
             return TypeHelper.GetPropertyValue(a_Object, a_PropertyName);
         }
 
+        /// <summary>
+        /// Nothing is set without an object or a property name (an editor dialog with no parent property).
+        /// </summary>
         public static void SetPropertyValue(object a_Object, string a_PropertyName, object a_Value)
         {
+            if (a_Object == null || a_PropertyName == null) return;
             TypeHelper.SetPropertyValue(a_Object, a_PropertyName, a_Value);
         }
 

@@ -271,6 +271,19 @@ namespace DevExpress.XtraBars
                 l_Link.UpdateViews();
         }
 
+        /// <summary>A fully transparent glyph (the project's placeholder images): the button shows its caption.</summary>
+        private static bool IsBlank(Image a_Image)
+        {
+            Bitmap l_Bitmap = a_Image as Bitmap;
+            if (l_Bitmap == null)
+                return false;
+            for (int y = 0; y < l_Bitmap.Height; y++)
+                for (int x = 0; x < l_Bitmap.Width; x++)
+                    if (l_Bitmap.GetPixel(x, y).A != 0)
+                        return false;
+            return true;
+        }
+
         internal Image GetImage()
         {
             if (m_Glyph != null)
@@ -314,7 +327,7 @@ namespace DevExpress.XtraBars
             if (!(a_View is ToolStripMenuItem))
             {
                 bool l_Caption = a_Link.PaintStyle == BarItemPaintStyle.CaptionGlyph;
-                a_View.DisplayStyle = l_Image == null ? ToolStripItemDisplayStyle.Text :
+                a_View.DisplayStyle = l_Image == null || IsBlank(l_Image) ? ToolStripItemDisplayStyle.Text :
                     l_Caption ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
             }
             ToolStripMenuItem l_MenuItem = a_View as ToolStripMenuItem;
