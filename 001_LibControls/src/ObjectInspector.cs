@@ -5,27 +5,16 @@ namespace LibControls
 	//##################################################################################################################
 	/// <summary>
 	/// The program's object inspector: a property grid control (PropertyGridPlusControl) with a
-	/// title band. The first one created (or one made on demand) is Instance.
+	/// title band. Instance is the one in the Object Inspector window.
 	/// </summary>
 	public class ObjectInspector : PropertyGridPlusControl
 	{
-		public ObjectInspector()
-		{
-			if (m_Instance == null)
-				m_Instance = this;
-		}
-		//-------------------------------------------------------------------------------------------------------------
+		/// <summary>
+		/// The inspector shown in the Object Inspector window (ObjectInspectorForm).
+		/// </summary>
 		public new static ObjectInspector Instance
 		{
-			get
-			{
-				if (m_Instance == null || m_Instance.IsDisposed)
-				{
-					m_Instance = null;
-					new ObjectInspector();
-				}
-				return m_Instance;
-			}
+			get { return ObjectInspectorForm.Instance.Inspector; }
 		}
 		//-------------------------------------------------------------------------------------------------------------
 		public void ShowObjectInGenericInspector(object a_Object, string a_ObjectDescription, int a_ImageIndex, Color a_BackColor1, Color a_BackColor2, string a_HelpRef)
@@ -37,8 +26,6 @@ namespace LibControls
 		{
 			Clear();
 		}
-		//-------------------------------------------------------------------------------------------------------------
-		private static ObjectInspector m_Instance;
 	}
 	//##################################################################################################################
 }

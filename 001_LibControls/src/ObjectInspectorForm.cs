@@ -83,6 +83,11 @@ namespace LibControls
 			base.OnFormClosing(e);
 		}
 		//-------------------------------------------------------------------------------------------------------------
+		internal ObjectInspector Inspector
+		{
+			get { return m_ObjectInspector; }
+		}
+		//-------------------------------------------------------------------------------------------------------------
 		private ObjectInspector m_ObjectInspector;
 		private DevExpress.XtraBars.BarCheckItem m_MenuCheckItem;
 	}

@@ -51,37 +51,34 @@ namespace LibControls
 		public Color Color
 		{
 			get { return m_Color; }
-			set { m_Color = value; if (m_Pen != null) m_Pen.Color = value; }
+			set { m_Color = value; }
 		}
 
 		[Category("Pen Properties"), DisplayName("Width"), PropertyGridOrder(2), Browsable(true)]
 		public float Width
 		{
 			get { return m_Width; }
-			set { m_Width = value; if (m_Pen != null) m_Pen.Width = value; }
+			set { m_Width = value; }
 		}
 
 		[Category("Pen Properties"), DisplayName("Dash Style"), PropertyGridOrder(3), Browsable(true)]
 		public DashStyle DashStyle
 		{
 			get { return m_DashStyle; }
-			set { m_DashStyle = value; if (m_Pen != null) m_Pen.DashStyle = value; }
+			set { m_DashStyle = value; }
 		}
 
 		/// <summary>
-		/// The GDI+ pen, created on first use and kept in step with the properties.
+		/// A new GDI+ pen of the current properties on each read: the contours dispose it after drawing.
 		/// </summary>
 		[Browsable(false)]
 		public Pen Pen
 		{
 			get
 			{
-				if (m_Pen == null)
-				{
-					m_Pen = new Pen(m_Color, m_Width);
-					m_Pen.DashStyle = m_DashStyle;
-				}
-				return m_Pen;
+				Pen l_Pen = new Pen(m_Color, m_Width);
+				l_Pen.DashStyle = m_DashStyle;
+				return l_Pen;
 			}
 		}
 		#endregion
@@ -117,8 +114,6 @@ namespace LibControls
 		private Color m_Color;
 		private float m_Width;
 		private DashStyle m_DashStyle;
-		[NonSerialized]
-		private Pen m_Pen;
 		#endregion
 	}
 }

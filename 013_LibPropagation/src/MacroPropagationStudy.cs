@@ -306,8 +306,11 @@ namespace LibPropagation
         }
 
         /// <summary>
-        /// Sets up the field strength and interference matrices the analyzed radio needs before
-        /// its interference is calculated.
+        /// Sets up the field strength and interference matrices the interference calculation reads:
+        /// the proposed radio's receiving matrix and its FromMany matrix, and on each checked
+        /// interfering radio its own receiving matrix, the two causing matrices (interfering over
+        /// the proposed radio's area, proposed over the interfering radio's area) and its
+        /// FromOne/ToOne matrices. A radio not ranked yet gets an empty interfering study.
         /// </summary>
         public bool PrepareForInterferenceCalculations(SingleRadioPropagation a_SingleRadioPropagation)
         {
@@ -317,10 +320,40 @@ namespace LibPropagation
             }
             try
             {
+                if (a_SingleRadioPropagation.InterferingStudy == null)
+                {
+                    InterferingStudy l_InterferingStudy = new InterferingStudy(a_SingleRadioPropagation);
+                    l_InterferingStudy.MyMacroPropagationStudy = this;
+                    a_SingleRadioPropagation.InterferingStudy = l_InterferingStudy;
+                }
                 a_SingleRadioPropagation.CreateFSMatrix_ReceivingIxAtProposed(m_PropagationStudyDefaults.DefaultFSMatrixDescriptor_ReceivingIX);
-                return a_SingleRadioPropagation.SetupSingleRadioInterferenceMatrix_FromMany(m_PropagationStudyDefaults)
-                    && a_SingleRadioPropagation.SetupSingleRadioInterferenceMatrix_FromOne(m_PropagationStudyDefaults)
-                    && a_SingleRadioPropagation.SetupSingleRadioInterferenceMatrix_ToOne(m_PropagationStudyDefaults);
+                if (!a_SingleRadioPropagation.SetupSingleRadioInterferenceMatrix_FromMany(m_PropagationStudyDefaults))
+                {
+                    return false;
+                }
+                PropagationMatrix l_ReceivingIxAtProposed = a_SingleRadioPropagation.GetFSMatrix_ReceivingIxAtProposed();
+                PropagationMatrixDescriptor l_CauseIxDescriptor = m_PropagationStudyDefaults.DefaultFSMatrixDescriptor_CauseIX;
+
+                foreach (SingleRadioPropagation l_Interfering in a_SingleRadioPropagation.InterferingStudy.GetSingleRadioPropagationList(true))
+                {
+                    l_Interfering.CreateFSMatrix_ReceivingIxAtInterfering(m_PropagationStudyDefaults.DefaultFSMatrixDescriptor_ReceivingIX);
+                    PropagationMatrix l_ReceivingIxAtInterfering = l_Interfering.GetFSMatrix_ReceivingIxAtInterfering();
+                    // Each causing matrix covers the area of the radio it reaches.
+                    if (l_ReceivingIxAtProposed != null)
+                    {
+                        l_Interfering.CreateFSMatrix_InterferingCausingIxAtProposed(l_CauseIxDescriptor, l_Interfering.Radio, l_ReceivingIxAtProposed.PropagationMatrixDescriptor.AreaExtent);
+                    }
+                    if (l_ReceivingIxAtInterfering != null)
+                    {
+                        l_Interfering.CreateFSMatrix_ProposedCausingIxAtInterfering(l_CauseIxDescriptor, a_SingleRadioPropagation.Radio, l_ReceivingIxAtInterfering.PropagationMatrixDescriptor.AreaExtent);
+                    }
+                    if (!l_Interfering.SetupSingleRadioInterferenceMatrix_FromOne(m_PropagationStudyDefaults)
+                        || !l_Interfering.SetupSingleRadioInterferenceMatrix_ToOne(m_PropagationStudyDefaults))
+                    {
+                        return false;
+                    }
+                }
+                return true;
             }
             catch (Exception ex)
             {

@@ -127,6 +127,7 @@ namespace LibPropagation
 
                 LibRadioEngineering.Interfaces.IRadio transmitter = new BaseRadio();
                 transmitter.Frequency = m_Transmitter.Frequency;
+                transmitter.Band = m_Transmitter.Band;
                 // The calculation radio is placed at the receiver location, not at the
                 // transmitter, because the grid is swept over possible transmitter positions and
                 // each path runs to the receiver.

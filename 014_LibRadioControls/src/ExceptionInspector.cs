@@ -67,6 +67,9 @@ namespace LibRadioControls
                 return;
 
             m_MenuBarItem = a_MenuBarItem;
+            // The main form hands over its menu item without a click handler: the item shows and hides the window.
+            if (a_MenuBarItem != null)
+                a_MenuBarItem.ItemClick += delegate { if (m_MenuBarItem.Checked) ShowForm(); else HideForm(); };
             Form l_MainForm = MainFormReference.MainForm;
 
             int l_Width = 400;

@@ -344,7 +344,7 @@ namespace SolraLia
             // A study passed in keeps its own country. The 800 vacated flag is set on it either
             // way.
             if (a_MacroPropagationStudy == null)
-                a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "USA", Band);
+                a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", Band);
 
             a_MacroPropagationStudy.Is800VacatedSpectrumStudy = true;
 
@@ -424,7 +424,7 @@ namespace SolraLia
             MapInspector.SetupInspector(this, m_MenuButton_Inspectors_MapInspector);
             Log.Info("15");
 
-            PropagationMatrixProfileInspactor.SetupInspector(this, m_MenuButton_Inspectors_MapInspector);
+            PropagationMatrixProfileInspactor.SetupInspector(this, m_MenuButton_Inspectors_MatrixProfile);
             Log.Info("16");
 
             ObjectInspectorForm.Instance.SetupObjectInspector(m_MenuCheckButton_Inspectors_ObjectInspector);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -9,6 +10,7 @@ using LibCore.Units;
 using LibPointCollections.Geo;
 using LibPropagation;
 using LibRadioDatabases;
+using LibRadioEngineering.Interfaces;
 using LibRasterEngine;
 using Xunit;
 
@@ -171,6 +173,51 @@ namespace SolraLia.Tests
             for (int i = 0; i < terrain.NumTerrainPoints; i++)
                 Assert.InRange(terrain.GetEvelationAtPoint(i).Value, 50.0, 300.0);
             Assert.NotNull((object)profile.ObstructionPoints);
+        }
+
+        [Fact]
+        public void CoChannelInterfererGivesInterferenceAtTheProposedRadio()
+        {
+            UseProgramData();
+            // As at start: the ACPR tables from .\TSB88 and .\NXDN, loaded in the background.
+            if (!LibPropagation.TSB88.ACPRManager.Instance.IsDataAvailable())
+                LibPropagation.TSB88.ACPRManager.PopulateACPRManagerInSeparateThread();
+            int files = Directory.GetFiles("TSB88", "*.acp").Length + Directory.GetFiles("NXDN", "*.acp").Length;
+            for (int i = 0; i < 300 && LibPropagation.TSB88.ACPRManager.Instance.GetModulationTypes().Count < files; i++)
+                Thread.Sleep(100);
+
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", c_Site);
+            BaseRadio ixRadio = CreateRadio("Interfering", GeoCalc.GetLatLonFromBearing(c_Site, (Kilometer)5.0, (Degree)90.0, GeoCalcMethodEnum.Ellipsoid));
+            radio.Frequency = ixRadio.Frequency = (Megahertz)460.1375;
+            radio.Modulation = ixRadio.Modulation = "FM 12.5 kHz";
+            dynamic proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            proposed.InterferingStudy = New("InterferingStudy", proposed);
+            proposed.InterferingStudy.MyMacroPropagationStudy = study;
+            proposed.InterferingStudy.AppendRadioList(new List<IRadio> { ixRadio }, true);
+
+            // The calculator's stages, one after another: prepare, receiving, causing, interference.
+            Assert.True((bool)study.PrepareForInterferenceCalculations(proposed));
+            dynamic ix = proposed.InterferingStudy.GetSingleRadioPropagationList(true)[0];
+            Assert.True((bool)proposed.GetFSMatrix_ReceivingIxAtProposed().CalculateMatrix(null));
+            Assert.True((bool)ix.GetFSMatrix_ReceivingIxAtInterfering().CalculateMatrix(null));
+            float considered = (float)proposed.GetInterferenceMatrix_FromMany().InterferenceSettings.ServiceFSConsidered.Value;
+            ix.GetFSMatrix_InterferingCausingIxAtProposed().PropagationMatrixDescriptor.PropagationFilter = New("PropagationMatrixFilter", proposed.GetFSMatrix_ReceivingIxAtProposed(), considered);
+            Assert.True((bool)ix.GetFSMatrix_InterferingCausingIxAtProposed().CalculateMatrix(null));
+            Assert.True((bool)ix.GetFSMatrix_ProposedCausingIxAtInterfering().CalculateMatrix(null));
+            using (var calculator = new LibRadioControls.Interference.InterferenceCalculatorControl())
+            {
+                calculator.CalculateIxMatrixFromAllInterfering(proposed);
+                calculator.CalculateIxMatrixFromEachInterfering(proposed);
+                calculator.CalculateIxMatrixFromProposedToEachInterfering(proposed);
+            }
+            Assert.True((double)proposed.GetInterferenceMatrix_FromMany().PercentInterference.Value > 0.0);
+            Assert.True((double)ix.GetInterferenceMatrix_FromOne().PercentInterference.Value > 0.0);
+
+            // A radio not ranked yet gets an empty interfering study.
+            dynamic lone = study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("Lone", new LatLon(40.05, -75.05)));
+            Assert.True((bool)study.PrepareForInterferenceCalculations(lone));
+            Assert.Empty(lone.InterferingStudy.GetSingleRadioPropagationList(true));
         }
     }
 }

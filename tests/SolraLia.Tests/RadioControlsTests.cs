@@ -69,6 +69,8 @@ namespace SolraLia.Tests
                 Application.DoEvents();
 
                 Assert.True(l_Navigator.CurrentPage.WizardPageDescriptor.IsFirstPage);
+                // The title pane reads its page beside the program.
+                Assert.True(File.Exists(l_Navigator.WizardFullFileName(l_Navigator.WizardTitleHTMLFileName, false)));
                 List<string> l_Visited = new List<string>();
                 for (int i = 0; i < 20 && !l_Navigator.CurrentPage.WizardPageDescriptor.IsLastPage; i++)
                 {

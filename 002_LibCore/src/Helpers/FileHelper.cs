@@ -79,13 +79,12 @@ namespace LibCore.Helpers
         #region Names
 
         /// <summary>
-        /// Joins a folder and a sub folder; the result ends with a separator.
+        /// Joins a folder and a sub path; it ends with a separator only where the sub path does
+        /// (callers pass "Cache\" for a folder, "Help/Wizards/enUS/Help.htm" for a file).
         /// </summary>
         public static string FullPath(string a_Folder, string a_SubFolder)
         {
-            string path = Join(a_Folder, a_SubFolder);
-            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) path += Path.DirectorySeparatorChar;
-            return path;
+            return Join(a_Folder, a_SubFolder);
         }
 
         /// <summary>

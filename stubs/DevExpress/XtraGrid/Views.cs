@@ -209,11 +209,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Columns
 
+        /// <summary>Rebuilds the columns and re-reads the rows, as a change of columns does.</summary>
         internal void OnColumnsChanged()
         {
             m_ColumnsDirty = true;
             if (!IsUpdating && !m_Building)
-                BuildColumns();
+                RefreshData();
         }
 
         protected override void OnEndUpdate()
@@ -284,6 +285,11 @@ namespace DevExpress.XtraGrid.Views.Base
                         l_Shown.Add(l_Column);
                 l_Shown.Sort((a, b) => a.Fixed != b.Fixed ? FixedOrder(a.Fixed).CompareTo(FixedOrder(b.Fixed)) :
                     a.VisibleIndex != b.VisibleIndex ? a.VisibleIndex.CompareTo(b.VisibleIndex) : a.AbsoluteIndex.CompareTo(b.AbsoluteIndex));
+                // Clearing the columns drops the DataGridView's rows; the selection is given back after.
+                List<int> l_Selected = new List<int>();
+                foreach (DataGridViewRow l_Row in l_Grid.SelectedRows)
+                    l_Selected.Add(l_Row.Index);
+                int l_Current = l_Grid.CurrentCell == null ? -1 : l_Grid.CurrentCell.RowIndex;
                 l_Grid.Columns.Clear();
                 bool l_AutoWidth = ColumnAutoWidth;
                 l_Grid.AutoSizeColumnsMode = l_AutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
@@ -308,11 +314,25 @@ namespace DevExpress.XtraGrid.Views.Base
                     l_Grid.Columns.Add(l_View);
                 }
                 ShowSortGlyphs();
+                ShowRows(l_Grid);
+                int l_First = FirstShownColumn(l_Grid);
+                if (l_Current >= 0 && l_Current < l_Grid.RowCount && l_First >= 0)
+                    l_Grid.CurrentCell = l_Grid[l_First, l_Current];
+                l_Grid.ClearSelection();
+                foreach (int l_Index in l_Selected)
+                    if (l_Index < l_Grid.RowCount)
+                        l_Grid.Rows[l_Index].Selected = true;
             }
             finally
             {
                 m_Building = false;
             }
+        }
+
+        /// <summary>A DataGridView row for each shown row and the new-item row; none while no column is shown.</summary>
+        private void ShowRows(DataGridView a_Grid)
+        {
+            a_Grid.RowCount = a_Grid.ColumnCount == 0 ? 0 : m_Rows.Count + (ShowNewItemRow ? 1 : 0);
         }
 
         private static int FixedOrder(FixedStyle a_Fixed)
@@ -440,7 +460,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 try
                 {
                     ApplyOptions(l_Grid);
-                    l_Grid.RowCount = m_Rows.Count + (ShowNewItemRow ? 1 : 0);
+                    ShowRows(l_Grid);
                     l_Grid.Invalidate();
                 }
                 finally
@@ -596,7 +616,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     return;
                 l_Property.SetValue(l_Row, ConvertTo(a_Value, l_Property.PropertyType));
             }
-            Grid?.InvalidateRow(a_RowHandle);
+            if (Grid != null && a_RowHandle < Grid.RowCount)
+                Grid.InvalidateRow(a_RowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(a_RowHandle, a_Column, a_Value));
         }
 
@@ -717,13 +738,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsRowSelected(int a_RowHandle)
         {
             DataGridView l_Grid = Grid;
-            return l_Grid != null && a_RowHandle >= 0 && a_RowHandle < m_Rows.Count && l_Grid.Rows[a_RowHandle].Selected;
+            return l_Grid != null && a_RowHandle >= 0 && a_RowHandle < m_Rows.Count && a_RowHandle < l_Grid.RowCount && l_Grid.Rows[a_RowHandle].Selected;
         }
 
         private void SetSelected(int a_RowHandle, bool a_Selected)
         {
             DataGridView l_Grid = Grid;
-            if (l_Grid != null && a_RowHandle >= 0 && a_RowHandle < m_Rows.Count)
+            if (l_Grid != null && a_RowHandle >= 0 && a_RowHandle < m_Rows.Count && a_RowHandle < l_Grid.RowCount)
                 l_Grid.Rows[a_RowHandle].Selected = a_Selected;
         }
 
