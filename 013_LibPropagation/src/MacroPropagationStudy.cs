@@ -73,7 +73,7 @@ namespace LibPropagation
             m_PathProfileStudy = new PathProfileStudy(this);
 
             m_IsStudyWithMatrices = AppSettings.Get("MacroPropagationStudy.IsStudyContainingMatrices", true);
-            m_IsStudyWithContours = AppSettings.Get("MacroPropagationStudy.IsStudyContainingContours", false);
+            m_IsStudyWithContours = AppSettings.Get("MacroPropagationStudy.IsStudyContainingContours", true);
         }
 
         #endregion

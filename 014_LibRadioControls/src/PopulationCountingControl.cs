@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using LibCore;
 using LibGeotools.Geometries;
 using LibPointCollections.Geo;
+using DevExpress.XtraTreeList.Nodes;
 using LibPropagation;
 
 namespace LibRadioControls
@@ -64,6 +65,10 @@ namespace LibRadioControls
                 foreach (string l_Format in a_Data.GetFormats())
                 {
                     object l_Object = a_Data.GetData(l_Format);
+                    // A node dragged from the analyzed radios' tree carries its contour or matrix as its tag.
+                    TreeListNode l_Node = l_Object as TreeListNode;
+                    if (l_Node != null)
+                        l_Object = (l_Node.Tag is PropagationMatrix) ? ((PropagationMatrix)l_Node.Tag).Matrix : l_Node.Tag;
                     if (l_Object != null && l_Type.IsInstanceOfType(l_Object))
                         return l_Object;
                 }

@@ -71,8 +71,11 @@ namespace DevExpress.Utils
             {
                 if (a_Value is IFormattable l_Formattable && FormatString.IndexOf('{') < 0)
                     return l_Formattable.ToString(FormatString, null);
-                try { return string.Format(FormatString, a_Value); }
-                catch (FormatException) { }
+                if (FormatString.IndexOf('{') >= 0)
+                {
+                    try { return string.Format(FormatString, a_Value); }
+                    catch (FormatException) { }
+                }
             }
             return a_Value.ToString();
         }

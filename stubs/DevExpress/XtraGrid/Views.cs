@@ -875,6 +875,10 @@ namespace DevExpress.XtraGrid.Views.Base
             if (CustomDrawCell == null && l_Progress == null)
                 return;
             a_Args.PaintBackground(a_Args.ClipBounds, true);
+            // Mono paints no selection colour here, while the content is drawn in the selection's fore colour.
+            if ((a_Args.State & DataGridViewElementStates.Selected) != 0)
+                using (Brush l_Brush = new SolidBrush(a_Args.CellStyle.SelectionBackColor))
+                    a_Args.Graphics.FillRectangle(l_Brush, a_Args.CellBounds.X, a_Args.CellBounds.Y, a_Args.CellBounds.Width - 1, a_Args.CellBounds.Height - 1);
             RowCellCustomDrawEventArgs l_Draw = new RowCellCustomDrawEventArgs(a_Args.Graphics, a_Args.CellBounds, a_Args.RowIndex, l_Column, a_Args.Value);
             CustomDrawCell?.Invoke(this, l_Draw);
             if (!l_Draw.Handled)
