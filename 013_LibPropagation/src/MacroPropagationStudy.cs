@@ -278,15 +278,14 @@ namespace LibPropagation
 
             List<IRadio> l_Interferors = new List<IRadio>();
             List<string> l_Databases = (m_ContourStudySettings != null) ? m_ContourStudySettings.DatabasesToQuery : null;
-            if (l_Databases != null)
+            // ExtractInterferors picks the Granted and ULS 800 databases itself whatever name it is
+            // given, so one call covers the selected databases.
+            if (l_Databases != null && l_Databases.Count > 0)
             {
-                foreach (string l_Database in l_Databases)
+                List<IRadio> l_Found = InterferenceHelper.ExtractInterferors(l_AnalyzedRadio, l_Databases[0]);
+                if (l_Found != null)
                 {
-                    List<IRadio> l_Found = InterferenceHelper.ExtractInterferors(l_AnalyzedRadio, l_Database);
-                    if (l_Found != null)
-                    {
-                        l_Interferors.AddRange(l_Found);
-                    }
+                    l_Interferors.AddRange(l_Found);
                 }
             }
 

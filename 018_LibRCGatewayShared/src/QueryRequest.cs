@@ -44,9 +44,8 @@ namespace LibRCGatewayShared
     public QueryRequest()
     {
       m_DatabasesToQuery = new RadioDatabasesCollection( true, null );
-      // Starts from a copy of the shared AvailableQueryFields list; the list is new, but the
-      // QueryField objects in it are the shared ones.
-      m_QueryFields = new List<QueryField>( AvailableQueryFields.QueryFields );
+      // Starts from copies of the shared AvailableQueryFields, so one query's conditions stay out of the next.
+      m_QueryFields = AvailableQueryFields.QueryFields.ConvertAll( a_Field => new QueryField( a_Field ) );
     }
 
     public QueryField GetQueryField( string a_Name )

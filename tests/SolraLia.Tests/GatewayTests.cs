@@ -120,6 +120,9 @@ namespace SolraLia.Tests
             string answer = GatewayHelper.CallRemoteFunction(m_Gateway.Address, GatewayServices.c_QueryRadios, request, out messages) as string;
             string[] callsigns = answer.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(r => r.Split('^')[7]).ToArray();
             Assert.Equal(new[] { "WNVA401", "WNVA402" }, callsigns);
+
+            // The next request (an interferer query after a footprint test) starts without these conditions.
+            Assert.False(new QueryRequest().GetQueryField(AvailableQueryFields.c_ExpirationDate).Enabled);
         }
 
         [Fact]
