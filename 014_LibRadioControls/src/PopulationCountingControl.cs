@@ -22,6 +22,7 @@ namespace LibRadioControls
 
         private ListBox m_GeometriesList;
         private ListBox m_MatricesList;
+        private ListBox m_ActiveList;
         private PropertyGrid m_PropertyGrid;
         private Label m_ResultLabel;
         private FlowLayoutPanel m_ButtonPanel;
@@ -111,7 +112,8 @@ namespace LibRadioControls
 
         private void OnDelete(object sender, EventArgs e)
         {
-            if (m_GeometriesList.Focused && m_GeometriesList.SelectedIndex >= 0)
+            // The list last clicked: the Delete button itself has the focus by now.
+            if (m_ActiveList == m_GeometriesList && m_GeometriesList.SelectedIndex >= 0)
                 m_PopulationGeometryStudy.DeleteGeometry(m_GeometriesList.SelectedIndex);
             else if (m_MatricesList.SelectedIndex >= 0)
                 m_PopulationGeometryStudy.DeleteMatrix(m_MatricesList.SelectedIndex);
@@ -142,8 +144,13 @@ namespace LibRadioControls
         private void OnSelectedItemChanged(object sender, EventArgs e)
         {
             ListBox l_List = sender as ListBox;
-            if (l_List != null && l_List.Focused)
+            if (l_List != null && (l_List.Focused || l_List == m_ActiveList))
                 m_PropertyGrid.SelectedObject = l_List.SelectedItem;
+        }
+
+        private void OnListMouseDown(object sender, MouseEventArgs e)
+        {
+            m_ActiveList = sender as ListBox;
         }
 
         private Button AddButton(string a_Text, EventHandler a_Handler)
@@ -173,6 +180,7 @@ namespace LibRadioControls
             this.m_GeometriesList.Height = 130;
             this.m_GeometriesList.SelectedIndexChanged += new EventHandler(this.OnSelectedItemChanged);
             this.m_GeometriesList.Enter += new EventHandler(this.OnSelectedItemChanged);
+            this.m_GeometriesList.MouseDown += new MouseEventHandler(this.OnListMouseDown);
 
             Label l_MatricesLabel = new Label();
             l_MatricesLabel.Text = "Matrices (drop here):";
@@ -182,6 +190,7 @@ namespace LibRadioControls
             this.m_MatricesList.Height = 80;
             this.m_MatricesList.SelectedIndexChanged += new EventHandler(this.OnSelectedItemChanged);
             this.m_MatricesList.Enter += new EventHandler(this.OnSelectedItemChanged);
+            this.m_MatricesList.MouseDown += new MouseEventHandler(this.OnListMouseDown);
 
             this.m_PropertyGrid.Dock = DockStyle.Fill;
             this.m_PropertyGrid.ToolbarVisible = false;

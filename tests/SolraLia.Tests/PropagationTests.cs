@@ -7,6 +7,8 @@ using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
 using LibCore.Units;
+using LibGeotools.Geometries;
+using LibPopulationEngine;
 using LibPointCollections.Geo;
 using LibPropagation;
 using LibRadioDatabases;
@@ -218,6 +220,22 @@ namespace SolraLia.Tests
             dynamic lone = study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("Lone", new LatLon(40.05, -75.05)));
             Assert.True((bool)study.PrepareForInterferenceCalculations(lone));
             Assert.Empty(lone.InterferingStudy.GetSingleRadioPropagationList(true));
+        }
+
+        [Fact]
+        public void PopulationCounterCountsTheShippedCensusPointsInsideAnArea()
+        {
+            // As Tools > Population Counter: an area dropped in, counted through the population
+            // database that SolraLia.ini's data folder holds.
+            UseProgramData();
+            CoordinateCollection ring = new CoordinateCollection(37);
+            for (int i = 0; i <= 36; i++)
+                ring.Add(new Coordinate(-75.0 + 0.176 * Math.Cos(i * Math.PI / 18), 40.0 + 0.135 * Math.Sin(i * Math.PI / 18)));
+            GeometryFactory factory = new GeometryFactory();
+            PopulationGeometry area = new PopulationGeometry(factory.CreatePolygon(factory.CreateLinearRing(ring)), "15 km around the site", PopulationRaceEnum.Total);
+            Assert.True(area.Calculate());
+            Assert.InRange(area.AreaSqKm, 650.0, 760.0);
+            Assert.True(area.Population > 0);
         }
     }
 }
