@@ -135,7 +135,8 @@ namespace LibCore.Data
 			if (m_RepositoryName == null) return null;
 			try
 			{
-				string path = c_SettingsKeyName + SettingsFile.RES_NodePathSeperator + m_RepositoryName;
+				// One key per repository, "DataRepository_<name>", as the settings dialog lists it.
+				string path = c_SettingsKeyName + "_" + m_RepositoryName;
 				return a_CreateIfMissing ? AppSettings.MainSettings.CreateSubKey(path) : AppSettings.MainSettings.OpenSubKey(path);
 			}
 			catch (Exception ex)
