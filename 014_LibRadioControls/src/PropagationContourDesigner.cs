@@ -164,7 +164,7 @@ namespace LibRadioControls
         {
             Control l_Form = FindForm();
             if (l_Form != null)
-                m_PropagationMatrixCalculator = m_ControlHelpersControl.FindControl(l_Form.Controls, "m_PropagationMatrixCalculator") as PropagationMatrixCalculator;
+                m_PropagationMatrixCalculator = m_ControlHelpersControl.FindControlEx("m_PropagationMatrixCalculator") as PropagationMatrixCalculator;
         }
 
         private void Save_BarButtonItem_ItemClick(object sender, ItemClickEventArgs args)
