@@ -167,8 +167,10 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void Remove(TreeListNode a_Node)
         {
-            if (m_List.Remove(a_Node))
-                TreeList?.NodeRemoved(a_Node);
+            if (!m_List.Remove(a_Node))
+                return;
+            TreeList?.NodeRemoved(a_Node);
+            TreeList?.RemoveRecord(a_Node);
         }
 
         public void Clear()
