@@ -81,7 +81,7 @@ namespace DevExpress.Utils
         }
     }
 
-    /// <summary>Colours, font, image and text options of an element; a value counts when set.</summary>
+    /// <summary>Colours, font, image and text options of an element; a value counts when set (a colour set while its control is initialised only with its Options.UseXxx).</summary>
     public class AppearanceObject
     {
         private Color m_BackColor = Color.Empty, m_BackColor2 = Color.Empty, m_ForeColor = Color.Empty, m_BorderColor = Color.Empty;
@@ -95,10 +95,16 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
-        public Color BackColor { get { return m_BackColor; } set { m_BackColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        /// <summary>True while the owning control is being initialised (BeginInit to EndInit).</summary>
+        internal Func<bool> OwnerInitializing { get; set; }
+
+        /// <summary>A colour set counts by itself, except during the owner's initialisation, where only Options.UseXxx says.</summary>
+        private bool SetsOptions { get { return OwnerInitializing == null || !OwnerInitializing(); } }
+
+        public Color BackColor { get { return m_BackColor; } set { m_BackColor = value; if (SetsOptions) Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor2 { get { return m_BackColor2; } set { m_BackColor2 = value; OnChanged(); } }
-        public Color ForeColor { get { return m_ForeColor; } set { m_ForeColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
-        public Color BorderColor { get { return m_BorderColor; } set { m_BorderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
+        public Color ForeColor { get { return m_ForeColor; } set { m_ForeColor = value; if (SetsOptions) Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+        public Color BorderColor { get { return m_BorderColor; } set { m_BorderColor = value; if (SetsOptions) Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public Font Font { get { return m_Font; } set { m_Font = value; Options.UseFont = value != null; OnChanged(); } }
         public LinearGradientMode GradientMode { get; set; }
         public Image Image { get { return m_Image; } set { m_Image = value; Options.UseImage = value != null; OnChanged(); } }
@@ -158,13 +164,16 @@ namespace DevExpress.Utils
         private readonly System.Collections.Generic.Dictionary<string, AppearanceObject> m_Items =
             new System.Collections.Generic.Dictionary<string, AppearanceObject>();
 
+        /// <summary>Handed to each appearance of the set: true while the owning control is being initialised.</summary>
+        internal Func<bool> OwnerInitializing { get; set; }
+
         /// <summary>The appearance stored under a name, created on first use.</summary>
         protected AppearanceObject Get(string a_Name)
         {
             AppearanceObject l_Appearance;
             if (!m_Items.TryGetValue(a_Name, out l_Appearance))
             {
-                l_Appearance = new AppearanceObject();
+                l_Appearance = new AppearanceObject { OwnerInitializing = OwnerInitializing };
                 m_Items.Add(a_Name, l_Appearance);
             }
             return l_Appearance;

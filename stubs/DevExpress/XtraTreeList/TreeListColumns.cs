@@ -33,7 +33,10 @@ namespace DevExpress.XtraTreeList.Columns
         private string m_Caption = "";
         private SortOrder m_SortOrder = SortOrder.None;
 
-        public TreeListColumn() { }
+        public TreeListColumn()
+        {
+            AppearanceCell.OwnerInitializing = AppearanceHeader.OwnerInitializing = () => TreeList != null && TreeList.Initializing;
+        }
 
         internal TreeList TreeList { get; set; }
 
