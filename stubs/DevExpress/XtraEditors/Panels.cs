@@ -116,62 +116,53 @@ namespace DevExpress.XtraEditors
         {
             ShowCaption = false;
             BorderStyle = BorderStyles.NoBorder;
-            Dock = DockStyle.Fill;
         }
     }
 
-    /// <summary>Two panels and a splitter; SplitterPosition is the size of the fixed panel (Panel1 unless FixedPanel is Panel2).</summary>
-    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    /// <summary>Two panels (its only children) and a splitter between them that a person drags; SplitterPosition is the
+    /// size of the fixed panel (Panel1 unless FixedPanel is Panel2; with None both panels keep their share on resize).</summary>
+    public class SplitContainerControl : ContainerControl, ISupportInitialize
     {
+        private const int c_SplitterWidth = 5;
+
         private readonly SplitGroupPanel m_Panel1 = new SplitGroupPanel();
         private readonly SplitGroupPanel m_Panel2 = new SplitGroupPanel();
-        private int m_SplitterPosition = -1;
+        private int m_SplitterPosition = 100;
+        private bool m_Horizontal = true;
         private SplitFixedPanel m_FixedPanel = SplitFixedPanel.Panel1;
         private SplitPanelVisibility m_PanelVisibility;
         private BorderStyles m_BorderStyle;
+        private Rectangle m_SplitterBounds = Rectangle.Empty;
+        private int m_LaidOutTotal = -1;
+        private int m_DragOffset = -1;
 
         public SplitContainerControl()
         {
-            base.Panel1.Controls.Add(m_Panel1);
-            base.Panel2.Controls.Add(m_Panel2);
-            Orientation = Orientation.Vertical;
-            base.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            SplitterMoved += OnSplitterMovedByUser;
+            SetStyle(ControlStyles.ResizeRedraw, true);
+            Controls.Add(m_Panel1);
+            Controls.Add(m_Panel2);
         }
 
-        public new SplitGroupPanel Panel1 { get { return m_Panel1; } }
-        public new SplitGroupPanel Panel2 { get { return m_Panel2; } }
+        public SplitGroupPanel Panel1 { get { return m_Panel1; } }
+        public SplitGroupPanel Panel2 { get { return m_Panel2; } }
 
         /// <summary>True: panels side by side; false: one above the other.</summary>
         public bool Horizontal
         {
-            get { return Orientation == Orientation.Vertical; }
-            set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; ApplySplitterPosition(); }
+            get { return m_Horizontal; }
+            set { m_Horizontal = value; PerformLayout(); }
         }
 
         public int SplitterPosition
         {
-            get
-            {
-                // Until shown the wanted position stands; the real one comes with the first layout.
-                if (!IsHandleCreated && m_SplitterPosition >= 0)
-                    return m_SplitterPosition;
-                int l_Total = Orientation == Orientation.Vertical ? Width : Height;
-                return m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - SplitterDistance - SplitterWidth : SplitterDistance;
-            }
-            set { m_SplitterPosition = value; ApplySplitterPosition(); }
+            get { return m_SplitterPosition; }
+            set { m_SplitterPosition = value; PerformLayout(); }
         }
 
-        public new SplitFixedPanel FixedPanel
+        public SplitFixedPanel FixedPanel
         {
             get { return m_FixedPanel; }
-            set
-            {
-                m_FixedPanel = value;
-                base.FixedPanel = value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 :
-                    value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : System.Windows.Forms.FixedPanel.None;
-                ApplySplitterPosition();
-            }
+            set { m_FixedPanel = value; PerformLayout(); }
         }
 
         public SplitPanelVisibility PanelVisibility
@@ -180,56 +171,113 @@ namespace DevExpress.XtraEditors
             set
             {
                 m_PanelVisibility = value;
-                Panel2Collapsed = value == SplitPanelVisibility.Panel1;
-                Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+                m_Panel1.Visible = value != SplitPanelVisibility.Panel2;
+                m_Panel2.Visible = value != SplitPanelVisibility.Panel1;
+                PerformLayout();
             }
         }
 
-        public new BorderStyles BorderStyle
+        public BorderStyles BorderStyle
         {
             get { return m_BorderStyle; }
             set
             {
                 m_BorderStyle = value;
-                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+                Padding = new Padding(value == BorderStyles.NoBorder ? 0 : 1);
+                Invalidate();
             }
         }
 
-        /// <summary>Puts the splitter where SplitterPosition says, measured from the fixed side.</summary>
-        private void ApplySplitterPosition()
+        /// <summary>Width (or height) of the area the two panels and the splitter share.</summary>
+        private int Total(Rectangle a_Area)
         {
-            if (m_SplitterPosition < 0)
-                return;
-            int l_Total = Orientation == Orientation.Vertical ? Width : Height;
-            int l_Distance = m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - m_SplitterPosition - SplitterWidth : m_SplitterPosition;
-            int l_Max = l_Total - Panel2MinSize - SplitterWidth;
-            if (l_Max < Panel1MinSize)
-                return;
-            SplitterDistance = Math.Max(Panel1MinSize, Math.Min(l_Max, l_Distance));
+            return m_Horizontal ? a_Area.Width : a_Area.Height;
         }
 
-        protected override void OnSizeChanged(EventArgs e)
+        /// <summary>Places the panels and the splitter; without FixedPanel both keep their share of a new size once shown.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnSizeChanged(e);
-            // Until the control is shown its size comes from its parent's layout; keep the wanted position.
-            if (!IsHandleCreated)
-                ApplySplitterPosition();
+            base.OnLayout(e);
+            Rectangle l_Area = new Rectangle(Padding.Left, Padding.Top, Math.Max(0, ClientSize.Width - Padding.Horizontal),
+                Math.Max(0, ClientSize.Height - Padding.Vertical));
+            int l_Total = Total(l_Area);
+            if (m_FixedPanel == SplitFixedPanel.None && IsHandleCreated && m_LaidOutTotal > 0 && l_Total != m_LaidOutTotal)
+                m_SplitterPosition = m_SplitterPosition * l_Total / m_LaidOutTotal;
+            m_LaidOutTotal = IsHandleCreated ? l_Total : -1;
+            m_SplitterBounds = Rectangle.Empty;
+            if (m_PanelVisibility != SplitPanelVisibility.Both)
+            {
+                (m_PanelVisibility == SplitPanelVisibility.Panel1 ? m_Panel1 : m_Panel2).Bounds = l_Area;
+                return;
+            }
+            int l_First = m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - m_SplitterPosition - c_SplitterWidth : m_SplitterPosition;
+            l_First = Math.Max(0, Math.Min(l_Total - c_SplitterWidth, l_First));
+            int l_Second = Math.Max(0, l_Total - l_First - c_SplitterWidth);
+            if (m_Horizontal)
+            {
+                m_Panel1.Bounds = new Rectangle(l_Area.X, l_Area.Y, l_First, l_Area.Height);
+                m_SplitterBounds = new Rectangle(l_Area.X + l_First, l_Area.Y, c_SplitterWidth, l_Area.Height);
+                m_Panel2.Bounds = new Rectangle(m_SplitterBounds.Right, l_Area.Y, l_Second, l_Area.Height);
+            }
+            else
+            {
+                m_Panel1.Bounds = new Rectangle(l_Area.X, l_Area.Y, l_Area.Width, l_First);
+                m_SplitterBounds = new Rectangle(l_Area.X, l_Area.Y + l_First, l_Area.Width, c_SplitterWidth);
+                m_Panel2.Bounds = new Rectangle(l_Area.X, m_SplitterBounds.Bottom, l_Area.Width, l_Second);
+            }
         }
 
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            ApplySplitterPosition();
+            PerformLayout();
         }
 
-        private void OnSplitterMovedByUser(object a_Sender, SplitterEventArgs a_Args)
+        protected override void OnPaint(PaintEventArgs e)
         {
-            if (IsHandleCreated)
-                m_SplitterPosition = SplitterPosition;
+            base.OnPaint(e);
+            if (Padding.Left > 0)
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && m_SplitterBounds.Contains(e.Location))
+                m_DragOffset = m_Horizontal ? e.X - m_SplitterBounds.X : e.Y - m_SplitterBounds.Y;
+        }
+
+        /// <summary>Shows the splitter cursor over the splitter; while dragging, moves the splitter with the mouse.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (m_DragOffset < 0)
+            {
+                Cursor = m_SplitterBounds.Contains(e.Location) ? (m_Horizontal ? Cursors.VSplit : Cursors.HSplit) : Cursors.Default;
+                return;
+            }
+            int l_Total = Total(new Rectangle(0, 0, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical));
+            int l_First = (m_Horizontal ? e.X - Padding.Left : e.Y - Padding.Top) - m_DragOffset;
+            l_First = Math.Max(0, Math.Min(l_Total - c_SplitterWidth, l_First));
+            m_SplitterPosition = m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - l_First - c_SplitterWidth : l_First;
+            PerformLayout();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            m_DragOffset = -1;
+            base.OnMouseUp(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (m_DragOffset < 0)
+                Cursor = Cursors.Default;
         }
 
         void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { ApplySplitterPosition(); }
+        void ISupportInitialize.EndInit() { PerformLayout(); }
     }
 
     /// <summary>A label whose look comes from Appearance; sizes itself to its text unless AutoSizeMode is None.</summary>
