@@ -25,7 +25,7 @@ namespace LibPropagation
         public const string c_LastOpenedFullFileName = "MacroPropagationStudy.LastOpenedFullFileName";
         public const string c_LastSavedFullFileName = "MacroPropagationStudy.LastSavedFullFileName";
         public const string c_StudyFileExtension = "rcstudy";
-        public const string c_ClipboardFormat = "LibPropagation.MacroPropagationStudy";
+        public static readonly string c_ClipboardFormat = DataFormats.Serializable;
 
         public const int c_ClassVersion = 1;
 
