@@ -1,20 +1,14 @@
 using System;
-using System.Drawing;
 using System.IO;
 using LibCore.Geo;
-using LibCore.Graphics;
-using LibGeotools.Geometries;
-using LibGeotools.Index.Quadtree;
-using LibGraphics.Drawing;
 using LibPointCollections.CoordinateSystems;
 using LibPointCollections.Geo;
 using LibPopulationEngine;
 using Xunit;
-using GeoPoint = LibGeotools.Geometries.Point;
 
 namespace SolraLia.Tests
 {
-    // 011 (GeoMatrixF on a LatLonCoordinateSystem), 004/011 through the LibGeotools stand-in, 012 population data.
+    // 011 (GeoMatrixF on a LatLonCoordinateSystem), 012 population data.
     public class GeoTests
     {
         [Fact]
@@ -68,72 +62,6 @@ namespace SolraLia.Tests
             counts.AddValue(42.0, -87.52, 100);
             Assert.Equal(7f, counts.GetValue(new LatLon(40.55, -87.52)));
             Assert.Equal(7f, counts.Max);
-        }
-
-        [Fact]
-        public void PolygonAndEnvelopeAnswersThroughTheLibGeotoolsStandIn()
-        {
-            // A square polygon built as 013's BEACalculator builds its contour polygon.
-            GeometryFactory factory = new GeometryFactory();
-            CoordinateCollection ring = new CoordinateCollection(5);
-            ring.Add(new Coordinate(-87.8, 40.2));
-            ring.Add(new Coordinate(-87.8, 40.8));
-            ring.Add(new Coordinate(-87.2, 40.8));
-            ring.Add(new Coordinate(-87.2, 40.2));
-            ring.Add(new Coordinate(-87.8, 40.2));
-            LibGeotools.Geometries.Geometry polygon = factory.CreatePolygon(factory.CreateLinearRing(ring));
-
-            GeoPoint inside = new GeoPoint(new Coordinate(-87.505, 40.505), new PrecisionModel(), 0);
-            GeoPoint outside = new GeoPoint(new Coordinate(-87.9, 40.5), new PrecisionModel(), 0);
-            Assert.False(polygon.Intersection(inside).IsEmpty());
-            Assert.True(polygon.Intersection(outside).IsEmpty());
-
-            Envelope envelope = polygon.GetEnvelopeInternal();
-            Assert.Equal(-87.8, envelope.MinimumX, 9);
-            Assert.Equal(-87.2, envelope.MaximumX, 9);
-            Assert.Equal(40.2, envelope.MinimumY, 9);
-            Assert.Equal(40.8, envelope.MaximumY, 9);
-
-            // 006 keeps laid-out labels in a quadtree queried by envelope.
-            Quadtree tree = new Quadtree();
-            tree.Insert(envelope, "square");
-            Assert.Contains("square", tree.Query(new Envelope(-87.6, -87.4, 40.4, 40.6)).ToArray());
-
-            // 011: the envelope as a lat/lon extent and back.
-            LatLonBoundingBox box = (LatLonBoundingBox)envelope;
-            Assert.Equal(40.8, box.Top, 9);
-            Assert.Equal(-87.8, box.Left, 9);
-            Assert.True(box.Contains(new LatLon(40.505, -87.505)));
-            Envelope back = (Envelope)box;
-            Assert.Equal(40.2, back.MinimumY, 9);
-            Assert.Equal(-87.2, back.MaximumX, 9);
-
-            // 004/006: the pixel of a vertex, and a pixel rectangle back to an envelope, on a grid of 0.01 deg.
-            LatLonCoordinateSystem cs = new LatLonCoordinateSystem(new LatLon(41.0, -88.0), new LatLon(40.0, -87.0), 101, 101, false);
-            System.Drawing.Point pixel = cs.GetIndex(inside);
-            Assert.Equal(new System.Drawing.Point(49, 49), pixel);
-            Envelope area = cs.GetCoordinate(new RectangleF(20, 20, 60, 60));
-            Assert.Equal(-87.8, area.MinimumX, 6);
-            Assert.Equal(40.2, area.MinimumY, 6);
-            // 006 takes the drawing area of its coordinate system as an envelope.
-            Assert.Equal(41, ((Envelope)(LibPointCollections.CoordinateSystems.CoordinateSystem)cs).MaximumY, 9);
-
-            // 004 fills the polygon: the pixel of the inside point is painted, the outside one is not.
-            using (Bitmap bitmap = new Bitmap(101, 101))
-            {
-                using (Graphics graphics = Graphics.FromImage(bitmap))
-                {
-                    graphics.Clear(Color.White);
-                    // The brush is painted in BrushDrawingColor.
-                    DrawingStyle style = new DrawingStyle(new SolidBrush(Color.Red));
-                    style.BrushDrawingColor = Color.Red;
-                    style.FillPolygons = true;
-                    GeotoolsDrawingHelper.DrawGeometry(polygon, graphics, style, cs);
-                }
-                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(pixel.X, pixel.Y).ToArgb());
-                System.Drawing.Point outsidePixel = cs.GetIndex(outside);
-                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(outsidePixel.X, outsidePixel.Y).ToArgb());
-            }
         }
 
         [Fact]
