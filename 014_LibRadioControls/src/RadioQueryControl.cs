@@ -108,8 +108,9 @@ namespace LibRadioControls
                 return null;
             }
 
+            // An empty reply is a query that no radio matched.
             List<IRadio> l_Radios = new List<IRadio>();
-            if (!RadioDatabaseHelper.ImportRadiosFromText(l_ReplyText, l_Radios))
+            if (l_ReplyText.Length > 0 && !RadioDatabaseHelper.ImportRadiosFromText(l_ReplyText, l_Radios))
             {
                 Log.Error("The reply of the radio query could not be read.");
                 return null;
@@ -151,8 +152,9 @@ namespace LibRadioControls
 
             m_QueriedRadios = l_Radios;
             m_StatusLabel.Text = l_Radios.Count + " radios found.";
+            // With no radios found the form stays open, showing the count.
             Form l_Form = FindForm();
-            if (l_Form != null && l_Form.Modal)
+            if (l_Form != null && l_Form.Modal && l_Radios.Count > 0)
             {
                 l_Form.DialogResult = DialogResult.OK;
             }
