@@ -81,11 +81,12 @@ namespace LibRadioControls
 
         private void RefreshLists()
         {
+            // Copies: rebound to the same list, Mono keeps the old position past a shortened end.
             m_GeometriesList.DataSource = null;
-            m_GeometriesList.DataSource = m_PopulationGeometryStudy.PopulationGeometries;
+            m_GeometriesList.DataSource = m_PopulationGeometryStudy.PopulationGeometries.ToArray();
             m_GeometriesList.DisplayMember = "Name";
             m_MatricesList.DataSource = null;
-            m_MatricesList.DataSource = m_PopulationGeometryStudy.PopulationMatrices;
+            m_MatricesList.DataSource = m_PopulationGeometryStudy.PopulationMatrices.ToArray();
             m_MatricesList.DisplayMember = "Name";
         }
 
@@ -94,10 +95,13 @@ namespace LibRadioControls
             try
             {
                 Cursor = Cursors.WaitCursor;
-                if (m_PopulationGeometryStudy.Calculate())
+                // Calculate answers true also when there is nothing to count.
+                if ((m_PopulationGeometryStudy.IsValidPolygon || m_PopulationGeometryStudy.IsValidMatrix) && m_PopulationGeometryStudy.Calculate())
                     m_ResultLabel.Text = string.Format("Area: {0:#,##0.##} km²   Population: {1:#,##0}", m_PopulationGeometryStudy.ResultantArea, m_PopulationGeometryStudy.ResultantPopulation);
                 else
                     m_ResultLabel.Text = "Nothing to count: add a contour, geometry or matrix.";
+                // The selected item's figures are new now.
+                m_PropertyGrid.Refresh();
             }
             catch (Exception E)
             {
@@ -136,7 +140,9 @@ namespace LibRadioControls
 
         private void OnClearAll(object sender, EventArgs e)
         {
+            // The study's ClearAll leaves the matrices.
             m_PopulationGeometryStudy.ClearAll();
+            m_PopulationGeometryStudy.PopulationMatrices.Clear();
             m_ResultLabel.Text = string.Empty;
             RefreshLists();
         }
