@@ -11,7 +11,7 @@ using Xunit;
 namespace SolraLia.Tests
 {
     // 017_LibRasterEngine: terrain read from the sample shipped in 022_SolraLia/Data
-    // (group "3 sec": 4 blocks of 0.1 x 0.1 degree at 3", around 40N 75W).
+    // (group "3 sec": blocks of 0.1 x 0.1 degree at 3", over 39.5-40.5N 74.5-75.5W).
     public class RasterTests
     {
         private const string c_Group = "3 sec";
