@@ -164,6 +164,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ImageComboBoxItem() : this("", null, -1) { }
         public ImageComboBoxItem(string a_Description, object a_Value) : this(a_Description, a_Value, -1) { }
+        public ImageComboBoxItem(string a_Description, int a_ImageIndex) : this(a_Description, a_Description, a_ImageIndex) { }
 
         public ImageComboBoxItem(string a_Description, object a_Value, int a_ImageIndex)
         {
