@@ -1,14 +1,24 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using LibControls.Editors;
 using LibControls.Maps;
+using LibCore.Data;
 using LibCore.Geo;
+using LibCore.Helpers;
 using LibPointCollections.CoordinateSystems;
+using LibPropagation;
+using LibRadioControls.Editors;
 using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 001_LibControls: the 2D map's lat/lon <-> pixel transform, pan and zoom.
+    // 001_LibControls: the 2D map's lat/lon <-> pixel transform, pan and zoom; the object chooser.
     public class ControlsTests
     {
         private static MapControl2D CreateMap()
@@ -80,6 +90,29 @@ namespace SolraLia.Tests
                 // "+" zooms back in.
                 Assert.True(map.ReProcessDialogKey(Keys.Add));
                 Assert.Equal(before.Width, map.CoordinateSystem.Extent.Width, 9);
+            }
+        }
+
+        [Fact]
+        public void ChosenObjectReachesTheParentByName()
+        {
+            // The wizard's model page: the chooser edits the descriptor's propagation model.
+            Band band = new Band(BandType.BAND_UHF);
+            DefaultPropagationObjectsManager.Instance.Initialize(band);
+            MacroPropagationStudy study = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, "US", band);
+            PropagationMatrixDescriptor descriptor = study.PropagationStudyDefaults.DefaultMatrixDescriptions.GetFirtsObject();
+            using (PropagationPropertiesEditor editor = new PropagationPropertiesEditor())
+            {
+                editor.IntroduceThroughParentObject(descriptor, "PropagationModelProperties");
+
+                // As the drop-down does: the picked item's value becomes the edit value.
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                RepositoryItemImageComboBox list = (RepositoryItemImageComboBox)typeof(CategoryObjectEditorBase).GetField("m_ObjectSelectorComboBox", flags).GetValue(editor);
+                BarEditItem chooser = (BarEditItem)typeof(CategoryObjectEditorBase).GetField("m_ComboBoxEditItem", flags).GetValue(editor);
+                ImageComboBoxItem chartBased = list.Items.Cast<ImageComboBoxItem>().Single(i => i.Description == "Chart Based");
+                chooser.EditValue = chartBased.Value;
+
+                Assert.Equal("Chart Based", ObjectHelper.GetObjectName(descriptor.PropagationModelProperties));
             }
         }
     }
