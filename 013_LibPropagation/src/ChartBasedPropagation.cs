@@ -73,6 +73,7 @@ namespace LibPropagation
                 Log.Error("No propagation chart in group " + m_Properties.PropagationChartsGroup + " for radio " + m_Radio.Name);
                 return false;
             }
+            Log.Info("Chart based propagation (" + m_Properties.PropagationChartsGroup + " charts) for the " + a_PropagationDescriptor.GetType().Name + " of radio " + m_Radio.Name);
 
             RasterMatrix l_Terrain = LoadTerrain(m_Radio.LocationLatLon);
             if (a_HeteroParameters != null)
