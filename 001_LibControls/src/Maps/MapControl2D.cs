@@ -618,7 +618,7 @@ namespace LibControls.Maps
 		#region Data members --------------------------------------------------------------------------------------------
 		private ILayerPlugin m_MainLayer;
 		private LatLonCoordinateSystem m_CoordinateSystem;
-		private LatLon m_MapCenter = new LatLon(0.0, 0.0);
+		private LatLon m_MapCenter = new LatLon(AppSettings.Get("Map.DefaultCenterLocation", @"42.0,-72.0"));
 		private int m_ZoomLevel = 8;
 		private double m_Step = c_ZoomLevel0Step * Math.Pow(2, 8);
 		private float m_Offset;
