@@ -198,6 +198,7 @@ namespace LibRadioControls.Propagation
         }
 
       UpdateUserInterface();
+      SetupMap();
       UpdateCompositeMap();
       }
 
