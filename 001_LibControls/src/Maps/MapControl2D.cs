@@ -511,6 +511,35 @@ namespace LibControls.Maps
 			}
 		}
 
+		//-------------------------------------------------------------------------------------------------------------
+		/// <summary>
+		/// Hands the data of the visible layers under the mouse to the Map Inspector: the position, then
+		/// each layer's entries (flattened, the inspector's grid shows no nested collection).
+		/// </summary>
+		private void IntroduceDataAtPosition(MouseEventArgs a_EventArgs)
+		{
+			if (m_MainLayer == null)
+				return;
+			Collection collection = new Collection();
+			collection.SetObject(GetLatLon(a_EventArgs.Location).ToString(), "keyPosition", "Position", "Latitude and longitude of the current point");
+			foreach (ILayerPlugin layer in (IList)m_MainLayer)
+			{
+				if (!layer.Visible)
+					continue;
+				try
+				{
+					CollectionDataHolder holder = layer.GetDataAtPosition(a_EventArgs);
+					if (holder != null)
+						collection.Append(holder.Object as Collection, false);
+				}
+				catch (Exception)
+				{
+					// A layer without data there yet (e.g. terrain before its matrix) adds nothing.
+				}
+			}
+			MapInspector.IntroduceInspectorCollection(collection, this);
+		}
+
 		#endregion
 
 		#region Overrides -----------------------------------------------------------------------------------------------
@@ -565,6 +594,8 @@ namespace LibControls.Maps
 			}
 			else if (m_MapMode == MapModes.CursorTool)
 				ForwardMouseEvent(e, 1);
+			if (e.Button == MouseButtons.None)
+				IntroduceDataAtPosition(e);
 		}
 		//-------------------------------------------------------------------------------------------------------------
 		protected override void OnMouseUp(MouseEventArgs e)
