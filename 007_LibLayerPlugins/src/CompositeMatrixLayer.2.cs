@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using LibCore;
 using LibPointCollections.Geo;
@@ -8,13 +9,23 @@ namespace LibLayerPlugins
 	{
 		/// <summary>
 		/// Shows the matrix once one is available (a finished calculation or an overlapping copy
-		/// of the last one); until then the view is filled with the blank colour.
+		/// of the last one); until then the view is filled with the blank colour. A redraw asked
+		/// of the layer (e.g. after the radios' matrices were calculated) calculates the composite
+		/// again, except the one that shows a calculation just finished.
 		/// </summary>
 		public override void Draw(Graphics a_Graphics)
 		{
 			if (!Visible)
 			{
 				return;
+			}
+			if (m_Redraw)
+			{
+				if (!m_MatrixCalculated)
+				{
+					m_VisiblaeAreaMatrixAvailable = false;
+				}
+				m_MatrixCalculated = false;
 			}
 			m_Redraw = false;
 			if (!m_VisiblaeAreaMatrixAvailable && !PrepareVisibleAreaMatrix())
@@ -41,9 +52,18 @@ namespace LibLayerPlugins
 				new TaskItemDelegate(m_CompositeMatrixDataSource.CalculateCompositeMatrix), this, null);
 			m_TaskItem.Parameters.SetData("CompositeMatrix", a_MatrixToFill);
 			m_TaskItem.TaskProgressEvent += new TaskItemEventHandler(OnTaskProgressEvent);
+			// Marks the result before OnTaskCompletedEvent asks for the redraw that shows it.
+			m_TaskItem.TaskCompletedEvent += new TaskItemEventHandler(OnCompositeMatrixCalculated);
 			m_TaskItem.TaskCompletedEvent += new TaskItemEventHandler(OnTaskCompletedEvent);
 			m_TaskItem.TaskCancelledEvent += new TaskItemEventHandler(OnTaskCancelledEvent);
 			m_TaskItem.ExecuteTaskItem();
 		}
+
+		private void OnCompositeMatrixCalculated(TaskItem a_TaskItemSender, EventArgs a_EventArgs)
+		{
+			m_MatrixCalculated = true;
+		}
+
+		private volatile bool m_MatrixCalculated;
 	}
 }
