@@ -1,8 +1,13 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LibControls;
+using LibControls.Grids;
 using LibControls.Maps;
 using LibCore;
+using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
 using LibPluginInterfaces.Layer;
@@ -91,6 +96,35 @@ namespace SolraLia.Tests
                 // The descriptor's default style draws the two lines in red.
                 int red = CountPixels(map, c => c.R > 200 && c.G < 60 && c.B < 60);
                 Assert.True(red > 100, red + " red pixels");
+            }
+        }
+
+        // A map raising the mouse move the window raises when the mouse passes over it.
+        private class MouseMap : MapControl2D
+        {
+            public void MoveMouse(MouseEventArgs a_EventArgs) { OnMouseMove(a_EventArgs); }
+        }
+
+        [Fact]
+        public void MapHandsTheLayersDataUnderTheMouseToTheMapInspector()
+        {
+            UseSampleData();
+            MapLayersManager.PopulateLayerManager();
+            // As at start (the main window's start may have set it up already).
+            MapInspector.SetupInspector(new Form(), null);
+            object inspector = typeof(MapInspector).GetField("m_CollectionInspectorControl", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            CollectionGrid grid = (CollectionGrid)typeof(CollectionInspectorControl).GetField("m_CollectionGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(inspector);
+            using (MouseMap map = new MouseMap())
+            {
+                map.Size = new Size(200, 150);
+                map.SetMapCenterAndZoomLevel(new LatLon(40.0, -75.0), 4);
+                ILayerPlugin terrain = map.CreateAndAddLayerToMap("Terrain 3 sec");
+                MouseEventArgs mouse = new MouseEventArgs(MouseButtons.None, 0, 120, 40, 0);
+                map.MoveMouse(mouse);
+                // The inspector lists the terrain's elevation under the mouse, as the layer gives it.
+                object elevation = ((Collection)terrain.GetDataAtPosition(mouse).Object).GetObject("keyRasterValue");
+                Assert.False(string.IsNullOrEmpty(elevation as string));
+                Assert.Equal(elevation, grid.DataCollection?.GetObject("keyRasterValue"));
             }
         }
     }
