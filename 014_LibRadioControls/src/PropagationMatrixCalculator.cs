@@ -448,6 +448,7 @@ namespace LibRadioControls
             // The analyzer is refreshed before the progress UI is hidden and before the completed
             // event fires, so listeners see the recalculated composite map.
             UpdatePropagationAnalyzerControls();
+            ShowResult();
 
             ShowHideCalculationProgress(false);
 
