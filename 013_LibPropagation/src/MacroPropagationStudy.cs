@@ -278,15 +278,13 @@ namespace LibPropagation
 
             List<IRadio> l_Interferors = new List<IRadio>();
             List<string> l_Databases = (m_ContourStudySettings != null) ? m_ContourStudySettings.DatabasesToQuery : null;
-            // ExtractInterferors picks the Granted and ULS 800 databases itself whatever name it is
-            // given, so one call covers the selected databases.
-            if (l_Databases != null && l_Databases.Count > 0)
+            // ExtractInterferors picks the Granted and ULS 800 databases itself and only needs a name
+            // that is not empty: the first one a contour study selected, else Granted.
+            string l_DatabaseName = (l_Databases != null && l_Databases.Count > 0) ? l_Databases[0] : "Granted";
+            List<IRadio> l_Found = InterferenceHelper.ExtractInterferors(l_AnalyzedRadio, l_DatabaseName);
+            if (l_Found != null)
             {
-                List<IRadio> l_Found = InterferenceHelper.ExtractInterferors(l_AnalyzedRadio, l_Databases[0]);
-                if (l_Found != null)
-                {
-                    l_Interferors.AddRange(l_Found);
-                }
+                l_Interferors.AddRange(l_Found);
             }
 
             InterferingStudy l_InterferingStudy = new InterferingStudy(a_SingleRadioPropagation_Analyzed);

@@ -56,7 +56,14 @@ namespace SolraLia.Tests
         }
     }
 
-    public class GatewayTests : IClassFixture<GatewayFixture>
+    // One stand-in for every class that needs it: the program keeps the first gateway address it reads.
+    [CollectionDefinition("Gateway")]
+    public class GatewayCollection : ICollectionFixture<GatewayFixture>
+    {
+    }
+
+    [Collection("Gateway")]
+    public class GatewayTests
     {
         private readonly GatewayFixture m_Gateway;
 

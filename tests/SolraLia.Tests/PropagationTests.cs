@@ -21,7 +21,9 @@ namespace SolraLia.Tests
     // 013_LibPropagation: field strength matrices, studies and path profiles over the terrain
     // sample (022_SolraLia/Data, group "3 sec" around 40N 75W) and the chart set shipped in
     // 022_SolraLia/PropagationCharts. The study classes are reached by name, as the program's
-    // default objects manager reaches them, so this file builds while parts of 013 wait.
+    // default objects manager reaches them, so this file builds while parts of 013 wait. Ranking
+    // asks the RC Gateway stand-in (GatewayFixture).
+    [Collection("Gateway")]
     public class PropagationTests
     {
         private static readonly LatLon c_Site = new LatLon(40.0, -75.0);
@@ -220,6 +222,24 @@ namespace SolraLia.Tests
             dynamic lone = study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("Lone", new LatLon(40.05, -75.05)));
             Assert.True((bool)study.PrepareForInterferenceCalculations(lone));
             Assert.Empty(lone.InterferingStudy.GetSingleRadioPropagationList(true));
+        }
+
+        [Fact]
+        public void RankingAsksTheGatewayForInterferersWithoutAContourStudy()
+        {
+            // As Rank Interfering Frequencies on a new study: no contour study has selected databases.
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.03, -75.05));
+            radio.Frequency = (Megahertz)460.125;
+            dynamic proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            study.AnalyzeInterferingRadiosAndRankThem(proposed);
+
+            // KQA101 at 460.125 MHz, about 9 km away; KQA105 lies 25 kHz off.
+            List<string> calls = new List<string>();
+            foreach (IRadio ix in proposed.InterferingStudy.GetRadioList())
+                calls.Add(ix.CallSign);
+            Assert.Equal(new[] { "KQA101" }, calls.ToArray());
         }
 
         [Fact]
