@@ -294,6 +294,8 @@ namespace LibPropagation
 
             if (m_Is800VacatedSpectrumStudy)
             {
+                // FootprintTest compares the vacated stations with the radio's own 22 dBu contour.
+                VacatedSpectrum.Set22dBuContour(a_SingleRadioPropagation_Analyzed);
                 VacatedSpectrum.FootprintTest(a_SingleRadioPropagation_Analyzed);
                 new BEACalculator().Resolve(a_SingleRadioPropagation_Analyzed);
             }

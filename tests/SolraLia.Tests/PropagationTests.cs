@@ -243,6 +243,30 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void VacatedStudyRankingFindsTheVacatedStationInTheFootprint()
+        {
+            // As Footprint Study in the 800 MHz vacated spectrum study.
+            UseProgramData();
+            Band band = new Band(BandType.BAND_800);
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", band);
+            study.Is800VacatedSpectrumStudy = true;
+            BaseRadio radio = new BaseRadio(band);
+            radio.Name = "Proposed";
+            radio.LocationLatLon = new LatLon(40.05, -75.05);
+            radio.Frequency = (Megahertz)821.0125;
+            radio.ERP = (Watt)100.0;
+            radio.AntennaHeightAGL = (Meter)30.0;
+            dynamic proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            study.AnalyzeInterferingRadiosAndRankThem(proposed);
+
+            // WNVA401, vacated on 821.0125 MHz, 5.6 km north; the test leaves no list without the
+            // proposed radio's 22 dBu contour.
+            List<SingleRadioPropagation> vacated = proposed.VacatedRadios;
+            Assert.NotNull(vacated);
+            Assert.Equal("WNVA401", Assert.Single(vacated).Radio.CallSign);
+        }
+
+        [Fact]
         public void PopulationCounterCountsTheShippedCensusPointsInsideAnArea()
         {
             // As Tools > Population Counter: an area dropped in, counted through the population
