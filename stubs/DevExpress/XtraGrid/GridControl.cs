@@ -107,6 +107,13 @@ namespace DevExpress.XtraGrid
         /// <summary>Reads the data source again and shows its rows.</summary>
         public void RefreshDataSource() { m_MainView?.OnDataSourceChanged(); }
 
+        /// <summary>The main view reads the data source once the grid has a handle.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            m_MainView?.OnDataSourceChanged();
+        }
+
         public void BeginUpdate() { m_MainView?.BeginUpdate(); }
         public void EndUpdate() { m_MainView?.EndUpdate(); }
 

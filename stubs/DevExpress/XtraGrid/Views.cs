@@ -385,9 +385,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Rows
 
-        /// <summary>Re-reads the data source list and its fields.</summary>
+        /// <summary>Re-reads the data source list and its fields; before the grid has a handle the read waits for it.</summary>
         internal override void OnDataSourceChanged()
         {
+            if (GridControl != null && !GridControl.IsHandleCreated)
+                return;
             IBindingList l_Old = m_List as IBindingList;
             if (l_Old != null)
                 l_Old.ListChanged -= OnListChanged;
