@@ -1,21 +1,30 @@
 /* Stands in for the user32.dll functions SolraLia's LibCore imports (Desktop, MessageHelper,
- * WinAPI): they find, message and draw other programs' windows, which Linux does not have, so
- * each one does nothing and reports "no window" / "not done". */
+ * WinAPI). The desktop window's DC is the X display (DISPLAY), which gdi32.c's BitBlt copies
+ * from. The others find and message other programs' windows, which Linux does not have, so each
+ * one does nothing and reports "no window" / "not done". */
 #include <stdint.h>
+#include <X11/Xlib.h>
+
+static char g_DesktopWindow;
 
 void *GetDesktopWindow(void)
 {
-	return 0;
+	return &g_DesktopWindow;
 }
 
 void *GetWindowDC(void *hWnd)
 {
-	return 0;
+	if (hWnd != &g_DesktopWindow)
+		return 0;
+	return XOpenDisplay(0);
 }
 
 int ReleaseDC(void *hWnd, void *hDC)
 {
-	return 0;
+	if (hDC == 0)
+		return 0;
+	XCloseDisplay(hDC);
+	return 1;
 }
 
 uint64_t SendMessage(uint32_t hWnd, int32_t Msg, uint32_t wParam, uint64_t lParam)
