@@ -74,14 +74,13 @@ namespace SolraLia
             m_Selection.Intersect(ClientRectangle);
             if (m_Selection.Width > 0 && m_Selection.Height > 0)
             {
-                using (Bitmap l_Clip = new Bitmap(m_Selection.Width, m_Selection.Height))
+                // Not disposed: under Mono the clipboard keeps the bitmap itself, not a copy.
+                Bitmap l_Clip = new Bitmap(m_Selection.Width, m_Selection.Height);
+                using (System.Drawing.Graphics l_Graphics = System.Drawing.Graphics.FromImage(l_Clip))
                 {
-                    using (System.Drawing.Graphics l_Graphics = System.Drawing.Graphics.FromImage(l_Clip))
-                    {
-                        l_Graphics.DrawImage(m_ScreenImage, new Rectangle(Point.Empty, m_Selection.Size), m_Selection, GraphicsUnit.Pixel);
-                    }
-                    Clipboard.SetImage(l_Clip);
+                    l_Graphics.DrawImage(m_ScreenImage, new Rectangle(Point.Empty, m_Selection.Size), m_Selection, GraphicsUnit.Pixel);
                 }
+                Clipboard.SetImage(l_Clip);
                 Log.Info("Screen clipping copied to the clipboard.");
             }
             Close();
