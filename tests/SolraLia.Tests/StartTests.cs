@@ -79,11 +79,11 @@ namespace SolraLia.Tests
             return clicker;
         }
 
-        /// <summary>Lets the program run until a_Done holds (or a minute has passed).</summary>
-        private static void Pump(Func<bool> a_Done)
+        /// <summary>Lets the program run until a_Done holds (or a_Seconds have passed).</summary>
+        private static void Pump(Func<bool> a_Done, int a_Seconds = 60)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!a_Done() && watch.Elapsed < TimeSpan.FromSeconds(60))
+            while (!a_Done() && watch.Elapsed < TimeSpan.FromSeconds(a_Seconds))
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
@@ -208,7 +208,7 @@ namespace SolraLia.Tests
         }
 
         [Fact]
-        public void HelpAboutShowsTheProgramAndItsVersion()
+        public void HelpAboutShowsTheProgramAndContentsStartsTheBrowser()
         {
             MainForm form = Started();
             Click(form, "Help", "About");
@@ -216,6 +216,55 @@ namespace SolraLia.Tests
             Assert.NotNull(about);
             Assert.Contains(about.Controls.OfType<Label>(), l => l.Text == form.Text);
             about.Close();
+
+            // Contents starts the browser (the IExplore stand-in beside the exe, started from the exe's
+            // folder as the README starts the program) with the help address.
+            Environment.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
+            Click(form, "Help", "Contents");
+            string browser = null;
+            Pump(() => (browser = BrowserCommandLine()) != null);
+            Assert.Contains("IExplore.exe", browser);
+            Assert.Contains("http://wiki.lorbebex.example", browser);
+            Assert.False(form.IsDisposed);
+        }
+
+        /// <summary>The command line of a running browser stand-in (which is ended), or null.</summary>
+        private static string BrowserCommandLine()
+        {
+            foreach (string dir in System.IO.Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                string line = null;
+                if (!int.TryParse(System.IO.Path.GetFileName(dir), out pid))
+                    continue;
+                try { line = System.IO.File.ReadAllText(dir + "/cmdline").Replace('\0', ' '); }
+                catch (Exception) { continue; }
+                if (line.Contains("IExplore.exe"))
+                {
+                    Process.GetProcessById(pid).Kill();
+                    return line;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ScreenClipperShowsTheScreenAsItIs()
+        {
+            MainForm form = Started();
+            Pump(() => false, 1);
+            Click(form, "Tools", "Screen Clipper");
+            Form clipper = Shown("Screen Clipper");
+            Assert.NotNull(clipper);
+            // The still holds the main window's pixels (menus, captions), not one blank colour.
+            Bitmap still = (Bitmap)clipper.BackgroundImage;
+            Rectangle window = Rectangle.Intersect(form.Bounds, new Rectangle(Point.Empty, still.Size));
+            HashSet<int> colours = new HashSet<int>();
+            for (int y = window.Top; y < window.Bottom; y += 3)
+                for (int x = window.Left; x < window.Right; x += 3)
+                    colours.Add(still.GetPixel(x, y).ToArgb());
+            clipper.Close();
+            Assert.True(colours.Count > 10, colours.Count + " colours");
         }
 
         [Fact]
