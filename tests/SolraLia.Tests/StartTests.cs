@@ -228,16 +228,24 @@ namespace SolraLia.Tests
             Assert.False(form.IsDisposed);
         }
 
-        /// <summary>The command line of a running browser stand-in (which is ended), or null.</summary>
+        /// <summary>The command line of the browser stand-in this process started (which is ended), or null.</summary>
         private static string BrowserCommandLine()
         {
+            string parent = Process.GetCurrentProcess().Id.ToString();
             foreach (string dir in System.IO.Directory.GetDirectories("/proc"))
             {
                 int pid;
                 string line = null;
                 if (!int.TryParse(System.IO.Path.GetFileName(dir), out pid))
                     continue;
-                try { line = System.IO.File.ReadAllText(dir + "/cmdline").Replace('\0', ' '); }
+                try
+                {
+                    string stat = System.IO.File.ReadAllText(dir + "/stat");
+                    // stat: pid (name) state ppid ...
+                    if (stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] != parent)
+                        continue;
+                    line = System.IO.File.ReadAllText(dir + "/cmdline").Replace('\0', ' ');
+                }
                 catch (Exception) { continue; }
                 if (line.Contains("IExplore.exe"))
                 {
