@@ -142,7 +142,8 @@ namespace LibControls.Maps
 		[Browsable(false)]
 		public bool IsMouseUp
 		{
-			get { return m_IsMouseUp; }
+			// Under Mono a click that closes a popup menu reaches the map without its mouse up.
+			get { return m_IsMouseUp || MouseButtons == MouseButtons.None; }
 		}
 		//-------------------------------------------------------------------------------------------------------------
 /// <summary>
