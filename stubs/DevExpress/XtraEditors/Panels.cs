@@ -124,6 +124,7 @@ namespace DevExpress.XtraEditors
     public class SplitContainerControl : ContainerControl, ISupportInitialize
     {
         private const int c_SplitterWidth = 5;
+        private const int c_MinPanelSize = 25;
 
         private readonly SplitGroupPanel m_Panel1 = new SplitGroupPanel();
         private readonly SplitGroupPanel m_Panel2 = new SplitGroupPanel();
@@ -150,19 +151,19 @@ namespace DevExpress.XtraEditors
         public bool Horizontal
         {
             get { return m_Horizontal; }
-            set { m_Horizontal = value; PerformLayout(); }
+            set { m_Horizontal = value; LayoutPanels(); }
         }
 
         public int SplitterPosition
         {
             get { return m_SplitterPosition; }
-            set { m_SplitterPosition = value; PerformLayout(); }
+            set { m_SplitterPosition = value; LayoutPanels(); }
         }
 
         public SplitFixedPanel FixedPanel
         {
             get { return m_FixedPanel; }
-            set { m_FixedPanel = value; PerformLayout(); }
+            set { m_FixedPanel = value; LayoutPanels(); }
         }
 
         public SplitPanelVisibility PanelVisibility
@@ -173,7 +174,7 @@ namespace DevExpress.XtraEditors
                 m_PanelVisibility = value;
                 m_Panel1.Visible = value != SplitPanelVisibility.Panel2;
                 m_Panel2.Visible = value != SplitPanelVisibility.Panel1;
-                PerformLayout();
+                LayoutPanels();
             }
         }
 
@@ -188,21 +189,40 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Panel1's size, leaving each panel its minimum size where there is room.</summary>
+        private int Clamp(int a_First, int a_Total)
+        {
+            return Math.Max(0, Math.Min(a_Total - c_SplitterWidth - c_MinPanelSize, Math.Max(c_MinPanelSize, a_First)));
+        }
+
         /// <summary>Width (or height) of the area the two panels and the splitter share.</summary>
         private int Total(Rectangle a_Area)
         {
             return m_Horizontal ? a_Area.Width : a_Area.Height;
         }
 
-        /// <summary>Places the panels and the splitter; without FixedPanel both keep their share of a new size once shown.</summary>
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
+            LayoutPanels();
+        }
+
+        /// <summary>The panels take their sizes at once, also while the designer code suspends layout, so the
+        /// anchored controls it then places in them keep their distances to the panels' edges.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            LayoutPanels();
+        }
+
+        /// <summary>Places the panels and the splitter; without FixedPanel both keep their share of a new size once shown.</summary>
+        private void LayoutPanels()
+        {
             Rectangle l_Area = new Rectangle(Padding.Left, Padding.Top, Math.Max(0, ClientSize.Width - Padding.Horizontal),
                 Math.Max(0, ClientSize.Height - Padding.Vertical));
             int l_Total = Total(l_Area);
             if (m_FixedPanel == SplitFixedPanel.None && IsHandleCreated && m_LaidOutTotal > 0 && l_Total != m_LaidOutTotal)
-                m_SplitterPosition = m_SplitterPosition * l_Total / m_LaidOutTotal;
+                m_SplitterPosition = Clamp(m_SplitterPosition, m_LaidOutTotal) * l_Total / m_LaidOutTotal;
             m_LaidOutTotal = IsHandleCreated ? l_Total : -1;
             m_SplitterBounds = Rectangle.Empty;
             if (m_PanelVisibility != SplitPanelVisibility.Both)
@@ -211,7 +231,7 @@ namespace DevExpress.XtraEditors
                 return;
             }
             int l_First = m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - m_SplitterPosition - c_SplitterWidth : m_SplitterPosition;
-            l_First = Math.Max(0, Math.Min(l_Total - c_SplitterWidth, l_First));
+            l_First = Clamp(l_First, l_Total);
             int l_Second = Math.Max(0, l_Total - l_First - c_SplitterWidth);
             if (m_Horizontal)
             {
@@ -258,7 +278,7 @@ namespace DevExpress.XtraEditors
             }
             int l_Total = Total(new Rectangle(0, 0, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical));
             int l_First = (m_Horizontal ? e.X - Padding.Left : e.Y - Padding.Top) - m_DragOffset;
-            l_First = Math.Max(0, Math.Min(l_Total - c_SplitterWidth, l_First));
+            l_First = Clamp(l_First, l_Total);
             m_SplitterPosition = m_FixedPanel == SplitFixedPanel.Panel2 ? l_Total - l_First - c_SplitterWidth : l_First;
             PerformLayout();
         }
@@ -277,7 +297,7 @@ namespace DevExpress.XtraEditors
         }
 
         void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { PerformLayout(); }
+        void ISupportInitialize.EndInit() { LayoutPanels(); }
     }
 
     /// <summary>A label whose look comes from Appearance; sizes itself to its text unless AutoSizeMode is None.</summary>
