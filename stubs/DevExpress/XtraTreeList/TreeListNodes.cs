@@ -173,7 +173,17 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeList?.RemoveRecord(a_Node);
         }
 
+        /// <summary>As Remove for every node: bound nodes take their items out of the bound list.</summary>
         public void Clear()
+        {
+            TreeListNode[] l_Removed = m_List.ToArray();
+            DropNodes();
+            foreach (TreeListNode l_Node in l_Removed)
+                TreeList?.RemoveRecord(l_Node);
+        }
+
+        /// <summary>Drops the nodes only, as the tree does when it builds them again from its list.</summary>
+        internal void DropNodes()
         {
             TreeListNode[] l_Removed = m_List.ToArray();
             m_List.Clear();
