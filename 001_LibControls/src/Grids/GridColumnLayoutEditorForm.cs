@@ -7,7 +7,7 @@ namespace LibControls.Grids
 	//##################################################################################################################
 	/// <summary>
 	/// The dialog around a GridColumnLayoutEditor: the editor's OK and Cancel close it with that
-	/// result; the layout is edited in place.
+	/// result; the editor works on a copy of the layout's columns, which only OK hands back.
 	/// </summary>
 	public class GridColumnLayoutEditorForm : Form
 	{
@@ -25,8 +25,13 @@ namespace LibControls.Grids
 			titleLabel.Dock = DockStyle.Top;
 			titleLabel.Height = 20;
 
+			m_GridViewLayout = a_GridViewLayout;
+			GridViewLayout editedLayout = new GridViewLayout(new string[0], false);
+			editedLayout.Name = a_GridViewLayout.Name;
+			editedLayout.GridColumnDescriptorsList.AddRange(a_GridViewLayout.GridColumnDescriptorsList);
+
 			m_GridColumnLayoutEditor = new GridColumnLayoutEditor();
-			m_GridColumnLayoutEditor.Initialize(a_ListOfSupportedObjectTypeNames, a_GridViewLayout);
+			m_GridColumnLayoutEditor.Initialize(a_ListOfSupportedObjectTypeNames, editedLayout);
 			m_GridColumnLayoutEditor.Dock = DockStyle.Fill;
 			ClientSize = new Size(m_GridColumnLayoutEditor.Width, m_GridColumnLayoutEditor.Height + titleLabel.Height);
 
@@ -34,7 +39,18 @@ namespace LibControls.Grids
 			Controls.Add(titleLabel);
 		}
 		//-------------------------------------------------------------------------------------------------------------
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (DialogResult == DialogResult.OK)
+			{
+				m_GridViewLayout.GridColumnDescriptorsList.Clear();
+				m_GridViewLayout.GridColumnDescriptorsList.AddRange(m_GridColumnLayoutEditor.ListOfSelectedFields);
+			}
+			base.OnFormClosed(e);
+		}
+		//-------------------------------------------------------------------------------------------------------------
 		private GridColumnLayoutEditor m_GridColumnLayoutEditor;
+		private GridViewLayout m_GridViewLayout;
 	}
 	//##################################################################################################################
 }
