@@ -143,5 +143,32 @@ namespace SolraLia.Tests
                 Assert.Equal(3, l_View.RowCount);
             }
         }
+
+        [Fact]
+        public void AntennaPatternEditorKeepsTheRotationThroughSaveAndOpen()
+        {
+            // A small PT2 file (hosts.md §22.E), opened as the editor's Open does for a .PT2.
+            string l_Pt2 = Path.Combine(Path.GetTempPath(), "SolraLiaRadioControlsTests.PT2");
+            File.WriteAllText(l_Pt2, "MAKE: RadioControlsTests\r\nMODEL: CARDIOID\r\nGAIN: 6.0\r\nFREQ: 450.0\r\nRADIALS: 4\r\n" +
+                "RADIAL VALUES\r\nHORZ:0 VERT:0 FIELD:1000\r\nHORZ:9000 VERT:0 FIELD:707\r\n" +
+                "HORZ:18000 VERT:0 FIELD:200\r\nHORZ:27000 VERT:0 FIELD:707\r\n");
+            string l_Apb = Path.ChangeExtension(l_Pt2, ".apb");
+            using (Form l_Host = new Form())
+            {
+                LibRadioControls.Editors.AntennaPatternEditor l_Editor = new LibRadioControls.Editors.AntennaPatternEditor();
+                l_Host.Controls.Add(l_Editor);
+                l_Host.Show();
+                l_Editor.EditObject = new LibRadioEngineering.Antenna.AntennaPattern(l_Pt2);
+                // The azimuth box sets Azimuth; Save writes EditObject to the .apb.
+                l_Editor.Azimuth = 90.0;
+                SerializationHelper.SaveToFile(l_Apb, l_Editor.EditObject);
+
+                // Open with another azimuth in the box: the saved rotation comes back.
+                l_Editor.Azimuth = 45.0;
+                l_Editor.EditObject = SerializationHelper.LoadFromFile(l_Apb);
+                Assert.Equal(90.0, l_Editor.Azimuth);
+                Assert.Equal(90.0, ((LibRadioEngineering.Antenna.AntennaPattern)l_Editor.EditObject).HPatternRotation.Value);
+            }
+        }
     }
 }

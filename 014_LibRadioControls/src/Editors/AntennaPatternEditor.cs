@@ -159,9 +159,9 @@ namespace LibRadioControls.Editors
         m_HPatternGraph.SetAntennPattern(m_AntennaPattern,
           AntennaPatternType.Horizantal);
 
-        // As with the tilt, the horizontal graph is drawn first, so a pattern whose azimuth
-        // matches the current field still shows.
-        Azimuth = (double)m_AntennaPattern.Azimuth;
+        // As with the tilt, the horizontal graph is drawn first, so a pattern whose rotation
+        // matches the current field still shows. The rotation is what the Azimuth setter writes.
+        Azimuth = (double)m_AntennaPattern.HPatternRotation;
         m_Text_Azimuth.EditValue = Azimuth.ToString();
         m_Text_Azimuth.Refresh();
       }
@@ -352,7 +352,7 @@ namespace LibRadioControls.Editors
         EditObject = m_AntennaPattern;
 
         if (m_AntennaPattern != null)
-          m_Text_Azimuth.EditValue = m_AntennaPattern.Azimuth.ToString();
+          m_Text_Azimuth.EditValue = m_AntennaPattern.HPatternRotation.ToString();
 
         m_TrackBar_Azimuth.Refresh();
       }
