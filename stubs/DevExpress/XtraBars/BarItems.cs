@@ -321,6 +321,8 @@ namespace DevExpress.XtraBars
             a_View.Enabled = m_Enabled;
             a_View.Available = a_Link.Visible && m_Visibility == BarItemVisibility.Always;
             a_View.Alignment = m_Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
+            // No automatic tooltip of the caption: an item with no hint shows none.
+            a_View.AutoToolTip = false;
             a_View.ToolTipText = m_Hint.Length > 0 ? m_Hint : (m_SuperTip == null ? "" : m_SuperTip.ToString());
             Image l_Image = GetImage();
             a_View.Image = l_Image;
