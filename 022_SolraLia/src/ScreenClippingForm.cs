@@ -19,6 +19,9 @@ namespace SolraLia
 
         public static void ShowForm()
         {
+            // The menu that started the clipper is closed by now, but the windows under it are
+            // drawn again only when their paint messages run: they run first.
+            Application.DoEvents();
             Rectangle l_Screen = SystemInformation.VirtualScreen;
             ScreenClippingForm l_Form = new ScreenClippingForm(Desktop.GetBitmap(l_Screen.X, l_Screen.Y, l_Screen.Width, l_Screen.Height), l_Screen);
             l_Form.Show();
