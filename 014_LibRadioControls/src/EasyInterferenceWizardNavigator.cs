@@ -610,6 +610,8 @@ namespace LibRadioControls
                 {
                     if (proposedRadioProperties.FrequencyList.Count > 0)
                     {
+                        // The radios of the earlier pass go first, so regenerating replaces them.
+                        m_MacroPropagationStudy.PropagationStudy_Analyzed.RemoveRadios(m_SelectedRadioList, LibPropagation.GridListStateEnum.Selected);
                         List<LibRadioEngineering.Interfaces.IRadio> radios = m_InterferenceAnalyzerControl.GenerateNewRadios(proposedRadioProperties);
                         if (radios != null)
                         {
