@@ -94,8 +94,10 @@ namespace DevExpress.XtraReports.UI
                 DetailBand l_Detail = m_Report.Bands.Find<DetailBand>();
                 GroupHeaderBand l_Group = m_Report.Bands.Find<GroupHeaderBand>();
                 NewPage();
+                // No group fields: one group, whose header binds to the first record.
+                IEnumerator l_Records = m_Report.Records().GetEnumerator();
                 if (l_Group != null)
-                    PrintBand(l_Group, null);
+                    PrintBand(l_Group, l_Records.MoveNext() ? l_Records.Current : null);
                 if (l_Detail != null)
                 {
                     object l_Previous = null;
