@@ -2045,7 +2045,8 @@ namespace LibRadioControls
                         // The values fill columns in the order they were added with Columns.Add,
                         // not by VisibleIndex. The ten entries here match the ten columns from
                         // Frequency through Ix Received, so adding or reordering a column means
-                        // changing this array and the short one below.
+                        // changing this array and the short one below. As on the screen, the to-one
+                        // percentage goes under "Ix Caused" and the from-one under "Ix Received".
                         l_TreeListForExport.AppendNode(new object[] {  l_SingleRadioPropagation.Radio.Frequency.Value,
                                                                        l_SingleRadioPropagation.Radio.ShortExceptions,
                                                                        l_PercentInterferenceString1,
@@ -2054,8 +2055,8 @@ namespace LibRadioControls
                                                                        l_InterferingSingleRadioPropagation.Radio.StationClassCode,
                                                                        l_DeltaFrequencyValue,
                                                                        l_DistanceValue,
-                                                                       l_PercentInterferenceString2,
-                                                                       l_PercentInterferenceString3 }, null);
+                                                                       l_PercentInterferenceString3,
+                                                                       l_PercentInterferenceString2 }, null);
                     }
                 }
                 else

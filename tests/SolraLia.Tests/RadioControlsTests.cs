@@ -143,5 +143,49 @@ namespace SolraLia.Tests
                 Assert.Equal(3, l_View.RowCount);
             }
         }
+
+        [Fact]
+        public void InterferenceExportPutsTheIxPercentagesUnderTheScreensColumns()
+        {
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_UHF);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            using (Form l_Host = new Form())
+            using (InterferenceAnalyzerControl l_Analyzer = new InterferenceAnalyzerControl(l_Study))
+            {
+                l_Analyzer.Dock = DockStyle.Fill;
+                l_Host.Controls.Add(l_Analyzer);
+                l_Host.Show();
+                Application.DoEvents();
+
+                BaseRadio l_Radio = new BaseRadio(l_Band);
+                l_Radio.Name = "Proposed";
+                l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
+                l_Radio.Frequency = (Megahertz)460.125;
+                BaseRadio l_IxRadio = new BaseRadio(l_Band);
+                l_IxRadio.CallSign = "KQA101";
+                l_IxRadio.LocationLatLon = new LatLon(40.1, -75.02);
+                l_IxRadio.Frequency = (Megahertz)460.125;
+                l_Analyzer.AnalyzedRadioBrowser.AppendData(new List<IRadio> { l_Radio }, true);
+                SingleRadioPropagation l_Proposed = l_Study.PropagationStudy_Analyzed.Get(l_Radio);
+                l_Proposed.InterferingStudy = new InterferingStudy(l_Proposed);
+                l_Proposed.InterferingStudy.MyMacroPropagationStudy = l_Study;
+                l_Proposed.InterferingStudy.AppendRadioList(new List<IRadio> { l_IxRadio }, true);
+                // The screen shows the to-one percentage under "Ix Caused" and the from-one under "Ix Received".
+                SingleRadioPropagation l_Ix = l_Proposed.InterferingStudy.Get(l_IxRadio);
+                l_Ix.SetInterferenceMatrix_ToOne(new InterferenceMatrix { PercentInterference = (Percent)40.0 });
+                l_Ix.SetInterferenceMatrix_FromOne(new InterferenceMatrix { PercentInterference = (Percent)12.5 });
+
+                // Export to Excel > All ends in Export(name, All) once a file is picked.
+                string l_File = Path.Combine(Path.GetTempPath(), "SolraLiaInterferenceExport.xml");
+                typeof(InterferenceAnalyzerControl).GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(l_Analyzer, new object[] { l_File, WithSelectionTypeEnum.All });
+
+                System.Xml.XmlDocument l_Xml = new System.Xml.XmlDocument();
+                l_Xml.Load(l_File);
+                Assert.Equal("40", l_Xml.SelectSingleNode("//Row[Cell='KQA101']/Cell[@Column='Ix Caused']").InnerText);
+                Assert.Equal("12.5", l_Xml.SelectSingleNode("//Row[Cell='KQA101']/Cell[@Column='Ix Received']").InnerText);
+            }
+        }
     }
 }
