@@ -204,10 +204,14 @@ namespace LibPropagation
 			LibControls.PolyLineDrawingProperties dp = new LibControls.PolyLineDrawingProperties();
 			dp.FillBrushPlus = brush;
 
+			// The vacated radios are made as the interfering radios are, through an interfering
+			// study of the analyzed radio, which gives each its δF, distance, DHAAT and clearance.
+			InterferingStudy vacatedStudy = new InterferingStudy(a_SingleRadioPropagation);
+
 			int loops = 0;
 			foreach (IRadio queriedVacatedRadio in a_QueriedVacatedRadios) // populate -> one radio -> one propagation -> one 22 dBu contour
 			{
-				queriedVacatedRadioPropagation = new SingleRadioPropagation(queriedVacatedRadio);
+				queriedVacatedRadioPropagation = vacatedStudy.IntroduceNewRadio(queriedVacatedRadio);
 				queriedVacatedRadioContour = Set22dBuContour(queriedVacatedRadioPropagation);
 				if (queriedVacatedRadioContour != null)
 				{
