@@ -1151,7 +1151,7 @@ namespace LibRadioControls
                 }
             }
 
-            if (l_IDrawableCanvasList != null || l_IDrawableCanvasList.Count > 0)
+            if (l_IDrawableCanvasList != null && l_IDrawableCanvasList.Count > 0)
             {
                 ILayerPlugin l_ILayerPlugin;
                 l_ILayerPlugin = m_MapControl2D.MainLayer["Radio Layer"] as ILayerPlugin;
