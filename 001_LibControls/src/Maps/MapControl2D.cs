@@ -485,6 +485,7 @@ namespace LibControls.Maps
 			if (m_InSuppressedState || m_InImageFactoryMode || !IsHandleCreated)
 				return;
 			m_MapImage = null;
+			m_LayerChanges++;
 			if (InvokeRequired)
 				BeginInvoke(new MethodInvoker(Invalidate));
 			else
@@ -555,11 +556,21 @@ namespace LibControls.Maps
 		{
 			if (m_InSuppressedState || m_InImageFactoryMode)
 				return;
-			if (m_MapImage == null)
-				m_MapImage = RenderMap(m_CoordinateSystem);
+			Bitmap image = m_MapImage;
+			if (image == null)
+			{
+				// A layer change while the layers draw (e.g. the composite ending on its worker
+				// thread) makes this image stale: it is shown but not kept, and drawn once more.
+				int changes = m_LayerChanges;
+				image = RenderMap(m_CoordinateSystem);
+				if (changes == m_LayerChanges)
+					m_MapImage = image;
+				else
+					Invalidate();
+			}
 			e.Graphics.Clear(BackColor);
-			if (m_MapImage != null)
-				e.Graphics.DrawImage(m_MapImage, m_DragOffset.X - (int)m_Offset, m_DragOffset.Y - (int)m_Offset);
+			if (image != null)
+				e.Graphics.DrawImage(image, m_DragOffset.X - (int)m_Offset, m_DragOffset.Y - (int)m_Offset);
 		}
 		//-------------------------------------------------------------------------------------------------------------
 		protected override bool ProcessDialogKey(Keys keyData)
@@ -664,6 +675,7 @@ namespace LibControls.Maps
 		private CursorTool m_ActiveCursorTool;
 		private string m_ActiveDataLayerName;
 		private Bitmap m_MapImage;
+		private volatile int m_LayerChanges;
 		private Point m_MouseDownPoint;
 		private Point m_DragOffset = Point.Empty;
 		private LookupPlacePrototype m_LookupPlaceMethod;
