@@ -100,7 +100,7 @@ namespace LibRadioControls
 				Dictionary<string, object> Data_CompositeMatrixLayer = new Dictionary<string, object>();
 				Data_CompositeMatrixLayer.Add("CompositeMatrixDataSource", m_MacroPropagationStudy.PropagationStudy_Analyzed);
 				Data_CompositeMatrixLayer.Add("FSColorTable", GetCompositeFSColorTable());
-				Data_CompositeMatrixLayer.Add("ColorTable", m_MacroPropagationStudy.DefaultPropagationMatrixDescriptor.FSColorTable);
+				Data_CompositeMatrixLayer.Add("ColorTable", GetCombinerColorTable());
 				LayerPlugin_CompositeMatrixLayer.SetupLayerData(Data_CompositeMatrixLayer);
 			}
 
@@ -166,6 +166,27 @@ namespace LibRadioControls
 			ColorTable_Result.Unit = "dBu";
 			ColorTable_Result.AddLevel(new ColorLevel((float)0.0, RadioColors.RandomColor(), true));
 			return ColorTable_Result;
+		}
+
+		/// <summary>
+		/// The colour scale for the study's combiner, as choosing it and each calculation set it.
+		/// </summary>
+		private ColorTable GetCombinerColorTable()
+		{
+			// The colour scale is picked by the combiner's display name, so these strings must
+			// match the names the combiners report exactly.
+			if (m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Difference Max-Min")
+			{
+				return GetDiffFSColorTable();
+			}
+			else if (m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Most Likely Server")
+			{
+				return GetMaxFSColorTable();
+			}
+			else
+			{
+				return GetCompositeFSColorTable();
+			}
 		}
 
 		private bool m_IsOnIdleActive;
@@ -271,20 +292,7 @@ namespace LibRadioControls
 
 				m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner=Cominer_May;
 
-				// The colour scale is picked by the combiner's display name, so these strings must
-				// match the names the combiners report exactly.
-				if (m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Difference Max-Min")
-				{
-					m_CompositeMatrixLayer.ColorTable = GetDiffFSColorTable();
-				}
-				else if (m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Most Likely Server")
-				{
-					m_CompositeMatrixLayer.ColorTable = GetMaxFSColorTable();
-				}
-				else
-				{
-					m_CompositeMatrixLayer.ColorTable = GetCompositeFSColorTable();
-				}
+				m_CompositeMatrixLayer.ColorTable = GetCombinerColorTable();
 
 				// Labels and contours are refreshed before the redraw so the new colour table and
 				// combiner show together.

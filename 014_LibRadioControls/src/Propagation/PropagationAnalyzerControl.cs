@@ -241,9 +241,7 @@ namespace LibRadioControls.Propagation
         {
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add("CompositeMatrixDataSource", m_MacroPropagationStudy.PropagationStudy_Analyzed);
-        // The composite colour table is always used here, whatever combiner is selected. The
-        // combiner-specific tables are applied only when the user picks a combiner.
-        d.Add("ColorTable", GetCompositeFSColorTable());
+        d.Add("ColorTable", GetCombinerColorTable());
         l.SetupLayerData(d);
         }
 
@@ -561,6 +559,27 @@ namespace LibRadioControls.Propagation
       t.AddLevel(new ColorLevel(50.0f, Color.FromArgb(206, 90, 90), false));
       return t;
       }
+
+    /// <summary>
+    /// The table for the study's combiner, as choosing it and each SetupMap set it.
+    /// </summary>
+    private ColorTable GetCombinerColorTable()
+      {
+      // The table is chosen by the combiner's Name, not its CombinerType. Any other name gets
+      // the composite table.
+      if ( this.m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Difference Max-Min" )
+        {
+        return GetDiffFSColorTable();
+        } 
+      else if ( this.m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Most Likely Server" )
+        {
+        return GetMaxFSColorTable();
+        } 
+      else
+        {
+        return GetCompositeFSColorTable();
+        }
+      }
     #endregion
 
     private void m_CompositeCombinerControl_NewObjectSelectedEvent(object sender, EventArgs e)
@@ -580,20 +599,7 @@ namespace LibRadioControls.Propagation
         // the study.
         this.m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner = scc;
 
-        // The table is chosen by the combiner's Name, not its CombinerType. Any other name gets
-        // the composite table.
-        if ( this.m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Difference Max-Min" )
-          {
-          m_CompositeMatrixLayer.ColorTable = GetDiffFSColorTable();
-          } 
-        else if ( this.m_MacroPropagationStudy.PropagationStudy_Analyzed.MatrixCombiner.Name == "Most Likely Server" )
-          {
-          m_CompositeMatrixLayer.ColorTable = GetMaxFSColorTable();
-          } 
-        else
-          {
-          m_CompositeMatrixLayer.ColorTable = GetCompositeFSColorTable();
-          }
+        m_CompositeMatrixLayer.ColorTable = GetCombinerColorTable();
 
         RecalculateCompositeMap();
         RedrawCompositeMap();
