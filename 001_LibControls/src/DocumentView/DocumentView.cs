@@ -741,6 +741,7 @@ namespace LibControls.DocumentView
 				// file. Copy and Duplicate both rely on it.
 				l_Control.Text = "SaveObjectToClipboard";
 				ObjectHelper.ExecuteMethod("Save", l_Control);
+				l_Control.Text = l_Text;
 			}
 
 			Form l_Form = Application.OpenForms[0];
@@ -759,6 +760,7 @@ namespace LibControls.DocumentView
 			{
 				l_Control.Text = "SaveObjectToClipboard";
 				ObjectHelper.ExecuteMethod("Save", l_Control);
+				l_Control.Text = l_Text;
 			}
 		}
 
