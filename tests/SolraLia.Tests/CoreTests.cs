@@ -85,5 +85,13 @@ namespace SolraLia.Tests
             Assert.Equal(70, results[7].GetResult());
             pool.Shutdown();
         }
+
+        [Fact]
+        public void RadiusTypedInMiReadsAsMiles()
+        {
+            // The Maximum Radius row reads typed text through the Kilometer type converter; its help names "Mi".
+            object radius = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Kilometer)).ConvertFromString("20 Mi");
+            Assert.Equal(32.19, ((Kilometer)radius).Value, 2);
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace LibCore.Units
 			"inches", "in", "\"",
 			"feet", "ft", "'",
 			"yards", "yd",
-			"miles", "mi", "mile", "Mile", "Miles",
+			"miles", "mi", "Mi", "mile", "Miles",
 			"milliwatts", "mW",
 			"watts", "W",
 			"kilowatts", "kW",
