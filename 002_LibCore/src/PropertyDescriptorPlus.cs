@@ -185,7 +185,8 @@ namespace LibCore
         /// <param name="value">The new value.</param>
         public override void SetValue( object component, object value )
 		{
-			if( m_PropertyDescriptor != null || value != null )
+			// A null value (text the type converter could not read) leaves the old value in place.
+			if( m_PropertyDescriptor != null && value != null )
 			{
 				m_PropertyDescriptor.SetValue( component, value );
 			}

@@ -105,23 +105,26 @@ namespace DevExpress.XtraVerticalGrid
             }
         }
 
-        /// <summary>Typed text becomes a value of the row's current value type.</summary>
+        /// <summary>Typed text becomes a value of the row's current value type; text the converter can't read
+        /// (it throws or gives null) leaves the old value and shows the error on the cell.</summary>
         private void OnViewCellParsing(object a_Sender, DataGridViewCellParsingEventArgs a_Args)
         {
             BaseRow l_Row = m_View.Rows[a_Args.RowIndex].Tag as BaseRow;
             object l_Old = l_Row?.Properties.Value;
             if (l_Old == null || l_Old is string || !(a_Args.Value is string l_Text))
                 return;
+            DataGridViewCell l_Cell = m_View.Rows[a_Args.RowIndex].Cells[a_Args.ColumnIndex];
+            object l_Value = null;
             try
             {
-                a_Args.Value = TypeDescriptor.GetConverter(l_Old.GetType()).ConvertFromString(l_Text);
-                a_Args.ParsingApplied = true;
+                l_Value = TypeDescriptor.GetConverter(l_Old.GetType()).ConvertFromString(l_Text);
             }
             catch (Exception)
             {
-                a_Args.Value = l_Old;
-                a_Args.ParsingApplied = true;
             }
+            l_Cell.ErrorText = l_Value == null ? "Invalid value: " + l_Text : "";
+            a_Args.Value = l_Value ?? l_Old;
+            a_Args.ParsingApplied = true;
         }
 
         private void OnViewCellValueChanged(object a_Sender, DataGridViewCellEventArgs a_Args)
