@@ -206,6 +206,13 @@ namespace LibControls.Editors
 
             bool l_IsEditObject = IsOriginalEditObject;
 
+            // An object the defaults don't hold (a study's user object saved elsewhere, a contour) is listed by
+            // its own name, so the value finds an item.
+            if (!string.IsNullOrEmpty(l_Name) && m_ObjectSelectorComboBox.Properties.Items.GetItem(l_Name) == null)
+            {
+                m_ObjectSelectorComboBox.Properties.Items.Add(new ImageComboBoxItem(l_Name, c_UserObjectImageIndex));
+            }
+
             m_ComboBoxEditItem.EditValue = l_Name;
         }
 
@@ -256,7 +263,8 @@ namespace LibControls.Editors
             else
                 SetSelectedComboBoxItem();
 
-            m_IsUserObject = DefaultObjectsManager.Instance.IsUserObject(CollectionName, l_Name);
+            // A cleared editor (no object) holds no user object.
+            m_IsUserObject = !string.IsNullOrEmpty(l_Name) && DefaultObjectsManager.Instance.IsUserObject(CollectionName, l_Name);
             m_IsDefaultObject = DefaultObjectsManager.Instance.IsDefaultObject(CollectionName, l_Name);
 
             EnableDiableButtons();
@@ -293,7 +301,11 @@ namespace LibControls.Editors
 
             string l_SelectedObjectName = m_ComboBoxEditItem.EditValue as string;
 
-            l_SelectedItem = RetreiveDefaultObject(l_SelectedObjectName, true, m_Band);
+            // The listed object the defaults don't hold is the one the editor was given.
+            if (IsOriginalEditObjectSelected() && !DefaultObjectsManager.Instance.IsObjectExist(CollectionName, l_SelectedObjectName))
+                l_SelectedItem = m_OriginalEditObject;
+            else
+                l_SelectedItem = RetreiveDefaultObject(l_SelectedObjectName, true, m_Band);
         
             m_SuppressSelectedIndexChanged = true;
 
