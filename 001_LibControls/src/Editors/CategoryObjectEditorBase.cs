@@ -263,8 +263,7 @@ namespace LibControls.Editors
             else
                 SetSelectedComboBoxItem();
 
-            // A cleared editor (no object) holds no user object.
-            m_IsUserObject = !string.IsNullOrEmpty(l_Name) && DefaultObjectsManager.Instance.IsUserObject(CollectionName, l_Name);
+            m_IsUserObject = DefaultObjectsManager.Instance.IsUserObject(CollectionName, l_Name);
             m_IsDefaultObject = DefaultObjectsManager.Instance.IsDefaultObject(CollectionName, l_Name);
 
             EnableDiableButtons();
