@@ -72,14 +72,18 @@ namespace LibCore {
         }
 
         public void AddLogRec(LogRec a_LogRec) {
-            this.AppendToLogFile(a_LogRec);
-            if (this.m_LogList.Count > 0) {
-                int l_LogListLastIndex = this.m_LogList.Count - 1;
-                if (a_LogRec.IsIdentical(this.m_LogList[l_LogListLastIndex])) {
-                    return;
+            // Threads log at once: the file and the list are written under the list's lock (the
+            // one the message viewer takes to read it); the viewer is told after it is let go.
+            lock (this.m_LogList) {
+                this.AppendToLogFile(a_LogRec);
+                if (this.m_LogList.Count > 0) {
+                    int l_LogListLastIndex = this.m_LogList.Count - 1;
+                    if (a_LogRec.IsIdentical(this.m_LogList[l_LogListLastIndex])) {
+                        return;
+                    }
                 }
+                this.m_LogList.Add(a_LogRec);
             }
-            this.m_LogList.Add(a_LogRec);
             this.FireLogListChanged(new EventArgs());
         }
         private void AppendToLogFile(LogRec a_LogRec) {

@@ -85,5 +85,39 @@ namespace SolraLia.Tests
             Assert.Equal(70, results[7].GetResult());
             pool.Shutdown();
         }
+
+        [Fact]
+        public void TwoThreadsLoggingAtOnceKeepEveryRecordWhole()
+        {
+            // Two profile calculations on pool threads log at once, after the program's start has
+            // logged; each record lands whole in the log file and in the message viewer's list.
+            string file = Path.GetTempFileName();
+            Logger logger = new Logger(file);
+            logger.Info("Started");
+            Exception failure = null;
+            ThreadStart log = delegate
+            {
+                try
+                {
+                    for (int i = 0; i < 20000; i++)
+                        logger.Error("Thread " + Thread.CurrentThread.ManagedThreadId + " record " + i);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            };
+            Thread first = new Thread(log), second = new Thread(log);
+            first.Start(); second.Start();
+            first.Join(); second.Join();
+            logger.CloseLogFile();
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+
+            Assert.Null(failure);
+            Assert.Equal(40001, logger.LogList.Count);
+            Assert.Equal(40001, lines.Length);
+            Assert.All(lines, l => Assert.Matches(@"^Log .*\|(Info|Error) +\|(Started|Thread \d+ record \d+)\|$", l));
+        }
     }
 }
