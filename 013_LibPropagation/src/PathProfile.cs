@@ -218,6 +218,9 @@ namespace LibPropagation
 
         private void SetModified()
         {
+            // Each setter returns before this when its value is unchanged (an unset NaN unit value
+            // too): the editor writes every bound value back, also while its form closes, and each
+            // call starts a calculation.
             m_Modified = true;
             FirePathProfileChangedEvent();
             CalculateProfile();
@@ -615,6 +618,7 @@ namespace LibPropagation
         {
             get { return m_Name; }
             set {
+                if (value == m_Name) return;
                 m_Name = value;
                 SetModified();
             }
@@ -630,6 +634,7 @@ namespace LibPropagation
         {
             get { return m_StartLocationName; }
             set {
+                if (value == m_StartLocationName) return;
                 m_StartLocationName = value;
                 SetModified();
             }
@@ -655,6 +660,7 @@ namespace LibPropagation
             get { return (m_StartLocationLatLon.ToStringLat()); }
             set
             {
+                if (value == StartLocationLatitude) return;
                 m_StartLocationLatLon.Lat = LatLon.GetLatFromString(value);
                 SetModified();
             }
@@ -669,6 +675,7 @@ namespace LibPropagation
             get { return (m_StartLocationLatLon.ToStringLon()); }
             set
             {
+                if (value == StartLocationLongitude) return;
                 m_StartLocationLatLon.Lon = LatLon.GetLonFromString(value);
                 SetModified();
             }
@@ -796,6 +803,7 @@ namespace LibPropagation
             }
             set
             {
+                if (value.Value.Equals(StartAntennaHeightOfSelectedType.Value)) return;
                 switch (m_AntennaHeightType)
                 {
                     case HeightTypeEnum.AntennaHeight:
@@ -823,6 +831,7 @@ namespace LibPropagation
         {
             get { return m_EndLocationName; }
             set {
+                if (value == m_EndLocationName) return;
                 m_EndLocationName = value;
                 SetModified();
             }
@@ -846,6 +855,7 @@ namespace LibPropagation
             get { return (m_EndLocationLatLon.ToStringLat()); }
             set
             {
+                if (value == EndLocationLatitude) return;
                 m_EndLocationLatLon.Lat = LatLon.GetLatFromString(value);
                 SetModified();
             }
@@ -860,6 +870,7 @@ namespace LibPropagation
             get { return (m_EndLocationLatLon.ToStringLon()); }
             set
             {
+                if (value == EndLocationLongitude) return;
                 m_EndLocationLatLon.Lon = LatLon.GetLonFromString(value);
                 SetModified();
             }
@@ -940,6 +951,7 @@ namespace LibPropagation
             }
             set
             {
+                if (value.Value.Equals(EndAntennaHeightOfSelectedType.Value)) return;
                 switch (m_AntennaHeightType)
                 {
                     case HeightTypeEnum.AntennaHeight:
@@ -975,6 +987,7 @@ namespace LibPropagation
                 return Kilometer.NaN;
             }
             set {
+                if (value.Value.Equals(Length.Value)) return;
                 SetModified();
             }
         }
@@ -990,6 +1003,7 @@ namespace LibPropagation
                 return m_Bearing; 
             }
             set { 
+                if (value.Value.Equals(Bearing.Value)) return;
                 m_Bearing = value;
                 if (m_StartLocationLatLon.IsEmpty == false && !m_Length.IsNaN())
                 {
@@ -1003,6 +1017,7 @@ namespace LibPropagation
         {
             get { return m_PointSpacing; }
             set {
+                if (value.Value.Equals(m_PointSpacing.Value)) return;
                 m_PointSpacing = value;
                 SetModified();
             }
@@ -1012,6 +1027,7 @@ namespace LibPropagation
         {
             get { return m_kFactor; }
             set {
+                if (value == m_kFactor) return;
                 m_kFactor = value;
                 m_TerrainProfile.KFactor = m_kFactor;
                 SetModified();
@@ -1037,6 +1053,7 @@ namespace LibPropagation
                 return m_TerrainDataSource; 
             }
             set {
+                if (value == m_TerrainDataSource) return;
                 m_TerrainDataSource = value;
                 SetModified();
             }
@@ -1057,6 +1074,7 @@ namespace LibPropagation
         {
             get { return m_Frequency; }
             set {
+                if (value.Value.Equals(m_Frequency.Value)) return;
                 m_Frequency = value;
                 SetModified();
             }
@@ -1074,6 +1092,7 @@ namespace LibPropagation
                 {
                     value = 10;
                 }
+                if (value == m_FresnelZoneNumber) return;
                 m_FresnelZoneNumber = value;
                 SetModified();
             }
@@ -1091,6 +1110,7 @@ namespace LibPropagation
                 {
                     value = 1.0;
                 }
+                if (value == m_FresnelClearanceRatio) return;
                 m_FresnelClearanceRatio = value;
                 SetModified();
             }
