@@ -260,9 +260,11 @@ namespace LibRadioControls
         void OnPathProfileCalculated()
         {
             // Handles the calculated event, which may be raised off the UI thread. The work is
-            // marshalled with Invoke before the graph is touched.
+            // marshalled with Invoke before the graph is touched, unless the window is gone.
             if (this.InvokeRequired)
             {
+                if (!this.IsHandleCreated)
+                    return;
                 this.Invoke(new VoidPrototype(this.OnPathProfileCalculated));
                 return;
             }

@@ -87,9 +87,11 @@ namespace LibRadioControls.PathProfiles
         {
             // Progress can be reported from a worker thread; this re-posts the call to the UI
             // thread and waits for it, so the controls are only touched on the thread that owns
-            // them.
+            // them. An editor whose window is gone (the form is closing) has nothing to show it on.
             if (InvokeRequired)
             {
+                if (!IsHandleCreated)
+                    return;
                 OnPathProfileProgressEventSignature l_D = OnPathProfileProgressEvent;
                 Invoke(l_D, sender, e);
                 return;
@@ -105,6 +107,8 @@ namespace LibRadioControls.PathProfiles
             // through Invoke before it runs.
             if (InvokeRequired)
             {
+                if (!IsHandleCreated)
+                    return;
                 OnPathProfileCalculatedEventSignature l_D = OnPathProfileCalculatedEvent;
                 Invoke(l_D, sender, e);
                 return;
@@ -119,6 +123,8 @@ namespace LibRadioControls.PathProfiles
             // coordinate range message, whatever the sender or event arguments carry.
             if (InvokeRequired)
             {
+                if (!IsHandleCreated)
+                    return;
                 OnPathProfileFailedEventSignature l_D = OnPathProfileFailedEvent;
                 Invoke(l_D, sender, e);
                 return;
