@@ -263,29 +263,11 @@ namespace SolraLia.Tests
             // proposed radio's 22 dBu contour.
             List<SingleRadioPropagation> vacated = proposed.VacatedRadios;
             Assert.NotNull(vacated);
-            Assert.Equal("WNVA401", Assert.Single(vacated).Radio.CallSign);
-        }
+            SingleRadioPropagation wnva401 = Assert.Single(vacated);
+            Assert.Equal("WNVA401", wnva401.Radio.CallSign);
 
-        [Fact]
-        public void FootprintRadiosCarryTheirDeltaFrequencyAndDistanceToTheProposedRadio()
-        {
-            // As Show Footprint Radios: the interfering list reads δF and distance through the
-            // footprint radio's interfering study.
-            UseProgramData();
-            Band band = new Band(BandType.BAND_800);
-            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", band);
-            study.Is800VacatedSpectrumStudy = true;
-            BaseRadio radio = new BaseRadio(band);
-            radio.Name = "Proposed";
-            radio.LocationLatLon = new LatLon(40.05, -75.05);
-            radio.Frequency = (Megahertz)821.0125;
-            radio.ERP = (Watt)100.0;
-            radio.AntennaHeightAGL = (Meter)30.0;
-            dynamic proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
-            study.AnalyzeInterferingRadiosAndRankThem(proposed);
-
-            // WNVA401 (40.10N 75.05W, 821.0125 MHz): same frequency, 0.05° of latitude north.
-            SingleRadioPropagation wnva401 = Assert.Single((List<SingleRadioPropagation>)proposed.VacatedRadios);
+            // Show Footprint Radios reads δF and distance (40.10N 75.05W: 0.05° of latitude north)
+            // through the footprint radio's interfering study of the proposed radio.
             InterferingStudy ixStudy = wnva401.InterferingStudy;
             Assert.NotNull(ixStudy);
             Assert.Same(proposed, ixStudy.SingleRadioPropagationReceivingIx);
