@@ -46,6 +46,9 @@ namespace DevExpress.XtraGrid
             m_Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             m_Grid.BackgroundColor = SystemColors.Window;
             m_Grid.BorderStyle = BorderStyle.None;
+            // Rows come from the view: a binding context of its own keeps the DataGridView from re-binding (dropping
+            // its current cell, then taking row 0) when a parent's changes; the real grid keeps its focused row.
+            m_Grid.BindingContext = new BindingContext();
             m_Grid.MouseDown += (s, e) => OnMouseDown(e);
             m_Grid.MouseUp += (s, e) => OnMouseUp(e);
             m_Grid.MouseMove += (s, e) => OnMouseMove(e);
