@@ -448,11 +448,11 @@ namespace LibRadioControls
                         t2 = (double)terrainProfile.GetDistanceToPoint(j).Value;
                         t3 = t2 - d1;
 
-                        // Radius of Fresnel zone n at offset t3 inside a span of length d. The
-                        // formula gives feet, so 0.3048 turns it into meters. For n=1, f=10, d=10
-                        // and t3=5: sqrt(1*25/100)=0.5, 72.1*0.5=36.05, and 36.05*0.3048 is about
-                        // 10.99. The radius is 0 at both span ends, where t3 is 0 or d.
-                        h = 72.1 * Math.Sqrt(n * (t3 * (d - t3)) / (f.Value * d)) * 0.3048;
+                        // Radius of Fresnel zone n at offset t3 inside a span of length d, in
+                        // meters for t3 and d in kilometers and f in GHz. For n=1, f=10, d=10
+                        // and t3=5: sqrt(1*25/100)=0.5, and 17.32*0.5 is about 8.66. The radius
+                        // is 0 at both span ends, where t3 is 0 or d.
+                        h = 17.32 * Math.Sqrt(n * (t3 * (d - t3)) / (f.Value * d));
 
                         // Height of the straight line between the two obstructions at t3, minus
                         // the part of the zone radius given by r. With r=0.6 and h=10.99, the

@@ -172,6 +172,38 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PathProfileFresnelCurveLiesTheZoneRadiusInMetersBelowTheLineAtMidPath()
+        {
+            StartAsTheProgramDoes();
+            // As Add Path Profile Study with 150 MHz, zone 1 and ratio 0.6 (the defaults), 33.93 km.
+            PathProfile l_Profile = new PathProfile();
+            l_Profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            l_Profile.Frequency = (Megahertz)150.0;
+            using (Form l_Host = new Form())
+            using (PathProfileControl l_Control = new PathProfileControl(l_Profile))
+            {
+                l_Host.Controls.Add(l_Control);
+                l_Host.Show();
+                bool l_Drawn = false;
+                l_Profile.PathProfileCalculatedEvent += (s, e) => l_Drawn = true;
+                l_Profile.StartLocationLatLon = new LatLon(40.0, -75.0 - 1.0 / 6);
+                l_Profile.EndLocationLatLon = new LatLon(39.0 + 5.0 / 6, -74.0 - 5.0 / 6);
+                for (int i = 0; i < 600 && !l_Drawn; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.True(l_Drawn, "the profile was not calculated");
+
+                // One span: the line runs from StartRCAMSL to EndRCAMSL. Mid-path the zone radius is
+                // 17.32*sqrt(16.97*16.97/(0.15*33.93)), about 130 m.
+                Assert.Equal(0, l_Profile.ObstructionPoints.NumPoints);
+                ZedGraph.PointPairList l_Curve = (ZedGraph.PointPairList)typeof(PathProfileControl)
+                    .GetField("m_FresnelZoneDataList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Control);
+                ZedGraph.PointPair l_Mid = l_Curve[l_Curve.Count / 2];
+                double l_Length = l_Curve[l_Curve.Count - 1].X;
+                double l_Line = l_Profile.StartRCAMSL.Value + (l_Profile.EndRCAMSL.Value - l_Profile.StartRCAMSL.Value) * l_Mid.X / l_Length;
+                Assert.InRange((l_Line - l_Mid.Y) / 0.6, 125.0, 135.0);
+            }
+        }
+
+        [Fact]
         public void InterferenceExportPutsTheIxPercentagesUnderTheScreensColumns()
         {
             StartAsTheProgramDoes();
