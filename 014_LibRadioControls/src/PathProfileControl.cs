@@ -455,8 +455,8 @@ namespace LibRadioControls
                         h = 17.32 * Math.Sqrt(n * (t3 * (d - t3)) / (f.Value * d));
 
                         // Height of the straight line between the two obstructions at t3, minus
-                        // the part of the zone radius given by r. With r=0.6 and h=10.99, the
-                        // curve sits about 6.59 below the line.
+                        // the part of the zone radius given by r. With r=0.6 and h=8.66, the
+                        // curve sits about 5.2 below the line.
                         k = t1 * t3 + c - h * r;
                         m_FresnelZoneDataList.Add(t2, k);
                     }
