@@ -12,8 +12,8 @@ namespace LibRadioControls
 {
     /// <summary>
     /// Modal dialog that writes an interference report for the proposed radios handed in as a PDF
-    /// file. The user picks the report kind and the file; on OK the report holds one row per
-    /// proposed/interfering radio pair and FileName names the file written.
+    /// file. The user picks the report kind and the file; on OK the report holds, for each proposed
+    /// radio, one row per radio interfering with it, and FileName names the file written.
     /// </summary>
     public class IxPrintingForm : DevExpress.XtraEditors.XtraForm
     {
@@ -79,14 +79,14 @@ namespace LibRadioControls
         #endregion
 
         /// <summary>
-        /// One row per proposed radio and each radio of its interfering study.
+        /// One data source per proposed radio, with one row per radio of its interfering study.
         /// </summary>
-        private List<TwoInterferingRadios> CreateDataSource()
+        private List<List<TwoInterferingRadios>> CreateDataSources()
         {
-            List<TwoInterferingRadios> l_DataSource = new List<TwoInterferingRadios>();
+            List<List<TwoInterferingRadios>> l_DataSources = new List<List<TwoInterferingRadios>>();
             if (m_ListProposedRadios == null)
             {
-                return l_DataSource;
+                return l_DataSources;
             }
 
             foreach (SingleRadioPropagation l_Proposed in m_ListProposedRadios)
@@ -96,16 +96,41 @@ namespace LibRadioControls
                     continue;
                 }
                 List<SingleRadioPropagation> l_Interfering = l_Proposed.InterferingStudy.GetSingleRadioPropagationList(true);
-                if (l_Interfering == null)
+                if (l_Interfering == null || l_Interfering.Count == 0)
                 {
                     continue;
                 }
+                List<TwoInterferingRadios> l_DataSource = new List<TwoInterferingRadios>();
                 foreach (SingleRadioPropagation l_Existing in l_Interfering)
                 {
                     l_DataSource.Add(new TwoInterferingRadios(l_Proposed, l_Existing, m_InterferenceAnalyzerControl));
                 }
+                l_DataSources.Add(l_DataSource);
             }
-            return l_DataSource;
+            return l_DataSources;
+        }
+
+        /// <summary>
+        /// One report per proposed radio, the pages of the others joined after the first's: the
+        /// overviews print their proposed radio once, in a group header without group field.
+        /// </summary>
+        private XtraReport CreateReport()
+        {
+            XtraReport l_Report = null;
+            foreach (List<TwoInterferingRadios> l_DataSource in CreateDataSources())
+            {
+                XtraReport l_Part = CreateReport(l_DataSource);
+                l_Part.CreateDocument();
+                if (l_Report == null)
+                {
+                    l_Report = l_Part;
+                }
+                else
+                {
+                    l_Report.Pages.AddRange(l_Part.Pages);
+                }
+            }
+            return l_Report ?? CreateReport(new List<TwoInterferingRadios>());
         }
 
         private XtraReport CreateReport(List<TwoInterferingRadios> a_DataSource)
@@ -148,7 +173,7 @@ namespace LibRadioControls
             try
             {
                 Cursor = Cursors.WaitCursor;
-                XtraReport l_Report = CreateReport(CreateDataSource());
+                XtraReport l_Report = CreateReport();
                 l_Report.ExportToPdf(l_FileName);
                 m_FileName = l_FileName;
                 this.DialogResult = DialogResult.OK;

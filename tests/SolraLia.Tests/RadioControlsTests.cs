@@ -214,5 +214,42 @@ namespace SolraLia.Tests
                 Assert.Equal("12.5", l_Xml.SelectSingleNode("//Row[Cell='KQA101']/Cell[@Column='Ix Received']").InnerText);
             }
         }
+
+        [Fact]
+        public void InterferenceOverviewGivesEachProposedRadioItsHeaderAndItsOwnInterferers()
+        {
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_UHF);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            List<SingleRadioPropagation> l_Proposed = new List<SingleRadioPropagation>();
+            foreach (double l_Frequency in new[] { 460.125, 460.5 })
+            {
+                BaseRadio l_Radio = new BaseRadio(l_Band);
+                l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
+                l_Radio.Frequency = (Megahertz)l_Frequency;
+                BaseRadio l_IxRadio = new BaseRadio(l_Band);
+                l_IxRadio.CallSign = l_Frequency < 460.2 ? "KQA101" : "KQA114";
+                l_IxRadio.LocationLatLon = new LatLon(40.1, -75.02);
+                l_IxRadio.Frequency = (Megahertz)(l_Frequency + 0.0125);
+                SingleRadioPropagation l_Prop = new SingleRadioPropagation(l_Radio);
+                l_Prop.InterferingStudy = new InterferingStudy(l_Prop);
+                l_Prop.InterferingStudy.MyMacroPropagationStudy = l_Study;
+                l_Prop.InterferingStudy.AppendRadioList(new List<IRadio> { l_IxRadio }, true);
+                l_Proposed.Add(l_Prop);
+            }
+            // Printing > With Checked Proposed > Overview: the dialog's OK writes the PDF.
+            string l_File = Path.Combine(Path.GetTempPath(), "SolraLiaIxOverview.pdf");
+            using (IxPrintingForm l_Form = new IxPrintingForm())
+            {
+                l_Form.ListProposedRadiosProp = l_Proposed;
+                ((TextBox)typeof(IxPrintingForm).GetField("m_FileNameText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Form)).Text = l_File;
+                typeof(IxPrintingForm).GetMethod("m_OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Form, new object[] { null, EventArgs.Empty });
+            }
+            // The PDF's texts in order: each proposed frequency, then its own interferer only.
+            List<string> l_Texts = new List<string>();
+            foreach (System.Text.RegularExpressions.Match l_Match in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(l_File), @"\((460\.125|460\.5|KQA1\d\d)\) Tj"))
+                l_Texts.Add(l_Match.Groups[1].Value);
+            Assert.Equal(new[] { "460.125", "KQA101", "460.5", "KQA114" }, l_Texts.ToArray());
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for DevExpress.XtraReports.UI.XtraReport (a DevExpress report; no report engine is rebuilt):
 // CreateDocument lays its bands out page by page into its PrintingSystem (see ReportUI.cs), which the
-// preview form shows; ExportToPdf makes the document and writes it as a PDF file.
+// preview form shows; Pages joins other reports' pages after its own; ExportToPdf writes the document (made
+// first when there is none yet) as a PDF file.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,6 +42,12 @@ namespace DevExpress.XtraReports.UI
 
         internal new float ContentWidth { get { return PageWidth - Margins.Left - Margins.Right; } }
 
+        /// <summary>The pages of the report's document; AddRange joins another report's pages after them.</summary>
+        public PageList Pages
+        {
+            get { return new PageList(PrintingSystem); }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -66,7 +73,9 @@ namespace DevExpress.XtraReports.UI
 
         public void ExportToPdf(string a_FileName)
         {
-            CreateDocument();
+            // As the library: a document already made (and pages joined to it) is written as it is.
+            if (PrintingSystem.Pages.Count == 0)
+                CreateDocument();
             PdfExport.Write(PrintingSystem, a_FileName);
         }
 
@@ -114,15 +123,8 @@ namespace DevExpress.XtraReports.UI
                     }
                 }
                 for (int i = 0; i < m_Pages.Count; i++)
-                {
-                    PrintPage l_Page = m_Report.PrintingSystem.GetPage(i, Color.White);
-                    foreach (Brick l_Brick in m_Pages[i])
-                    {
-                        if (l_Brick is TextBrick l_Text && l_Text.IsPageInfo)
-                            l_Text.Text = string.Format("Page {0} of {1}", i + 1, m_Pages.Count);
-                        l_Page.Bricks.Add(l_Brick);
-                    }
-                }
+                    m_Report.PrintingSystem.GetPage(i, Color.White).Bricks.AddRange(m_Pages[i]);
+                m_Report.PrintingSystem.NumberPages();
             }
 
             private void NewPage()
