@@ -318,7 +318,7 @@ namespace LibRadioControls
             // When the macro study asks for vacated radios and this study is an interfering study,
             // the tree lists the vacated radios of its receiving radio instead of the study's own
             // radios. In every other case it lists all radios, checked or not.
-            if (m_MacroPropagationStudy == null || !m_MacroPropagationStudy.ShowVacatedRadios)
+            if (m_MacroPropagationStudy == null || !m_MacroPropagationStudy.ShowVacatedRadios || !(m_PropagationStudy is InterferingStudy))
             {
                 l_SingleRadioPropagationList = m_PropagationStudy.GetSingleRadioPropagationList(false);
             }

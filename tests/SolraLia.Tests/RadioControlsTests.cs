@@ -214,5 +214,25 @@ namespace SolraLia.Tests
                 Assert.Equal("12.5", l_Xml.SelectSingleNode("//Row[Cell='KQA101']/Cell[@Column='Ix Received']").InnerText);
             }
         }
+
+        [Fact]
+        public void ShowFootprintRadiosKeepsTheProposedList()
+        {
+            // Show Footprint Radios swaps only the interfering list; the Proposed list, filled
+            // without showing a window, still holds its radio.
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_800);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            using (InterferenceAnalyzerControl l_Analyzer = new InterferenceAnalyzerControl(l_Study))
+            {
+                l_Study.ShowVacatedRadios = true;
+                BaseRadio l_Radio = new BaseRadio(l_Band);
+                l_Radio.Name = "Proposed";
+                l_Radio.LocationLatLon = new LatLon(40.05, -75.05);
+                l_Radio.Frequency = (Megahertz)822.5375;
+                l_Analyzer.AnalyzedRadioBrowser.AppendData(new List<IRadio> { l_Radio }, true);
+                Assert.True(l_Analyzer.AnalyzedRadioBrowser.SetActiveSingleRadioPropagation(l_Study.PropagationStudy_Analyzed.Get(l_Radio)));
+            }
+        }
     }
 }
