@@ -283,5 +283,25 @@ namespace SolraLia.Tests
                 l_Texts.Add(l_Match.Groups[1].Value);
             Assert.Equal(new[] { "460.125", "KQA101", "460.5", "KQA114" }, l_Texts.ToArray());
         }
+
+        [Fact]
+        public void ShowFootprintRadiosKeepsTheProposedList()
+        {
+            // Show Footprint Radios swaps only the interfering list; the Proposed list, filled
+            // without showing a window, still holds its radio.
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_800);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            using (InterferenceAnalyzerControl l_Analyzer = new InterferenceAnalyzerControl(l_Study))
+            {
+                l_Study.ShowVacatedRadios = true;
+                BaseRadio l_Radio = new BaseRadio(l_Band);
+                l_Radio.Name = "Proposed";
+                l_Radio.LocationLatLon = new LatLon(40.05, -75.05);
+                l_Radio.Frequency = (Megahertz)822.5375;
+                l_Analyzer.AnalyzedRadioBrowser.AppendData(new List<IRadio> { l_Radio }, true);
+                Assert.True(l_Analyzer.AnalyzedRadioBrowser.SetActiveSingleRadioPropagation(l_Study.PropagationStudy_Analyzed.Get(l_Radio)));
+            }
+        }
     }
 }
