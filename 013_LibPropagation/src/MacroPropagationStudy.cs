@@ -309,7 +309,7 @@ namespace LibPropagation
         /// the proposed radio's receiving matrix and its FromMany matrix, and on each checked
         /// interfering radio its own receiving matrix, the two causing matrices (interfering over
         /// the proposed radio's area, proposed over the interfering radio's area) and its
-        /// FromOne/ToOne matrices. A radio not ranked yet gets an empty interfering study.
+        /// FromOne/ToOne matrices. A radio not ranked yet is ranked first.
         /// </summary>
         public bool PrepareForInterferenceCalculations(SingleRadioPropagation a_SingleRadioPropagation)
         {
@@ -321,9 +321,7 @@ namespace LibPropagation
             {
                 if (a_SingleRadioPropagation.InterferingStudy == null)
                 {
-                    InterferingStudy l_InterferingStudy = new InterferingStudy(a_SingleRadioPropagation);
-                    l_InterferingStudy.MyMacroPropagationStudy = this;
-                    a_SingleRadioPropagation.InterferingStudy = l_InterferingStudy;
+                    AnalyzeInterferingRadiosAndRankThem(a_SingleRadioPropagation);
                 }
                 a_SingleRadioPropagation.CreateFSMatrix_ReceivingIxAtProposed(m_PropagationStudyDefaults.DefaultFSMatrixDescriptor_ReceivingIX);
                 if (!a_SingleRadioPropagation.SetupSingleRadioInterferenceMatrix_FromMany(m_PropagationStudyDefaults))

@@ -218,10 +218,14 @@ namespace SolraLia.Tests
             Assert.True((double)proposed.GetInterferenceMatrix_FromMany().PercentInterference.Value > 0.0);
             Assert.True((double)ix.GetInterferenceMatrix_FromOne().PercentInterference.Value > 0.0);
 
-            // A radio not ranked yet gets an empty interfering study.
-            dynamic lone = study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("Lone", new LatLon(40.05, -75.05)));
+            // A radio nobody ranked is ranked in its preparation (as the wizard's): KQA101 at 460.125 MHz.
+            radio = CreateRadio("Lone", new LatLon(40.03, -75.05));
+            radio.Frequency = (Megahertz)460.125;
+            dynamic lone = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
             Assert.True((bool)study.PrepareForInterferenceCalculations(lone));
-            Assert.Empty(lone.InterferingStudy.GetSingleRadioPropagationList(true));
+            SingleRadioPropagation kqa101 = Assert.Single((List<SingleRadioPropagation>)lone.InterferingStudy.GetSingleRadioPropagationList(true));
+            Assert.Equal("KQA101", kqa101.Radio.CallSign);
+            Assert.False(((Percent)lone.IxRank).IsNaN());
         }
 
         [Fact]

@@ -760,6 +760,7 @@ namespace LibRadioControls.Interference
                 }
             }
             UpdateUserInterfaceControls();
+            AfterPreparationPhase();
 
             // This only queues the receiving stage and starts its group. It does not wait, so
             // Completed below is reported before any FS matrix is done.
@@ -1538,6 +1539,11 @@ namespace LibRadioControls.Interference
         //----
         private void AfterPreparationPhase()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new VoidPrototype(AfterPreparationPhase));
+                return;
+            }
             m_InterferenceAnalyzerControl.AnalyzedRadioBrowser.UpdateReceiveInterferenceRank();
             m_InterferenceAnalyzerControl.AnalyzedRadioBrowser.EnableSorting();
         }
