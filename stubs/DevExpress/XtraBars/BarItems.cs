@@ -585,6 +585,9 @@ namespace DevExpress.XtraBars
         {
             ToolStripControlHost l_Host = new ToolStripControlHost(CreateEditor());
             l_Host.AutoSize = false;
+            // Mono's host disposes its editor even from the finalizer, off the UI thread and after the display is
+            // gone: a host is disposed with its bar or when its links are rebuilt, and never finalized.
+            GC.SuppressFinalize(l_Host);
             return l_Host;
         }
 
