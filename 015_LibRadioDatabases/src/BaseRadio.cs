@@ -2640,6 +2640,7 @@ namespace LibRadioDatabases
             info.AddValue("m_Channel", m_Channel);
             info.AddValue("m_Band", m_Band);
             info.AddValue("m_ERP", m_ERP);
+            info.AddValue("m_ContourID", m_ContourID);
             info.AddValue("m_StationClassCode", m_StationClassCode);
             info.AddValue("m_Emissions", m_Emissions);
             info.AddValue("m_Modulation", m_Modulation);
@@ -2727,6 +2728,7 @@ namespace LibRadioDatabases
             m_Channel = l_SerializationData.GetString("m_Channel");
             m_Band = (Band)l_SerializationData.Get("m_Band");
             m_ERP = (Watt)l_SerializationData.Get("m_ERP");
+            m_ContourID = l_SerializationData.GetInt32("m_ContourID");
 
             m_StationClassCode = l_SerializationData.GetString("m_StationClassCode");
             m_Emissions = l_SerializationData.GetString("m_Emissions");

@@ -122,7 +122,9 @@ namespace SolraLia.Tests
             UseProgramData();
             dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.FieldStrength, "US", new Band(BandType.BAND_UHF));
             study.AssociatedUIEditorFullClassName = "LibRadioControls.PropagationAnalyzerControl";
-            Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("North", new LatLon(40.05, -75.0))));
+            BaseRadio north = CreateRadio("North", new LatLon(40.05, -75.0));
+            north.ContourID = 7;
+            Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(north));
             Assert.NotNull((object)study.CreateDefaultSingleRadioPropagation_Analyzed(CreateRadio("South", new LatLon(39.95, -75.0))));
 
             string file = Path.Combine(Path.GetTempPath(), "PropagationTests_" + Guid.NewGuid().ToString("N") + ".rcstudy");
@@ -146,6 +148,7 @@ namespace SolraLia.Tests
                     Assert.Contains((string)radio.Name, new[] { "North", "South" });
                     Assert.NotNull((object)loaded.GetSingleRadioPropagation_Analyzed(radio));
                     Assert.Equal(453.0, (double)radio.Frequency.Value, 6);
+                    Assert.Equal((string)radio.Name == "North" ? 7 : 0, (int)radio.ContourID);
                 }
             }
             finally
