@@ -81,6 +81,7 @@ namespace LibRadioControls
 
         private void RefreshLists()
         {
+            m_PropertyGrid.SelectedObject = null;
             // Copies: rebound to the same list, Mono keeps the old position past a shortened end.
             m_GeometriesList.DataSource = null;
             m_GeometriesList.DataSource = m_PopulationGeometryStudy.PopulationGeometries.ToArray();

@@ -303,5 +303,37 @@ namespace SolraLia.Tests
                 Assert.True(l_Analyzer.AnalyzedRadioBrowser.SetActiveSingleRadioPropagation(l_Study.PropagationStudy_Analyzed.Get(l_Radio)));
             }
         }
+
+        [Fact]
+        public void PopulationCounterGridLetsGoOfADeletedOrClearedItem()
+        {
+            // Two items dropped in, the second clicked (the grid shows it): Delete, Delete, then Clear All.
+            using (Form l_Host = new Form())
+            using (PopulationCountingControl l_Control = new PopulationCountingControl())
+            {
+                l_Host.Controls.Add(l_Control);
+                Func<string, object> l_Field = n => typeof(PopulationCountingControl).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Control);
+                Action<string, object[]> l_Call = (n, a) => typeof(PopulationCountingControl).GetMethod(n, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Control, a);
+                ListBox l_List = (ListBox)l_Field("m_GeometriesList");
+                PropertyGrid l_Grid = (PropertyGrid)l_Field("m_PropertyGrid");
+                Action l_DropTwo = () =>
+                {
+                    for (int i = 0; i < 2; i++)
+                        l_Call("OnDragDrop", new object[] { new DragEventArgs(new DataObject(new LibGeotools.Geometries.Point(new LibGeotools.Geometries.Coordinate(-75.0, 40.0), new LibGeotools.Geometries.PrecisionModel(), 0)), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    l_Call("OnListMouseDown", new object[] { l_List, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    l_List.SelectedIndex = 1;
+                };
+                l_DropTwo();
+                object l_Deleted = l_Grid.SelectedObject;
+                Assert.Same(l_List.SelectedItem, l_Deleted);
+                l_Call("OnDelete", new object[] { null, EventArgs.Empty });
+                Assert.NotSame(l_Deleted, l_Grid.SelectedObject);
+                l_Call("OnDelete", new object[] { null, EventArgs.Empty });
+                Assert.Null(l_Grid.SelectedObject);
+                l_DropTwo();
+                l_Call("OnClearAll", new object[] { null, EventArgs.Empty });
+                Assert.Null(l_Grid.SelectedObject);
+            }
+        }
     }
 }
