@@ -37,10 +37,12 @@ namespace SolraLia.Tests
             if (folder == null || !Directory.Exists(Path.Combine(folder, "Raster", "Terrain")))
                 File.WriteAllText(ini, "DataFolder=" + data + "\r\n");
             RasterTerrain.Instance.Initialize();
-            // The shipped MainSettings name the vector folder beside the terrain.
+            // The shipped MainSettings name the vector folder beside the terrain. The manager keeps
+            // the folder it was made with (another class may have made it first), so the sample's
+            // folder is scanned by name.
             AppSettings.Set(AppSettingsTypeEnum.Main, "VectorData.Folder", Path.Combine(data, "Vector"));
             if (!VectorDataManager.Instance.GetVectorDataNames().Contains("Roads"))
-                VectorDataManager.Instance.Scan(VectorDataManager.Instance.VectorDataFolder);
+                VectorDataManager.Instance.Scan(Path.Combine(data, "Vector"));
         }
 
         private static int CountPixels(MapControl2D a_Map, Func<Color, bool> a_Test)
