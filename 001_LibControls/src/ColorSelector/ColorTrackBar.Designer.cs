@@ -25,6 +25,7 @@ namespace LibControls.ColorSelector
             this.SuspendLayout();
 
             this.m_TrackBar.Maximum = 255;
+            this.Properties.Maximum = 255;
             this.m_TrackBar.Name = "m_TrackBar";
             ((System.ComponentModel.ISupportInitialize)this.m_TrackBar).EndInit();
             this.ResumeLayout(false);
@@ -90,7 +91,7 @@ namespace LibControls.ColorSelector
             {
                 if (this.EditValue == null)
                     return;
-                int val = (int)this.EditValue;
+                int val = value;
                 switch (this.m_ColorComponentEnum)
                 {
                     case ColorComponentEnum.Alpha:
