@@ -228,52 +228,52 @@ namespace LibControls.ColorSelector
 
         void m_RedSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorR = Convert.ToInt32( m_RedSpinEdit.EditValue );
+            SelectedColorR = Convert.ToInt32( e.NewValue );
         }
 
         void m_GreenSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorG = Convert.ToInt32( m_GreenSpinEdit.EditValue );
+            SelectedColorG = Convert.ToInt32( e.NewValue );
         }
 
         void m_BlueSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorB = Convert.ToInt32( m_BlueSpinEdit.EditValue );
+            SelectedColorB = Convert.ToInt32( e.NewValue );
         }
 
         void m_HueSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorHue = Convert.ToInt32( m_HueSpinEdit.EditValue );
+            SelectedColorHue = Convert.ToInt32( e.NewValue );
         }
 
         void m_SaturationSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorSaturation = Convert.ToInt32( m_SaturationSpinEdit.EditValue );
+            SelectedColorSaturation = Convert.ToInt32( e.NewValue );
         }
 
         void m_BrightnessSpinEdit_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorBrightness = Convert.ToInt32( m_BrightnessSpinEdit.EditValue );
+            SelectedColorBrightness = Convert.ToInt32( e.NewValue );
         }
 
         void m_RedColorTrackBar_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorR = Convert.ToInt32( m_RedColorTrackBar.EditValue );
+            SelectedColorR = Convert.ToInt32( e.NewValue );
         }
 
         void m_GreenColorTrackBar_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorG = Convert.ToInt32( m_GreenColorTrackBar.EditValue );
+            SelectedColorG = Convert.ToInt32( e.NewValue );
         }
 
         void m_BlueColorTrackBar_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorB = Convert.ToInt32( m_BlueColorTrackBar.EditValue );
+            SelectedColorB = Convert.ToInt32( e.NewValue );
         }
 
         void m_BrughtnessColorTrackBar_EditValueChanging( object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e )
         {
-            SelectedColorBrightness = Convert.ToInt32( m_BrightnessColorTrackBar.EditValue );
+            SelectedColorBrightness = Convert.ToInt32( e.NewValue );
         }
 
         void m_RGBTextEdit_EditValueChanged( object sender, EventArgs e )
