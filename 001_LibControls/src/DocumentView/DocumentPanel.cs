@@ -678,6 +678,10 @@ namespace LibControls.DocumentView
     /// </summary>
     private void m_MinimizeMaximizeButton_Click(object sender, EventArgs e)
     {
+      if (HoldingControl == null)
+      {
+        return;
+      }
       if (m_Minimized)
       {
         HoldingControl.Height = m_PreMinimizedHeight;
