@@ -690,10 +690,13 @@ namespace LibControls.DocumentView
 			for(int l_Index = l_Count - 1; l_Index >= 0; l_Index--)
 			{
 				XtraTabPage l_XtraTabPage = m_DocumentTabsControl.TabPages[l_Index];
-				if(l_XtraTabPage != m_DocumentTabsControl.SelectedTabPage)
+				if(l_XtraTabPage != m_DocumentTabsControl.SelectedTabPage && l_XtraTabPage != m_WorkspaceTabPage)
 				{
-					m_DocumentTabsControl.TabPages[l_Index].Controls.Clear();
-					m_DocumentTabsControl.TabPages.Remove(m_DocumentTabsControl.TabPages[l_Index]);
+					Control l_Control = null;
+					if(l_XtraTabPage.Controls.Count > 0) l_Control = l_XtraTabPage.Controls[0];
+					m_DocumentTabsControl.TabPages.Remove(l_XtraTabPage);
+					l_XtraTabPage.Controls.Clear();
+					if(l_Control is WizardControl) ((WizardControl)l_Control).DestroyWizard();
 				}
 			}
 		}
