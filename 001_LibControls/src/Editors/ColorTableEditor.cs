@@ -56,17 +56,20 @@ namespace LibControls.Editors
             if ((_MapControl2D == null))
                 return;
 
+            cboLayer.Properties.Items.Clear();
+            l_LayerList.Clear();
+
             int l_layerindex;
 
             foreach (LibPluginInterfaces.Layer.ILayerPlugin coordinate_layer in _MapControl2D.MainLayer)
             {
                 if (coordinate_layer.Visible == true)
                 {
-                    if (coordinate_layer.Count > 0)
+                    if (coordinate_layer.Count > 0 && System.Diagnostics.Debugger.IsAttached)
                     {
                         System.Diagnostics.Debugger.Break();
                     }
-                    if (coordinate_layer.ColorTable != null)
+                    if (coordinate_layer.ColorTable != null && !l_LayerList.ContainsKey(coordinate_layer.Name))
                     {
 
                         l_layerindex = cboLayer.Properties.Items.Add(coordinate_layer.Name);
@@ -75,9 +78,8 @@ namespace LibControls.Editors
                             l_index_composite = l_layerindex;
                         }
 
-                        // Dictionary.Add throws ArgumentException on a repeated name, either from
-                        // two visible layers sharing a name or from this method running again
-                        // after the MapControl2D setter.
+                        // A layer whose name is already listed is skipped, so each name is added
+                        // to the combo box and the dictionary once.
                         l_LayerList.Add(coordinate_layer.Name, coordinate_layer);
                     }
                 }
@@ -157,6 +159,8 @@ namespace LibControls.Editors
             }
 
             LibCore.ColorLevel l_ColorLevel = new LibCore.ColorLevel(l_min1, RandomRGBColor(), true);
+            if (m_ColorTable == null)
+                return;
             // The focused node's Id is passed as the position, or 0 when nothing is focused.
             m_ColorTable.AddLevel(l_ColorLevel, l_id);
             
@@ -171,7 +175,7 @@ namespace LibControls.Editors
         {
             TreeListNode l_selectedNode = colorTreeList.FocusedNode;
 
-            if (l_selectedNode == null)
+            if (l_selectedNode == null || m_ColorTable == null)
                 return;
            
             m_ColorTable.DeleteLevel((int)l_selectedNode.Id);
