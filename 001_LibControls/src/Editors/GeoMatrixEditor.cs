@@ -87,7 +87,7 @@ namespace LibControls.Editors {
       }
       set {
         // A value of any other type, null included, empties the editor; after that the grid
-        // callbacks and export need a matrix that is not null.
+        // callbacks need a matrix that is not null.
         if (value is GeoMatrixF) {
           m_Matrix = value as GeoMatrixF;
           m_Grid.DataSource = m_Matrix.Matrix;
@@ -106,6 +106,7 @@ namespace LibControls.Editors {
 
     private void m_SaveMatrixData_MenuItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
       GeoMatrixF l_Matrix = m_Matrix;
+      if (l_Matrix == null) return;
 
       Int32 l_NumLatPoints = l_Matrix.NumLatPoints;
       Int32 l_NumLonPoints = l_Matrix.NumLonPoints;
