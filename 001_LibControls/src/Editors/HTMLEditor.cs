@@ -82,7 +82,9 @@ namespace LibControls.Editors
             try
             {
                 // Navigate returns before loading ends, so Document may still hold the previous or
-                // an unloaded page when read on the next line.
+                // an unloaded page here; WebBrowser_DocumentLoaded reads it again when loading ends.
+                m_WebBrowser.DocumentCompleted -= WebBrowser_DocumentLoaded;
+                m_WebBrowser.DocumentCompleted += WebBrowser_DocumentLoaded;
                 m_WebBrowser.Navigate(a_HTMLDocumentFullFileName);
                 m_HTMLDocument = m_WebBrowser.Document;
                 if (m_IsReadOnly == false)
@@ -128,6 +130,22 @@ namespace LibControls.Editors
             LoadHTMLFile(l_FullFileName);
         }
 
+        private void WebBrowser_DocumentLoaded(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            m_HTMLDocument = m_WebBrowser.Document;
+            if (m_IsReadOnly == false)
+            {
+                try
+                {
+                    if (m_HTMLDocument != null && m_HTMLDocument.DomDocument != null)
+                    {
+                        LibCore.Helpers.ObjectHelper.SetPropertyValue(m_HTMLDocument.DomDocument, "designMode", "On");
+                    }
+                }
+                catch { }
+            }
+        }
+
         #endregion ==========================Document Setting Methods==========================
         
         #region ===========================Document Getting Methods===========================
@@ -142,9 +160,9 @@ namespace LibControls.Editors
                 try
                 {
                     if (m_HTMLDocument == null) return null;
-                    // Pumps the message loop until the body exists; this re-enters other UI
-                    // handlers and never ends if loading fails.
-                    while (m_HTMLDocument.Body == null)
+                    // Pumps the message loop while the body is missing and the browser is still
+                    // loading; this re-enters other UI handlers.
+                    while (m_HTMLDocument.Body == null && m_WebBrowser.IsBusy)
                     {
                         Application.DoEvents();
                     }
@@ -163,7 +181,7 @@ namespace LibControls.Editors
                     // Creates an empty document on demand so a value can be assigned before any
                     // page was loaded.
                     if (m_HTMLDocument == null) CreateEmptyHTMLDocument();
-                    while (m_HTMLDocument.Body == null)
+                    while (m_HTMLDocument.Body == null && m_WebBrowser.IsBusy)
                     {
                         Application.DoEvents();
                     }
