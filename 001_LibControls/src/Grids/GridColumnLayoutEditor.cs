@@ -830,7 +830,7 @@ namespace LibControls.Grids
             {   TreeListHitInfo l_TreeListHitInfo = m_SelectedDataFieldsTreeList.CalcHitInfo(m_SelectedDataFieldsTreeList.PointToClient(new Point(e.X, e.Y)));
                 TreeListNode l_HitNode = l_TreeListHitInfo.Node;
                 // Cell, select image and empty space count as drop targets. Empty space arrives
-                // with no node and is handled as an append.
+                // with no node and is handled as an append when copying; a move there is ignored.
                 if (l_TreeListHitInfo.HitInfoType == HitInfoType.Cell || l_TreeListHitInfo.HitInfoType == HitInfoType.SelectImage || l_TreeListHitInfo.HitInfoType == HitInfoType.Empty)
                 {   if (e.Effect == DragDropEffects.Copy)
                     {   if (l_HitNode != null)
@@ -839,7 +839,7 @@ namespace LibControls.Grids
                         else { AddField(l_OldNode); }
                     }
                     else if(e.Effect == DragDropEffects.Move)
-                    {   MoveField(l_OldNode.Id, l_TreeListHitInfo.Node.Id);
+                    {   if (l_HitNode != null) { MoveField(l_OldNode.Id, l_HitNode.Id); }
                     }
                 }
             }
