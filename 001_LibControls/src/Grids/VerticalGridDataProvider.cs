@@ -74,7 +74,7 @@ namespace LibControls.Grids
                 }
 
                 eRow.Properties.Caption = s;
-                eRow.Properties.Format.FormatType = FormatType.None;
+                eRow.Properties.Format.FormatType = FormatType.Custom;
                 eRow.Properties.Format.FormatString = d.GetProperty_String("FormatString");
                 eRow.Properties.Value = d.Object;
 
