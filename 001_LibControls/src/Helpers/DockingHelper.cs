@@ -75,13 +75,12 @@ namespace LibControls.Helpers {
                 throw l_ArgumentException;
             }
 
-            if (m_DockManagers.ContainsKey(a_DockManagerName) && (DockManager)m_DockManagers[a_DockManagerName] != a_DockManager) {
+            if (m_DockManagers.ContainsKey(a_DockManagerName)) {
                 return;
             }
 
             Hashtable l_Hashtable = Hashtable.Synchronized(m_DockManagers);
-            // Hashtable.Add throws ArgumentException when the same manager is registered again
-            // under the same name, because the earlier check lets an identical entry through.
+            // The earlier check returns for any taken name, so only new names reach Hashtable.Add.
             l_Hashtable.Add(a_DockManagerName, a_DockManager);
         }
 
