@@ -98,6 +98,7 @@ namespace LibControls.Helpers {
             // aborted when the list becomes empty.
             if (m_Timer == null) {
                 m_Timer = new Thread(TimerCallback);
+                m_Timer.IsBackground = true;
                 m_Timer.Start();
             }
             a_Control.Disposed += new EventHandler(a_Control_Disposed);
@@ -165,7 +166,7 @@ namespace LibControls.Helpers {
             Control sc = sender as Control; //because it's just an object
             Pen p = null;
             if ((sc == m_LastActiveControl) || m_ControlsToAlwaysPaint.Contains(sc)) {
-                p = new Pen(m_colors[m_Index], 5f);
+                p = new Pen(m_colors[Math.Min(m_Index, m_colors.Length - 1)], 5f);
             } else {
                 p = new Pen(Color.LightGray, 5f);
             }
