@@ -211,6 +211,7 @@ namespace LibControls.Maps
 
       TreeListHitInfo hitInfo = m_LayerManagerTreeList.CalcHitInfo( m_LayerManagerTreeList.PointToClient( new Point( e.X, e.Y ) ) );
       TreeListNode dropNode = hitInfo.Node;
+      int dropNodeIndex = dropNode != null ? m_LayerManagerTreeList.Nodes.IndexOf( dropNode ) : -1;
 
       // Only drops on a button, a cell or empty space add a layer. Other hit areas such as headers
       // fall through, and only the cursor is reset.
@@ -227,7 +228,7 @@ namespace LibControls.Maps
           // Moves the just-appended last node to the index of the node under the cursor. Example:
           // dropping on the row at index 1 of four rows puts the new layer at index 1, and the old
           // rows 1 to 3 shift down.
-          int dropIndex = m_LayerManagerTreeList.Nodes.IndexOf( dropNode );
+          int dropIndex = dropNodeIndex;
           m_LayerManagerTreeList.SetNodeIndex( m_LayerManagerTreeList.Nodes.LastNode, dropIndex );
         }
       }
@@ -276,7 +277,8 @@ namespace LibControls.Maps
       // Routes a programmatic add through the drag-drop path. The synthetic event carries the
       // catalog node as data, with X = 3 and Y = list height minus 3 as the drop point. The hit
       // test there decides whether the new layer gets repositioned.
-      m_LayerManagerTreeList_DragDrop( a_Sender, new DragEventArgs( new DataObject( a_TreeListItem ), 0, 3, ( m_LayerManagerTreeList.Height - 3 ), DragDropEffects.Copy, DragDropEffects.Copy ) ); // DropItem near the bottom left of the tree list
+      Point dropPoint = m_LayerManagerTreeList.PointToScreen( new Point( 3, ( m_LayerManagerTreeList.Height - 3 ) ) );
+      m_LayerManagerTreeList_DragDrop( a_Sender, new DragEventArgs( new DataObject( a_TreeListItem ), 0, dropPoint.X, dropPoint.Y, DragDropEffects.Copy, DragDropEffects.Copy ) ); // DropItem near the bottom left of the tree list
     }
 
     public void CreateLayer( object[] a_Parameters )
@@ -600,7 +602,7 @@ namespace LibControls.Maps
       // On any changes we first clear the links.
       m_AllLayersPopupMenu.ClearLinks();
       // get the focused row
-      object focusedRow = m_MapLayersTreeView.FocusedNode.GetValue( 0 );
+      object focusedRow = m_MapLayersTreeView.FocusedNode != null ? m_MapLayersTreeView.FocusedNode.GetValue( 0 ) : null;
 
       // add extra handling for some vector layers and only for the managable stuff
       if( focusedRow is string )
