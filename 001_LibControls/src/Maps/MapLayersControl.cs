@@ -202,6 +202,7 @@ namespace LibControls.Maps {
             this.m_MapLayersTreeView.OptionsBehavior.DragNodes = true;
             this.m_MapLayersTreeView.Size = new Size(243, 507);
             this.m_MapLayersTreeView.TabIndex = 7;
+            this.m_MapLayersTreeView.DoubleClick += new EventHandler(this.m_MapLayersTreeView_DoubleClick);
             // 
             // m_LayerColumn
             // 
