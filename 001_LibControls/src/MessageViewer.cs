@@ -396,7 +396,7 @@ namespace LibControls
             // m_GridColumn_LogDateTime
             // 
             this.m_GridColumn_LogDateTime.Caption = "Time";
-            this.m_GridColumn_LogDateTime.DisplayFormat.FormatString = "hh:mm:ss dd/MM/yy";
+            this.m_GridColumn_LogDateTime.DisplayFormat.FormatString = "HH:mm:ss dd/MM/yy";
             this.m_GridColumn_LogDateTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.m_GridColumn_LogDateTime.FieldName = "Time";
             this.m_GridColumn_LogDateTime.Name = "m_GridColumn_LogDateTime";
