@@ -103,11 +103,13 @@ namespace LibControls {
 
 
         /// <summary>
-        /// Every change of selection re-hosts the grid in a new floating form at 100,200 with size
-        /// 300x400 before the base handling runs.
+        /// While the grid has no host, a change of selection places it in a new floating form at
+        /// 100,200 with size 300x400 before the base handling runs.
         /// </summary>
         protected override void OnSelectedObjectsChanged(EventArgs a_EventArgs) {
-            DockingHelper.CreateFloatingFrame(null, this, new Point(100, 200), new Size(300, 400), "PropertyEditor", null);
+            if (this.Parent == null) {
+                DockingHelper.CreateFloatingFrame(null, this, new Point(100, 200), new Size(300, 400), "PropertyEditor", null);
+            }
 
             base.OnSelectedObjectsChanged(a_EventArgs);
         }
