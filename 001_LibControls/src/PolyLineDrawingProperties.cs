@@ -272,6 +272,8 @@ namespace LibControls
             m_InnerPen = rhs.m_InnerPen;
             m_FillBrushPlus = rhs.m_FillBrushPlus;
             m_FontPlus = rhs.m_FontPlus;
+            m_Font = rhs.m_Font;
+            m_Name = rhs.m_Name;
         }
 		#endregion
         #region ICloneable Members
