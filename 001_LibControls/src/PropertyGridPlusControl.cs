@@ -301,6 +301,7 @@ namespace LibControls
 		public PropertyGridPlusControl()
 		{
 			InitializeComponent();
+			m_PropertyGridPlusControl = this;
 			// Must run after InitializeComponent, because the toolbar links exist only from then
 			// on.
 			HideAllTollbarItems();
@@ -322,7 +323,7 @@ namespace LibControls
 			{
 				if (L.Item != m_BarButton_Help)
 				{
-					L.Visible = false;
+					L.Item.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
 				}
 			}
 			// Only the help button stays visible, so the label leaves room for that one button and
