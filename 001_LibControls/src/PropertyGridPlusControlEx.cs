@@ -440,6 +440,7 @@ namespace LibControls
         public PropertyGridPlusControlEx()
         {
             InitializeComponent();
+            m_PropertyGridPlusControl = this;
             // Toolbar items start hidden. IntroduceObject later shows the ones the chosen object
             // supports.
             HideAllTollbarItems();
@@ -471,7 +472,7 @@ namespace LibControls
                 // width below can always subtract its width.
                 if (L_BarItemLink.Item != m_BarButton_Help)
                 {
-                    L_BarItemLink.Visible = false;
+                    L_BarItemLink.Item.Visibility = BarItemVisibility.Never;
                 }
             }
 
@@ -557,9 +558,6 @@ namespace LibControls
 
         private void OnTaskGroupProgressEvent(LibCore.TaskGroup sender, System.EventArgs a_Args)
         {
-            SetProgressBar((int)sender.ProgressPercent);
-            m_Message_BarEditItem.EditValue = sender.GetTaskItem(m_TaskGroupName);
-
             if (sender == null)
             {
                 return;
@@ -569,7 +567,11 @@ namespace LibControls
             {
                 TaskGroupEventHandler d = new TaskGroupEventHandler(OnTaskGroupProgressEvent);
                 this.Invoke(d, new object[] { sender, a_Args });
+                return;
             }
+
+            SetProgressBar((int)sender.ProgressPercent);
+            m_Message_BarEditItem.EditValue = sender.GetTaskItem(m_TaskGroupName);
         }
 
         private void OnTaskGroupCompletedEvent(LibCore.TaskGroup sender, System.EventArgs a_Args)
