@@ -109,12 +109,12 @@ namespace LibControls
       else {
         string groupName = null;
         if (e.Node is TaskGroup) {
-          // Group nodes and item nodes both resolve their children by group name. Any node whose
-          // type is neither gets no children assigned.
+          // Group nodes resolve their children by group name, and item nodes have no children.
+          // Any node whose type is neither gets no children assigned.
           groupName = ObjectHelper.GetPropertyValue(e.Node, "Name") as string;
         }
         else if (e.Node is TaskItem) {
-          groupName = ObjectHelper.GetPropertyValue(e.Node, "GroupName") as string;
+          e.Children = null;
         }
 
         if (string.IsNullOrEmpty(groupName) == false) {
