@@ -152,8 +152,8 @@ namespace LibControls
         }
 
         /// <summary>
-        /// Removes the start page and every key enumerated after it. If the start name is absent,
-        /// nothing is removed.
+        /// Removes the start page and, when a_RemoveToEnd is set, every key enumerated after it. If
+        /// the start name is absent, nothing is removed.
         /// </summary>
         public void RemoveWizardPagesFromCollection(string a_StartPageName, bool a_RemoveToEnd, bool a_DisposePages)
         {
@@ -171,7 +171,7 @@ namespace LibControls
                 if (key == a_StartPageName || start)
                 {
                     RemoveWizardPageFromCollection(key, a_DisposePages);
-                    start = true;
+                    start = a_RemoveToEnd;
                 }
             }
         }
