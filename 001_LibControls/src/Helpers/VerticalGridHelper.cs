@@ -71,9 +71,7 @@ namespace LibControls.Helpers
             l_NameToUse = kvp.Key;
 
           obj3.Properties.Caption = l_NameToUse;
-          obj3.Properties.Format.FormatType = DevExpress.Utils.FormatType.None;
-          // With the format type set to None, the format string read from the holder is kept but
-          // is not applied as a numeric or date format.
+          obj3.Properties.Format.FormatType = DevExpress.Utils.FormatType.Custom;
           obj3.Properties.Format.FormatString = l_Holder.GetProperty_String( "FormatString" );
           obj3.Properties.Value = l_Holder.Object;
         }
