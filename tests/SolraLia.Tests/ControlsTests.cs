@@ -4,8 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using LibControls.ColorSelector;
 using LibControls.Editors;
 using LibControls.Maps;
 using LibCore.Data;
@@ -113,6 +115,20 @@ namespace SolraLia.Tests
                 chooser.EditValue = chartBased.Value;
 
                 Assert.Equal("Chart Based", ObjectHelper.GetObjectName(descriptor.PropagationModelProperties));
+            }
+        }
+
+        [Fact]
+        public void ColorFollowsTheValueTypedIntoTheColorSelector()
+        {
+            using (ColorWheelSelectorPage page = new ColorWheelSelectorPage())
+            {
+                page.SelectedColor = Color.White;
+                SpinEdit red = (SpinEdit)typeof(ColorWheelSelectorPage).GetField("m_RedSpinEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+
+                // The red channel takes the new value at once, not the one it replaces.
+                red.EditValue = 100m;
+                Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
             }
         }
     }
