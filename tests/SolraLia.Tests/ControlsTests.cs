@@ -7,12 +7,14 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using LibControls;
 using LibControls.ColorSelector;
 using LibControls.Editors;
 using LibControls.Maps;
 using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
+using LibCore.Interfaces;
 using LibPointCollections.CoordinateSystems;
 using LibPropagation;
 using LibRadioControls.Editors;
@@ -129,6 +131,26 @@ namespace SolraLia.Tests
                 // The red channel takes the new value at once, not the one it replaces.
                 red.EditValue = 100m;
                 Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
+            }
+        }
+
+        private class CalculableObject : ICalculate
+        {
+            public LibCore.TaskItem Calculate() { return null; }
+        }
+
+        [Fact]
+        public void InspectorShowsTheRunButtonForACalculableObject()
+        {
+            using (ObjectInspector inspector = new ObjectInspector())
+            {
+                inspector.ShowObjectInGenericInspector(new CalculableObject(), "Calculable", -1, Color.White, Color.White, null);
+
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                Bar toolbar = (Bar)typeof(PropertyGridPlusControl).GetField("m_PropertyGridToolBar", flags).GetValue(inspector);
+                BarItem run = (BarItem)typeof(PropertyGridPlusControl).GetField("m_BarButton_Calculate", flags).GetValue(inspector);
+                BarItemLink link = toolbar.ItemLinks.Cast<BarItemLink>().Single(l => l.Item == run);
+                Assert.True(link.Visible && run.Visibility == BarItemVisibility.Always);
             }
         }
     }
