@@ -9,6 +9,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using LibControls;
 using LibControls.ColorSelector;
+using LibControls.DocumentView;
 using LibControls.Editors;
 using LibControls.Maps;
 using LibCore.Data;
@@ -151,6 +152,30 @@ namespace SolraLia.Tests
                 BarItem run = (BarItem)typeof(PropertyGridPlusControl).GetField("m_BarButton_Calculate", flags).GetValue(inspector);
                 BarItemLink link = toolbar.ItemLinks.Cast<BarItemLink>().Single(l => l.Item == run);
                 Assert.True(link.Visible && run.Visibility == BarItemVisibility.Always);
+            }
+        }
+
+        private class StudyDocument : UserControl
+        {
+            public bool Closed;
+            public void OnClosing() { Closed = true; }
+        }
+
+        [Fact]
+        public void CloseOtherTabsClosesTheOtherStudiesAndKeepsTheWorkspace()
+        {
+            using (DocumentView view = new DocumentView())
+            {
+                StudyDocument first = new StudyDocument(), second = new StudyDocument();
+                view.CreateTabbedDocument(first, "First", "Study");
+                view.CreateTabbedDocument(second, "Second", "Study");
+
+                // As the tab menu's "Close Other Tabs" does, with the second study shown.
+                typeof(DocumentView).GetMethod("OnCloseOtherTabs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+
+                Assert.True(first.Closed);
+                // The hidden workspace stays at index 0, so "Save All Tabs" still reaches the study.
+                Assert.Same(second, view.GetTabbedDocumentControlAtIndex(1));
             }
         }
     }
