@@ -434,9 +434,9 @@ namespace LibCore
                 return false;
 
 
-            // Reuse is checked by total element count only, so an existing grid of a different
-            // shape with enough elements is kept.
-            if (m_zArray2D == null || m_zArray2D.Length < l_NumZPoints)
+            // Reuse is checked per dimension, so an existing grid is kept only when each
+            // dimension is large enough.
+            if (m_zArray2D == null || m_zArray2D.GetLength(0) < l_NumYPoints || m_zArray2D.GetLength(1) < l_NumXPoints)
             {
                 m_zArray2D = new float[l_NumYPoints, l_NumXPoints];
             }
@@ -612,8 +612,8 @@ namespace LibCore
             int l_Ind_x, l_Ind_y;
             // BinarySearch requires xArray and yArray sorted ascending; a miss returns the
             // complement of the next larger index.
-            l_Ind_x = Array.BinarySearch(m_xArray, (float)l_x);
-            l_Ind_y = Array.BinarySearch(m_yArray, (float)l_y);
+            l_Ind_x = Array.BinarySearch(m_xArray, 0, m_NumXPoints, (float)l_x);
+            l_Ind_y = Array.BinarySearch(m_yArray, 0, m_NumYPoints, (float)l_y);
             if (l_Ind_x < 0)
             {
                 // Example: x = 2.5 in {1,2,3,4} gives ~2, so Hi = 2 and Lo = 1, the cell that
