@@ -95,6 +95,8 @@ namespace LibCore
 
 		public void Generate()
 		{
+			m_IndexOfLevelLastUsed = 0;
+
 			if ( m_ColorTable == null )
 			{
 				// With no table there are two white levels, 0 and 100, with no gradient. NaNColor
