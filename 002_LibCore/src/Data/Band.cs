@@ -309,8 +309,8 @@ namespace LibCore.Data
 		public Band(SerializationInfo info, StreamingContext context)
 		{
 			int _versionInfo = info.GetInt32("c_ClassVersion");
-			// The stored sub type is not read back, so a deserialised Band always has sub type 0.
-			m_BandSubTypeTV = 0;
+			// The stored sub type is read back with the band type.
+			m_BandSubTypeTV = info.GetInt32("m_BandSubTypeTV");
 			object _Value = info.GetValue("m_BandType", typeof(BandType));
 			if (_Value is BandType)
 			{
