@@ -46,11 +46,9 @@ namespace LibCore.Data
                     // from DataSource and must get the linked prefix.
                     m_NodeName = LinkedDataSourceNodeName + value;
                 }
-                else if (ThisType.IsSubclassOf( typeof( DataSource ))) 
+                else if (ThisType == typeof( DataSource ) || ThisType.IsSubclassOf( typeof( DataSource ))) 
                 {
-                    // Only subclasses reach this branch; a plain DataSource is not a subclass of
-                    // itself, so an unprefixed name on a plain DataSource falls through and
-                    // throws.
+                    // A plain DataSource and its subclasses get the data source prefix.
                     m_NodeName = DataSourceNodeName + value;
                 }
                 else
@@ -289,7 +287,11 @@ namespace LibCore.Data
             // Read in and instantiate all the liked data sources.
             foreach (string LinkedDataSourceName in a_LinkedDataSourceSettings.GetSubKeyNames())
             {
-                // Every sub key is read as a plain DataSource, so a nested linked source loses its
+                if (LinkedDataSourceName == typeof( DrawingStyle ).Name)
+                {
+                    continue;
+                }
+                // Every linked sub key is read as a plain DataSource, so a nested linked source loses its
                 // own links when restored.
                 this.AddLinkedDataSource( 
                     new DataSource( a_LinkedDataSourceSettings.OpenSubKey( LinkedDataSourceName )));
