@@ -149,6 +149,8 @@ namespace LibCore.Data
 
 			foreach(Type l_Implemented in l_InheritanceTypesList)
 			{
+				lock(m_ImplementedTypes.SyncRoot)
+				{
 				ArrayList l_ObjectList = (ArrayList) m_ImplementedTypes[l_Implemented];
 				if(l_ObjectList == null) //no others objects implement this interface
 				{
@@ -162,9 +164,9 @@ namespace LibCore.Data
 				
 				//add the object to the list of object which implement this type.
 				ArrayList l_Objects = ArrayList.Synchronized(l_ObjectList);
-				// Objects are added to these lists here but never taken out, even by Remove or
-				// Clear.
+				// Objects are added to these lists here and taken out by Remove or Clear.
 				l_Objects.Add(a_Object);
+				}
 			}
 		}
 
@@ -182,8 +184,7 @@ namespace LibCore.Data
 
 			//lock the Implemented Types, so that another thread does not
 			//try to reference it while we are busy doing stuff
-			Hashtable.Synchronized(m_ImplementedTypes); 
-
+			lock(m_ImplementedTypes.SyncRoot)
 			//for each implemented interface of the object
 			foreach(Type l_ImplementedInterface in l_ImplementedIntefaceTypes)
 			{
@@ -508,11 +509,16 @@ namespace LibCore.Data
         //--------------------------------------------------------------------------------- 
 		public void Remove(object a_Object)
         {
-			// Removing an unregistered object does nothing and raises no event. The object stays
-			// in the type lists and the unique-name table, so re-adding an IUniquelyNamed object
-			// throws DuplicateUniqueNameException.
+			// Removing an unregistered object does nothing and raises no event. The object is
+			// also taken out of the type lists and the unique-name table.
 			if(this.Contains(a_Object))
 			{
+				this.RemoveUniquelyNamedObject(a_Object as IUniquelyNamed);
+				lock(m_ImplementedTypes.SyncRoot)
+				{
+					foreach(ArrayList l_ObjectList in m_ImplementedTypes.Values)
+						ArrayList.Synchronized(l_ObjectList).Remove(a_Object);
+				}
 				Hashtable l_RegisteredObjectsSynced = Hashtable.Synchronized(m_RegisteredObjects);
 				l_RegisteredObjectsSynced.Remove(a_Object);
 				OnObjectRemoved(new CollectionEventArgs(a_Object));
@@ -528,7 +534,11 @@ namespace LibCore.Data
         //--------------------------------------------------------------------------------- 
 		public void Clear()
 		{
-			// Only the registered set is cleared; the type lists and unique names remain.
+			// The registered set, the type lists and the unique names are all cleared.
+			foreach(IUniquelyNamed l_NamedObject in m_UniquelyNamedObjects.Values)
+				l_NamedObject.NameChanged -= new NameChangedEventHandler(NamedObject_NameChanged);
+			Hashtable.Synchronized(m_UniquelyNamedObjects).Clear();
+			Hashtable.Synchronized(m_ImplementedTypes).Clear();
 			m_RegisteredObjects.Clear();
 			OnObjectsCleared(new CollectionEventArgs(null));
 		}
