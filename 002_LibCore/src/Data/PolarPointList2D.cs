@@ -27,7 +27,7 @@ namespace LibCore.Data
         /// this list, so it must stay in that order.
         /// </summary>
         private List<PolarPoint2D> m_PolarPointsList = new List<PolarPoint2D>(360);
-        [NonSerialized] private readonly PolarPoint2D_AngleComparer m_AngleComparer = new PolarPoint2D_AngleComparer();
+        [NonSerialized] private static readonly PolarPoint2D_AngleComparer m_AngleComparer = new PolarPoint2D_AngleComparer();
 
         #endregion
 
