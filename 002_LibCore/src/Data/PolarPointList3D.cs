@@ -114,6 +114,10 @@ namespace LibCore.Data
 			// The probe plane only carries the angle for the comparer. Its point list is never
 			// created because PlanePointList is built lazily.
 			PolarPlane2D xPlane = new PolarPlane2D(a_ZenithAngle);
+			if (m_ZenithAngleComparer == null)
+			{
+				m_ZenithAngleComparer = new PolarPlane2D_AngleComparer();
+			}
 			int xIndex = m_PolarPlanes.BinarySearch(xPlane, m_ZenithAngleComparer);
 			return xIndex;
 		}
