@@ -205,9 +205,10 @@ namespace LibCore
             string l_FileNameNoExtsn = FileHelper.FileNameWithoutExtnsion(a_FullFileName);
             if (!string.IsNullOrEmpty(l_FileNameNoExtsn))//make sure that level2 value was found
             {
-                // The indexer throws KeyNotFoundException for a subfolder created after
-                // PopulateRepository, because only subfolders found at start were added.
-                Dictionary<string, string> l_FileRepository_Level2 = m_FileRepository[l_Level1_Name];
+                // A subfolder created after PopulateRepository finds no entry, because only
+                // subfolders found at start were added, and is ignored.
+                Dictionary<string, string> l_FileRepository_Level2 = null;
+                m_FileRepository.TryGetValue(l_Level1_Name, out l_FileRepository_Level2);
                 if (l_FileRepository_Level2 != null)
                 {
                     //if the file already exists then remove it from the cache.
@@ -233,9 +234,10 @@ namespace LibCore
             string l_FileNameNoExtsn = FileHelper.FileNameWithoutExtnsion(a_FullFileName);
             if (!string.IsNullOrEmpty(l_FileNameNoExtsn))//make sure that level2 value was found
             {
-                // No folder check here, unlike RegisterNewFile, so a deleted path in an unknown
-                // subfolder makes the indexer throw.
-                Dictionary<string, string> l_FileRepository_Level2 = m_FileRepository[l_Level1_Name];
+                // No folder check here, unlike RegisterNewFile; a deleted path in an unknown
+                // subfolder finds no entry and is ignored.
+                Dictionary<string, string> l_FileRepository_Level2 = null;
+                m_FileRepository.TryGetValue(l_Level1_Name, out l_FileRepository_Level2);
                 if (l_FileRepository_Level2 != null && l_FileRepository_Level2.ContainsKey(l_FileNameNoExtsn))
                 {
                     l_FileRepository_Level2.Remove(l_FileNameNoExtsn);
