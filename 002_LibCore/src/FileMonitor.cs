@@ -134,8 +134,8 @@ namespace LibCore
 			{
 				if (m_MonitoredFileList.Contains(FullFileName) == false)
 				{
-					// The value stored is the whole watcher table, not a single watcher.
-					m_MonitoredFileList.Add(FullFileName, m_FolderWatchers);
+					// The value stored is the folder's individual-files watcher.
+					m_MonitoredFileList.Add(FullFileName, m_FolderWatchers[Key]);
 				}
 			}
 			else
@@ -150,12 +150,13 @@ namespace LibCore
 				Watcher.Created	+= new FileSystemEventHandler(OnFileCreated);
 				Watcher.Deleted	+= new FileSystemEventHandler(OnFileDeleted);
 				Watcher.Renamed	+= new RenamedEventHandler(OnFileRenamed);
+				Watcher.EnableRaisingEvents = m_IsActive;
 
 				///Add the watcher to the list of active filewatchers
 				m_FolderWatchers.Add(Key, Watcher);
 
 				///Add the file to the list of files
-				m_MonitoredFileList.Add(FullFileName, m_FolderWatchers);
+				m_MonitoredFileList.Add(FullFileName, Watcher);
 			}
 		}
 
@@ -167,8 +168,8 @@ namespace LibCore
 		{
 			string FullFileName = a_FullFileName.ToLower();
 
-			// The value stored by AddFile is the watcher table, so this cast gives null and the
-			// method returns at this point.
+			// The value stored by AddFile is the folder's watcher; a file that was never added
+			// gives null and the method returns at this point.
 			FileSystemWatcher Watcher = (m_MonitoredFileList[FullFileName] as FileSystemWatcher);
 			if (Watcher == null)
 			{
@@ -179,8 +180,8 @@ namespace LibCore
 			m_MonitoredFileList.Remove(FullFileName);
 			
 			string FolderName = Path.GetDirectoryName(FullFileName);
-			string Key = FolderName + "_IndividualFiles";
-			if (m_FolderWatchers.Contains(Key) == false)
+			string Key = IndividualFilesFolderWatcherKey(FolderName);
+			if (m_FolderWatchers.Contains(Key) == true && m_MonitoredFileList.ContainsValue(Watcher) == false)
 			{
 				m_FolderWatchers.Remove(Key);
 				Watcher.Dispose();
