@@ -467,6 +467,12 @@ namespace LibCore.Geo
 				a_Seconds = 0;
 				a_Minutes++;
 			}
+
+			if (a_Minutes >= 60)
+			{
+				a_Minutes = 0;
+				a_Degrees++;
+			}
 		}
 
 		/// <summary>
@@ -973,9 +979,9 @@ namespace LibCore.Geo
 		/// <param name="latLonString">String to convert.</param>
 		private void FromDecimalString(string a_InputString)
 		{
-			// The values must be separated by exactly one comma or one space, as in "45.5,-122.3".
+			// The values must be separated by commas and/or spaces, as in "45.5,-122.3" or "45.5, -122.3".
 			// Double.Parse uses the current culture and throws on unparsable text.
-			string[] splitted = a_InputString.Split(new char[] { ',', ' ' });
+			string[] splitted = a_InputString.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
 			if (splitted.Length != 2)
 			{
