@@ -74,7 +74,7 @@ namespace LibCore.Helpers
 
 			System.Management.ConnectionOptions l_ConnectionOptions = new System.Management.ConnectionOptions();
 
-			System.Management.ManagementScope l_ManagementScope = new System.Management.ManagementScope("\\localhost",l_ConnectionOptions);
+			System.Management.ManagementScope l_ManagementScope = new System.Management.ManagementScope("\\\\localhost\\root\\cimv2",l_ConnectionOptions);
 
 			l_ManagementScope.Connect();
 			System.Management.ObjectQuery l_ObjectQuery = new System.Management.ObjectQuery("Select MacAddress,IPAddress from Win32_NetworkAdapterConfiguration where IPEnabled=TRUE");
