@@ -34,8 +34,11 @@ namespace LibCore.Helpers {
         }
 
         private static Assembly GetAssemblyContainingResource(string a_FullResourceName) {
-            if (m_ResourceAsemblies.ContainsKey(a_FullResourceName)) {
-                return m_ResourceAsemblies[a_FullResourceName];
+            lock (m_ResourceAsemblies) {
+                Assembly l_Cached;
+                if (m_ResourceAsemblies.TryGetValue(a_FullResourceName, out l_Cached)) {
+                    return l_Cached;
+                }
             }
             Assembly[] l_Assemblies = AppDomain.CurrentDomain.GetAssemblies();
             int l_PeriodIndex = a_FullResourceName.IndexOf('.');
@@ -47,7 +50,7 @@ namespace LibCore.Helpers {
                 string l_AssemblyName = l_Assembly.GetName().Name;
                 if (l_AssemblyName == l_ResourceAssemblyName) {
                     lock (m_ResourceAsemblies) {
-                        m_ResourceAsemblies.Add(a_FullResourceName, l_Assembly);
+                        m_ResourceAsemblies[a_FullResourceName] = l_Assembly;
                     }
                     return l_Assembly;
                 }
@@ -58,7 +61,9 @@ namespace LibCore.Helpers {
         public static Image GetImage(string a_FullResourceName) {
             Image l_Image = null;
             using (Stream a_Stream = OpenResourceAsStream(a_FullResourceName)) {
-                l_Image = new Bitmap(a_Stream);
+                using (Image l_StreamImage = Image.FromStream(a_Stream)) {
+                    l_Image = new Bitmap(l_StreamImage);
+                }
                 a_Stream.Close();
             }
             return l_Image;
