@@ -454,7 +454,7 @@ namespace LibCore.Helpers
                 a_EndInputStringPosition - a_StartInputStringPosition + 1);
 
             // A separator in the last position leaves no value, so nothing is stored.
-            if (l_SeperatorIndex >= a_EndInputStringPosition)
+            if (l_SeperatorIndex < 0 || l_SeperatorIndex >= a_EndInputStringPosition)
             {
                 return;
             }
