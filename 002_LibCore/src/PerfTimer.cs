@@ -152,9 +152,10 @@ namespace LibCore
         //---------------------------------------------------------------------------------
         public double Stop()
         {
-            // Calling Stop twice adds the time since the last Setup again, so the second call
-            // reports more time than has passed.
-            CalculateElapsedTime(out m_ElapsedTime_ms, out m_ElapsedTimeCPU_ms);
+            // Only a ticking timer adds the time since the last Setup, so a second call
+            // returns the same total.
+            if (m_TimerState == TimerStateEnum.Ticking)
+                CalculateElapsedTime(out m_ElapsedTime_ms, out m_ElapsedTimeCPU_ms);
             m_TimerState = TimerStateEnum.Stopped;
             return m_ElapsedTime_ms;
         }
