@@ -75,9 +75,14 @@ namespace LibCore
 
                             if (dynamicPropertyTypeAttribute != null)
                             {
-                                // Sets the override to the owning object's type;
-                                // PropertyTypeMethodName is not called here.
-                                typeOverride = value.GetType();
+                                // Calls the instance method named by PropertyTypeMethodName, public or
+                                // not; if it is missing, no override is set.
+                                MethodInfo typeMethodInfo = value.GetType().GetMethod(dynamicPropertyTypeAttribute.PropertyTypeMethodName,
+                                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                                if (typeMethodInfo != null)
+                                {
+                                    typeOverride = (Type)typeMethodInfo.Invoke(value, null);
+                                }
                             }
                         }
                     }
