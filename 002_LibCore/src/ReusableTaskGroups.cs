@@ -60,15 +60,18 @@ namespace LibCore
         {
             TaskGroup l_TaskGroup = null;
 
-            if (m_ReusableTaskGroups.ContainsKey(a_TaskGroup))
+            lock (m_ReusableTaskGroups)
             {
-                l_TaskGroup = m_ReusableTaskGroups[a_TaskGroup];
-            }
-            else
-            {
-                l_TaskGroup = new TaskGroup(a_TaskGroup);
-                if (l_TaskGroup != null)
-                    m_ReusableTaskGroups[a_TaskGroup] = l_TaskGroup;
+                if (m_ReusableTaskGroups.ContainsKey(a_TaskGroup))
+                {
+                    l_TaskGroup = m_ReusableTaskGroups[a_TaskGroup];
+                }
+                else
+                {
+                    l_TaskGroup = new TaskGroup(a_TaskGroup);
+                    if (l_TaskGroup != null)
+                        m_ReusableTaskGroups[a_TaskGroup] = l_TaskGroup;
+                }
             }
 
             if (l_TaskGroup == null)
