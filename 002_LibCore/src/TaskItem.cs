@@ -399,7 +399,21 @@ namespace LibCore
             // A state object that is not a TaskItem is ignored silently.
             TaskItem taskItem = a_TaskItem as TaskItem;
             if (taskItem != null)
-                taskItem.Execute();
+            {
+                taskItem.m_Running = true;
+                try
+                {
+                    taskItem.Execute();
+                }
+                catch (Exception l_Exception)
+                {
+                    Log.Error("Task " + taskItem.Name + " failed.", l_Exception);
+                    taskItem.m_Failed = true;
+                    taskItem.m_Running = false;
+                    taskItem.FireTaskCompletedEvent();
+                }
+                taskItem.m_Running = false;
+            }
         }
 
         /// <summary>
