@@ -35,7 +35,11 @@ namespace LibCore.Units
         internal static object ToType(object a_ObjectToConvert,
         Type a_ConversionType, IFormatProvider a_FormatProvider)
         {
-            MethodInfo[]          t_AllMethods   = a_ConversionType.GetMethods();
+            MethodInfo[]          t_TargetMethods = a_ConversionType.GetMethods();
+            MethodInfo[]          t_SourceMethods = a_ObjectToConvert.GetType().GetMethods();
+            MethodInfo[]          t_AllMethods   = new MethodInfo[t_TargetMethods.Length + t_SourceMethods.Length];
+            t_TargetMethods.CopyTo(t_AllMethods, 0);
+            t_SourceMethods.CopyTo(t_AllMethods, t_TargetMethods.Length);
             ParameterInfo[]       t_Parameters;
             Type                  t_ConversionSignature;
             Object                t_Converter;
@@ -50,10 +54,11 @@ namespace LibCore.Units
                     t_TestMethod.Name == "op_Implicit")
                 {
                     if (t_Parameters.Length == 1 &&
-                        t_Parameters[0].ParameterType == a_ObjectToConvert.GetType())
+                        t_Parameters[0].ParameterType == a_ObjectToConvert.GetType() &&
+                        t_TestMethod.ReturnType == a_ConversionType)
                     {
                         // Found appropriate conversion signature.
-                        t_Converter = System.Activator.CreateInstance(a_ConversionType);
+                        t_Converter = null;
                         t_Parms     = new object[] { a_ObjectToConvert };
 
                         t_RetVal    = t_TestMethod.Invoke(t_Converter, t_Parms);
