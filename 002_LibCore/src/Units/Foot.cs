@@ -490,8 +490,11 @@ namespace LibCore.Units
 			if (Value > l_Compare.Value)
 				return 1;
 
-			// With doubles, neither < nor > holds only for equal values or a NaN operand. This is
-			// therefore reached when the helper does not report such a pair equal.
+			if (double.IsNaN(Value) || double.IsNaN(l_Compare.Value))
+				return Value.CompareTo(l_Compare.Value);
+
+			// With doubles, neither < nor > holds only for equal values or a NaN operand. NaN is
+			// ordered above, so this is reached when the helper does not report equal values equal.
 			InvalidOperationException l_Except =
 				new InvalidOperationException("Error comparing objects.");
 
