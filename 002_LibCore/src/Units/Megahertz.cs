@@ -461,9 +461,9 @@ namespace LibCore.Units
 			Megahertz compareHertz = (Megahertz)a_RHS;
 
 			// double.Equals treats NaN as equal to NaN, unlike ==, so this detects NaN. A NaN
-			// argument makes this value compare greater even when this value is NaN too.
+			// argument makes this value compare greater, or equal when this value is NaN too.
 			if (compareHertz.Value.Equals(double.NaN) == true)
-				return 1;
+				return Value.Equals(double.NaN) ? 0 : 1;
 
 			// A NaN receiver sorts below every non-NaN value.
 			if (Value.Equals(double.NaN) == true)
