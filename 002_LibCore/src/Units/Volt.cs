@@ -542,7 +542,7 @@ namespace LibCore.Units
         throw t_argEx;
       }
       Volt l_RHS = (Volt)a_RHS;
-      // Equal values return 0 before the ordering tests below, so the throw further down is
+      // Equal values return 0 before the ordering tests below, so the last branch further down is
       // reached only when neither < nor > holds.
       if (LibCore.Helpers.ComparisonHelper.Equal(Value, l_RHS.Value))
       {
@@ -562,11 +562,9 @@ namespace LibCore.Units
           }
           else
           {
-            // For doubles, neither < nor > holding means at least one value is NaN, so sorting a
-            // collection with NaN entries can throw here.
-            InvalidOperationException t_invOpEx = new InvalidOperationException("Error comparing objects.");
-            Log.Error("Throwing InvalidOperationException in CompareTo().", t_invOpEx);
-            throw t_invOpEx;
+            // For doubles, neither < nor > holding means at least one value is NaN. NaN is ordered
+            // before every other value and equal to another NaN, as double.CompareTo does.
+            return Value.CompareTo(l_RHS.Value);
           }
         }
       }
