@@ -601,11 +601,12 @@ namespace LibCore.Units
 				return -1;
 			else if (this.Value > l_Other.Value)
 				return 1;
+			else if (Double.IsNaN (this.Value) || Double.IsNaN (l_Other.Value))
+				return this.Value.CompareTo (l_Other.Value);
 			else
 				{
-				// This is reached only when Equal reports false and neither < nor > holds. Among
-				// doubles that happens only when a NaN is on either side, so sorting values that
-				// include NaN can end here.
+				// This is reached only when Equal reports false, neither < nor > holds and no
+				// NaN is on either side.
 				InvalidOperationException l_InvalidOperationException = new InvalidOperationException ("Error comparing objects.");
 				Log.Error ("Throwing InvalidOperationException in CompareTo().", l_InvalidOperationException);
 				throw l_InvalidOperationException;
