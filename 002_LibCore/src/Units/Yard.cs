@@ -432,6 +432,12 @@ namespace LibCore.Units
 
             Yard RHS = (Yard)a_RHS;
 
+            // An empty (NaN) value sorts before every other value and equals another empty value.
+            if( Double.IsNaN( this.Value ) == true || Double.IsNaN( RHS.Value ) == true )
+            {
+                return this.Value.CompareTo( RHS.Value );
+            }
+
             // Equality here comes from ComparisonHelper.Equal, not from the 1E-12 rule of ==.
             if( ComparisonHelper.Equal( this.Value, RHS.Value ) == true )
             {
