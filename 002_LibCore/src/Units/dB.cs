@@ -146,9 +146,9 @@ namespace LibCore.Units
     /// </summary>
     public static Boolean operator ==(dB a_LHS, dB a_RHS)
     {
-      // Absolute tolerance of 1e-12. NaN is never equal to anything, and two equal infinities also
-      // fail because their difference is NaN.
-      return Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
+      // Absolute tolerance of 1e-12. NaN is never equal to anything, and two equal infinities are
+      // matched exactly before the tolerance test.
+      return a_LHS.Value == a_RHS.Value || Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
     }
 
     /// <summary>
@@ -441,9 +441,7 @@ namespace LibCore.Units
 
       // Reached only when neither ordering test holds and the helper reported no equality, as
       // happens when a value is NaN.
-      InvalidOperationException iv = new InvalidOperationException("Unable to compare objects.");
-      Log.Error("Throwing InvalidOperationException in CompareTo().", iv);
-      throw iv;
+      return Value.CompareTo(db.Value);
     }
 
     /// <summary>
