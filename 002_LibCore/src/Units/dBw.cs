@@ -81,9 +81,9 @@ namespace LibCore.Units
     public static explicit operator dBw(Milliwatt a_Value)
     {
       dBw result;
-      // Ten times log10 of the Milliwatt number, so 100 gives 20. Zero gives negative infinity and
+      // Ten times log10 of the Milliwatt number, less 30, so 100 gives -10. Zero gives negative infinity and
       // a negative input gives NaN, without any exception.
-      result.Value = 10 * Math.Log10(a_Value.Value);
+      result.Value = 10 * Math.Log10(a_Value.Value) - 30;
       return result;
     }
 
@@ -205,9 +205,9 @@ namespace LibCore.Units
     public static bool operator ==(dBw a_LHS, dBw a_RHS)
     {
       // Absolute tolerance of 1e-12, with an inclusive (<=) test, unlike the strict test in
-      // Nanosecond. NaN is never equal, and same-sign infinities are not equal either because
-      // their difference is NaN.
-      return Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
+      // Nanosecond. NaN is never equal, and same-sign infinities are matched exactly before the
+      // tolerance test.
+      return a_LHS.Value == a_RHS.Value || Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
     }
 
     /// <summary>
@@ -543,9 +543,7 @@ namespace LibCore.Units
 
       // Reached only when neither ordering test holds and Equal did not report equality, as with a
       // NaN operand.
-      InvalidOperationException except = new InvalidOperationException("Error comparing objects.");
-      Log.Error("Throwing InvalidOperationException in CompareTo().", except);
-      throw except;
+      return this.Value.CompareTo(rightdBw.Value);
     }
 
     #endregion
