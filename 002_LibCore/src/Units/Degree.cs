@@ -425,8 +425,7 @@ namespace LibCore.Units {
 
 			// Reached only when neither < nor > holds and the helper reported the values unequal.
 			// With doubles, that happens when a NaN is on either side.
-			InvalidOperationException ex1 = new InvalidOperationException("Error comparing objects.");
-			throw ex1;
+			return this.Value.CompareTo(RHS.Value);
 		}
 		#endregion
 
