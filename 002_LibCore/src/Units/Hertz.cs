@@ -483,11 +483,9 @@ namespace LibCore.Units
 			}
 
 			// Neither < nor > holds for doubles that are equal or NaN. This is therefore reached
-			// when a NaN is involved and the helper did not report equality, so sorting values
-			// that hold a NaN Hertz can throw.
-			InvalidOperationException invalidOperationException = new InvalidOperationException( "Error comparing objects." );
-			Log.Error( "Throwing InvalidOperationException in CompareTo().", invalidOperationException );
-			throw( invalidOperationException );
+			// when a NaN is involved and the helper did not report equality; NaN then sorts below
+			// every number and equals another NaN, as double.CompareTo does.
+			return( this.Value.CompareTo( that.Value ) );
 		}
 
 		/// <summary>
