@@ -368,7 +368,7 @@ namespace LibCore.Units
 
 			// This is reached only when the helper reports a difference yet neither < nor > holds.
 			// For doubles, that needs a NaN on one side or exactly equal values.
-			throw new InvalidOperationException("Error comparing objects.");
+			return Value.CompareTo(l_RHS.Value);
 		}
 
 	#endregion
