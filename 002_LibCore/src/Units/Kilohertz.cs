@@ -472,9 +472,7 @@ namespace LibCore.Units
 			{
 				// This branch is reached only when neither < nor > holds after the equality test.
 				// For doubles that means a NaN is involved.
-				InvalidOperationException e = new InvalidOperationException("Error comparing objects.");
-				Log.Error("Throwing InvalidOperationException in CompareTo().", e);
-				throw e;
+				return Value.CompareTo(rhs.Value);
 			}
 		}
 
