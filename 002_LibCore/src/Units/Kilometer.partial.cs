@@ -354,7 +354,7 @@ namespace LibCore.Units
             {
                 // Reached only when ComparisonHelper.Equal is false and neither < nor > holds, as
                 // when either value is NaN.
-                throw new InvalidOperationException("Error comparing objects.");
+                return this.Value.CompareTo(temp.Value);
             }
         }
 
