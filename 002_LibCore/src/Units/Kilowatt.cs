@@ -363,9 +363,7 @@ namespace LibCore.Units {
 			}
 			// Both ordering tests are false when either value is NaN, so such a pair ends here
 			// unless the equality check above matched it.
-			InvalidOperationException Ex2 = new InvalidOperationException("Error comparing objects.");
-			Log.Error("Throwing InvalidOperationException in CompareTo().", Ex2);
-			throw Ex2;
+			return this.Value.CompareTo(RHSKilowatt.Value);
 		}
 		#endregion
 		#region IFormattable Members
