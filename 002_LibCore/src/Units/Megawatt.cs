@@ -690,10 +690,7 @@ namespace LibCore.Units
 			// This line is reached only when ComparisonHelper.Equal returned false and neither <
 			// nor > holds. Both comparisons are false whenever either Value is NaN, so a sort over
 			// values that hold NaN can end here.
-			InvalidOperationException Except = new InvalidOperationException("Error comparing objects.");
-            Log.Error("Throwing InvalidOperationException in CompareTo().", Except);
-            
-			throw (Except);
+			return this.Value.CompareTo(RHS.Value);
 		}
 		#endregion
 
