@@ -375,8 +375,7 @@ namespace LibCore.Units
             {
                 // Reached when the helper reports no equality and neither ordering holds, as with
                 // a NaN operand.
-                InvalidOperationException l_InvalidOperationException = new InvalidOperationException("Error comparing objects.");
-                throw l_InvalidOperationException;
+                return this.Value.CompareTo(l_RHS.Value);
             }
         }
         #endregion
