@@ -295,9 +295,7 @@ namespace LibCore.Units
 
 			// This is reached only when the helper reports a difference yet neither < nor > holds.
 			// For doubles, that needs a NaN on one side or exactly equal values.
-			InvalidOperationException l_InvalidOperationException = new InvalidOperationException("Error comparing objects.");
-			Log.Error("Throwing InvalidOperationException in CompareTo().", l_InvalidOperationException);
-			throw l_InvalidOperationException;
+			return Value.CompareTo(l_RHS.Value);
 		}
 
 	#endregion
