@@ -669,11 +669,7 @@ namespace LibCore.Units
             }
 
             // Reached only when the values cannot be ordered.
-            InvalidOperationException l_InvalidOpException = new InvalidOperationException("Error comparing objects.");
-            // This point is reached when either value is NaN, because every test above is false
-            // for NaN.
-            Log.Error("Throwing InvalidOperationException in CompareTo().", l_InvalidOpException);
-            throw l_InvalidOpException;
+            return this.Value.CompareTo(l_Microvolt.Value);
        }
 
         /// <summary>
