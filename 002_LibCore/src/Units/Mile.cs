@@ -331,8 +331,7 @@ namespace LibCore.Units
 
 			// Reached when either value is NaN and ComparisonHelper.Equal did not return 0, since
 			// neither < nor > then holds.
-			InvalidOperationException L_Exception = new InvalidOperationException("Error comparing objects.");
-			throw L_Exception;
+			return( this.Value.CompareTo( lM_RHS.Value ) );
 		}
 		#endregion	// IComparable
 
