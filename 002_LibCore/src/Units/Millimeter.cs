@@ -702,8 +702,7 @@ namespace LibCore.Units
             
 			// This line is reached only when ComparisonHelper.Equal returned false and neither <
 			// nor > holds. Both comparisons are false whenever either Value is NaN.
-			InvalidOperationException Except = new InvalidOperationException("Error comparing objects.");            
-			throw (Except);
+			return this.Value.CompareTo(RHS.Value);
 		}
 		#endregion
 
