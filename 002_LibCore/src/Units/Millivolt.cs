@@ -359,9 +359,7 @@ namespace LibCore.Units
 
             // Comparisons with NaN are false both ways, so a NaN operand ends up here unless the
             // helper reports it equal.
-            InvalidOperationException l_Ex2 = new InvalidOperationException("Error comparing objects.");
-            Log.Error("Throwing InvalidOperationException in CompareTo().", l_Ex2);
-            throw l_Ex2;
+            return Value.CompareTo(l_Temp.Value);
         }
 
         public string ToString(string a_Format, IFormatProvider a_FormatProvider)
