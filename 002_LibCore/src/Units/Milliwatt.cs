@@ -385,10 +385,7 @@ namespace LibCore.Units
 
             // Reached only when Equal reports false and neither < nor > holds, which double
             // comparison gives when a value is NaN.
-            InvalidOperationException ex = new InvalidOperationException("Error comparing objects.");
-            Log.Error("Throwing InvalidOperationException in CompareTo().", ex);
-
-            throw ex;
+            return Value.CompareTo(Comperand.Value);
         }
 
         #endregion
