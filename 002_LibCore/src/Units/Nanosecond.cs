@@ -504,9 +504,7 @@ namespace LibCore.Units
 
       // Reached only when neither ordering test holds and Equal did not report equality, as with a
       // NaN operand.
-      InvalidOperationException except = new InvalidOperationException("Error comparing objects.");
-      Log.Error("Throwing InvalidOperationException in CompareTo().", except);
-      throw except;
+      return this.Value.CompareTo(rightNanosecond.Value);
     }
 
     #endregion
