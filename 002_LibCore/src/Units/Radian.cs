@@ -469,9 +469,8 @@ namespace LibCore.Units
 			}
 
 			// This is reached when neither < nor > holds and the helper has not reported equality,
-			// as with a NaN operand, so sorting NaN values throws here.
-			InvalidOperationException UncompareableException = new InvalidOperationException("Error comparing objects.");
-			throw UncompareableException;
+			// as with a NaN operand; NaN then sorts below every number, as double.CompareTo does.
+			return this.Value.CompareTo(Value.Value);
 		}
 		#endregion
 	
