@@ -390,9 +390,7 @@ namespace LibCore.Units
 
 			// For doubles, neither < nor > holds only when the values are equal or one is NaN. So
 			// this is reached when the helper did not accept that pair as equal.
-			InvalidOperationException e2 = new InvalidOperationException( "Error comparing objects." );
-			Log.Error( "Throwing InvalidOperationException in CompareTo().", e2 );
-			throw( e2 );
+			return this.Value.CompareTo( RHS.Value );
 		}
 
 		//
