@@ -177,9 +177,9 @@ namespace LibCore.Units
 
 		public static bool operator ==( LibCore.Units.dBµ a_LHS, LibCore.Units.dBµ a_RHS )
 		{
-			// Equality uses an absolute tolerance of 1e-12, so it is not transitive. NaN, and two
-			// equal infinities, never compare equal because their difference is NaN.
-			return Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1e-12;
+			// Equality uses an absolute tolerance of 1e-12, so it is not transitive. NaN never
+			// compares equal; two equal infinities are matched exactly before the tolerance test.
+			return a_LHS.Value == a_RHS.Value || Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1e-12;
 		}
 
 		public static bool operator !=( LibCore.Units.dBµ a_LHS, LibCore.Units.dBµ a_RHS )
@@ -382,12 +382,9 @@ namespace LibCore.Units
 				return 1;
 			}
 
-			// Neither < nor > holds only for equal values or a NaN, so this throws for NaN unless
-			// the helper reported it equal. Sorting a collection that contains NaN can therefore
-			// throw.
-			InvalidOperationException ioex = new InvalidOperationException( "Error comparing objects." );
-			Log.Error( "Throwing InvalidOperationException in CompareTo().", ioex );
-			throw ioex;
+			// Neither < nor > holds only for equal values or a NaN; NaN then sorts below every
+			// number and equals another NaN, as double.CompareTo does.
+			return Value.CompareTo( temp.Value );
 		}
 
 		public string ToString( string a_Format, IFormatProvider a_FormatProvider )
