@@ -128,9 +128,9 @@ namespace LibCore.Units
 
 		public static bool operator ==( LibCore.Units.dBd a_LHS, LibCore.Units.dBd a_RHS )
 		{
-			// Same absolute 1e-12 tolerance as dBµ. It is not transitive, and NaN or two equal
-			// infinities never compare equal.
-			return Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1e-12;
+			// Same absolute 1e-12 tolerance as dBµ. It is not transitive, NaN never compares equal,
+			// and two equal infinities are matched exactly before the tolerance test.
+			return a_LHS.Value == a_RHS.Value || Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1e-12;
 		}
 
 		public static bool operator !=( LibCore.Units.dBd a_LHS, LibCore.Units.dBd a_RHS )
@@ -322,11 +322,9 @@ namespace LibCore.Units
 				return 1;
 			}
 
-			// Neither < nor > holds only for equal values or a NaN, so this throws for NaN unless
-			// the helper reported it equal.
-			InvalidOperationException ioex = new InvalidOperationException( "Error comparing objects." );
-			Log.Error( "Throwing InvalidOperationException in CompareTo().", ioex );
-			throw ioex;
+			// Neither < nor > holds only for equal values or a NaN; NaN then sorts below every
+			// number and equals another NaN, as double.CompareTo does.
+			return Value.CompareTo( temp.Value );
 		}
 
 		public string ToString( string a_Format, IFormatProvider a_FormatProvider )
