@@ -165,8 +165,8 @@ namespace LibCore.Units
 		{
 			// Values within 1e-12 of each other count as equal, so equality is not transitive. A
 			// NaN on either side makes the difference NaN, so NaN is never equal to anything,
-			// itself included.
-			return Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
+			// itself included. Two equal infinities are matched exactly before the tolerance test.
+			return a_LHS.Value == a_RHS.Value || Math.Abs(a_LHS.Value - a_RHS.Value) <= 1e-12;
 		}
 
 
@@ -522,11 +522,9 @@ namespace LibCore.Units
 				return 1;
 			}
 
-			// Neither < nor > holds when either value is NaN, so a NaN that the helper does not
-			// report as equal ends up here and throws instead of returning an ordering.
-			InvalidOperationException t_CatchAllError = new InvalidOperationException("Error comparing objects.");
-			Log.Error("Throwing InvalidOperationException in CompareTo().", t_CatchAllError);
-			throw t_CatchAllError;
+			// Neither < nor > holds when either value is NaN, so a NaN ends up here and sorts
+			// below every number, as double.CompareTo does.
+			return Value.CompareTo(v.Value);
 		}
 		#endregion
 
