@@ -190,8 +190,8 @@ namespace LibCore.Units
 		{
 			// The tolerance is 1E-12 dB and inclusive, unlike the strict bound in Hertz. A NaN on
 			// either side makes the difference NaN, so NaN is never == to anything, itself
-			// included.
-			return( Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1E-12 );
+			// included. Two equal infinities are matched exactly before the tolerance test.
+			return( a_LHS.Value == a_RHS.Value || Math.Abs( a_LHS.Value - a_RHS.Value ) <= 1E-12 );
 		}
 
 		/// <summary>
@@ -523,11 +523,9 @@ namespace LibCore.Units
 			}
 
 			// Neither < nor > holds for doubles that are equal or NaN. This is therefore reached
-			// when a NaN is involved and the helper did not report equality, so sorting values
-			// that hold a NaN dBm can throw.
-			InvalidOperationException invalidOperationException = new InvalidOperationException( "Error comparing objects." );
-			Log.Error( "Throwing InvalidOperationException in CompareTo().", invalidOperationException );
-			throw( invalidOperationException );
+			// when a NaN is involved and the helper did not report equality; NaN then sorts below
+			// every number and equals another NaN, as double.CompareTo does.
+			return( this.Value.CompareTo( that.Value ) );
 		}
 
 		/// <summary>
