@@ -283,14 +283,13 @@ namespace LibCore.Units
 
 			if( LibCore.Helpers.ComparisonHelper.Equal( L_Left, L_Right ) ) {	return( 0 ); }
 
-			// NaN sorts below every number. Unless ComparisonHelper.Equal has already returned 0,
-			// two NaN values give 1.
+			// NaN sorts below every number, and two NaN values are equal.
 			bool lL_IsNaN = double.IsNaN( L_Left );
 			bool lR_IsNaN = double.IsNaN( L_Right );
 
 			if( lL_IsNaN )
 			{
-				if( lR_IsNaN ) { return( 1 ); }
+				if( lR_IsNaN ) { return( 0 ); }
 			}
 
 			if( lL_IsNaN ) { return( -1 ); }
