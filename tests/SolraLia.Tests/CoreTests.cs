@@ -60,6 +60,18 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void HeightsWithAnEmptyValueSortWithTheEmptyOneFirst()
+        {
+            // The radio grid sorts its GAMSL column through CompareTo; a radio made with no ground
+            // elevation holds an empty (NaN) height.
+            Meter[] heights = { 24.0, Meter.Parse(""), 21.0 };
+            Array.Sort(heights);
+            Assert.True(double.IsNaN(heights[0].Value));
+            Assert.Equal(21.0, heights[1].Value);
+            Assert.Equal(24.0, heights[2].Value);
+        }
+
+        [Fact]
         public void WorkItemsGroupRunsEveryItemOnPoolThreadsWithinItsConcurrency()
         {
             // TaskGroup runs each calculation as a work item of such a group.
