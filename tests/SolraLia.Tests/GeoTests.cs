@@ -65,6 +65,13 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void LatitudeJustUnderAWholeDegreeShowsTheNextDegree()
+        {
+            // The path profile's Latitude box shows 39.99999 N in the default format.
+            Assert.Equal("40-00-00.0 N", new LatLon(39.99999, -74.8).ToStringLat());
+        }
+
+        [Fact]
         public void PopulationRecordsWrittenInTheDatabaseFormatAreReadAndCounted()
         {
             string folder = Path.Combine(Path.GetTempPath(), "GeoTests_" + Guid.NewGuid().ToString("N"));
