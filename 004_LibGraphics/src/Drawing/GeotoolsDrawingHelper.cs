@@ -88,9 +88,9 @@ namespace LibGraphics.Drawing
 		public static void DrawLineString(LineString a_LineString, Graphics a_Graphics, DrawingStyle a_Style, CoordinateSystem a_CoordSys)
 		{
 			ArrayList t_Coords = SieveLineString(a_LineString, a_CoordSys, a_Style.PixelSieveThreshold);
-            // The sieve returns an empty list for single-point strings and for two-point strings
-            // that collapse onto one spot, so those draw nothing.
-            if (t_Coords != null && t_Coords.Count > 0)
+            // The sieve keeps one point for single-point strings and returns an empty list for
+            // two-point strings that collapse onto one spot, so those draw nothing.
+            if (t_Coords != null && t_Coords.Count > 1)
             {
                 System.Drawing.Point[] t_Points = new System.Drawing.Point[t_Coords.Count];
                 for (int i = 0; i < t_Points.Length; i++)
