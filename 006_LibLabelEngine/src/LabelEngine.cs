@@ -334,6 +334,11 @@ namespace LibLabelEngine
         private Hashtable m_RegistrantLabels = new Hashtable();
 
         /// <summary>
+        /// Guards the registrant table and its quadtrees across the GUI and worker threads.
+        /// </summary>
+        private readonly object m_LabelLock = new object();
+
+        /// <summary>
         /// Constructor for the Singleton LabelEngine class.  Initialize the private data
         /// members for the class.
         /// </summary>
@@ -407,14 +412,17 @@ namespace LibLabelEngine
                 throw e;
             }
 
-            // Make sure that the specified Registrant has already been set up.
-            SetupRegistrant(a_LabelRegistrant);
+            lock (m_LabelLock)
+            {
+                // Make sure that the specified Registrant has already been set up.
+                SetupRegistrant(a_LabelRegistrant);
 
-            // Get the Registrant Quadtrees that match this specified label registrant
-            Quadtree[] RegistrantQuadtrees = (Quadtree[])m_RegistrantLabels[a_LabelRegistrant];
+                // Get the Registrant Quadtrees that match this specified label registrant
+                Quadtree[] RegistrantQuadtrees = (Quadtree[])m_RegistrantLabels[a_LabelRegistrant];
 
-            // Check whether this label should be registered or used to replace another label.
-            RegisterLabel(RegistrantQuadtrees, a_LabelInfo);
+                // Check whether this label should be registered or used to replace another label.
+                RegisterLabel(RegistrantQuadtrees, a_LabelInfo);
+            }
 
         }   // RegisterLabel()
 
@@ -426,6 +434,8 @@ namespace LibLabelEngine
         /// <param name="a_LabelInfo">The label to register</param>
         internal void RegisterLabel(Quadtree[] a_RegistrantLabels, LabelInfo a_LabelInfo)
         {
+            lock (m_LabelLock)
+            {
             // Now that we know it is safe to get the Labels, we need to check for duplicate labels.
             ArrayList closeLabels = a_RegistrantLabels[(int)a_LabelInfo.Priority-1].Query(a_LabelInfo.Geometry.GetEnvelopeInternal());
             // Only labels at the same priority whose bounds meet the new label's envelope are
@@ -455,6 +465,7 @@ namespace LibLabelEngine
             // If we made it this far, then insert the passed in LabelInfo object into the 
             // Selected Priority Quadtree.
             a_RegistrantLabels[(int)a_LabelInfo.Priority-1].Insert(a_LabelInfo.Geometry.GetEnvelopeInternal(), a_LabelInfo);
+            }
 
         }   // RegisterLabel()
 
@@ -508,8 +519,10 @@ namespace LibLabelEngine
         /// <param name="a_LabelRegistrant">The registrant requesting the Label Setup</param>
         internal void SetupRegistrant(ILabelRegistrant a_LabelRegistrant)
         {
-            // The check and the insert are separate steps, so two threads setting up the same new
-            // registrant can each build a set of quadtrees; the last write wins.
+            // The check and the insert run under one lock, so only one set of quadtrees is built
+            // for a new registrant.
+            lock (m_LabelLock)
+            {
             if (!m_RegistrantLabels.ContainsKey(a_LabelRegistrant))
             {
                 // This label registrant has labels associated with it.  Loop through all of 
@@ -527,6 +540,7 @@ namespace LibLabelEngine
                 // table.
                 syncHash[a_LabelRegistrant] = LabelRegistrantList;
             }
+            }
 
         }   // SetupRegistrant()
 
@@ -541,7 +555,10 @@ namespace LibLabelEngine
         internal Quadtree[] GetRegistrantLabels(ILabelRegistrant a_LabelRegistrant)
         {
             // This returns null for a registrant that SetupRegistrant has not yet added.
-            return (Quadtree[])m_RegistrantLabels[a_LabelRegistrant];            
+            lock (m_LabelLock)
+            {
+                return (Quadtree[])m_RegistrantLabels[a_LabelRegistrant];
+            }
 
         }   // GetRegistrantLabels()
 
@@ -564,6 +581,8 @@ namespace LibLabelEngine
 
             // Check that this ILabelRegistrant has already been registered
             // with the Label Engine.
+            lock (m_LabelLock)
+            {
             if (m_RegistrantLabels.ContainsKey(a_LabelRegistrant))
             {
                 // Remove this object from the Hashtable.
@@ -573,6 +592,7 @@ namespace LibLabelEngine
                 syncHash.Remove(a_LabelRegistrant);
 
             }   // if a_LabelRegistrant is valid
+            }
 
         }   // UnregisterLabels()
 
@@ -591,6 +611,8 @@ namespace LibLabelEngine
         {
             // An unknown registrant throws instead of returning an empty list, so callers must
             // register first.
+            lock (m_LabelLock)
+            {
             if (m_RegistrantLabels.ContainsKey(a_LabelRegistrant))
             {
                 Quadtree[] RegistrantLabels = (Quadtree[])m_RegistrantLabels[a_LabelRegistrant];
@@ -599,6 +621,7 @@ namespace LibLabelEngine
                 return RegistrantLabels[(int)a_Priority-1].Query(a_BoundingEnvelope);
 
             }   // if The specified Label Registrant has already been registered
+            }
 
             // Log that we are in an error state and throw an exception.
             ArgumentException ae = new ArgumentException("The specified ILabelRegistrant has not "
@@ -629,6 +652,8 @@ namespace LibLabelEngine
 
             // Iterate through all of the Registrants and get the specified labels
             // from each Registrant.
+            lock (m_LabelLock)
+            {
             foreach (ILabelRegistrant lr in m_RegistrantLabels.Keys)
             {
                 // Hidden registrants are skipped here without being queried.
@@ -644,6 +669,7 @@ namespace LibLabelEngine
                 }   // if Labels are visible
 
             }   // while more registrants
+            }
 
         }   // LayoutLabels()
 
