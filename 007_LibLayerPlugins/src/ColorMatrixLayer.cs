@@ -90,13 +90,12 @@ namespace LibLayerPlugins
                 // unregistered from the old scale first and registered on the new one; otherwise
                 // the old scale would keep redrawing this layer.
                 ColorScale old = new ColorScale(value);
-                // These arguments hold the old and the new scale, but ColorScaleChanged is not
-                // raised here; subscribers only see the redraw.
                 ValueChangedEventArgs e = new ValueChangedEventArgs(m_ColorScale, old);
 
                 m_ColorScale = old;
 
                 LibCore.Helpers.EventHelper.RegisterEventHandlers(m_ColorScale, this);
+                FireColorScaleChangedEvent(e);
 
                 this.Redraw(); //after setting the new color table we must redraw the layer
 
@@ -449,6 +448,7 @@ namespace LibLayerPlugins
                 m_ColorScale = old;
 
                 LibCore.Helpers.EventHelper.RegisterEventHandlers(m_ColorScale, this);
+                FireColorScaleChangedEvent(e);
 
                 this.Redraw(); //after setting the new color table we must redraw the layer
 
@@ -479,13 +479,16 @@ namespace LibLayerPlugins
         public PopulationRaceEnum PopulationRaceFlags
         {
             get { return m_PopulationRaceFlags; }
-            // Changing the flags does not refill the matrix; it only re-registers handlers on the
-            // current matrix.
+            // Changing the flags drops the matrix data so the next prepare refills it, and
+            // re-registers handlers on the current matrix.
             set 
             {
                 LibCore.Helpers.EventHelper.UnregisterEventHandlers(m_AreaMatrix, this);
                 m_PopulationRaceFlags = value;
+                if (m_AreaMatrix != null)
+                    m_AreaMatrix.Matrix = null;
                 LibCore.Helpers.EventHelper.RegisterEventHandlers(m_AreaMatrix, this);
+                this.Redraw();
             }
         }
 		#endregion
