@@ -99,6 +99,7 @@ namespace LibLayerPlugins
 				m_ColorScale = newColorScale;
 
 				EventHelper.RegisterEventHandlers(m_ColorScale, this);
+				FireColorScaleChangedEvent(eventArgsm);
 
 				Redraw();
 			}
@@ -152,6 +153,7 @@ namespace LibLayerPlugins
 		{
 			ColorTable = a_ColorTable;
 			m_CompositeMatrixDataSource = a_CompositeMatrixDataSource;
+			EventHelper.RegisterEventHandlers(m_CompositeMatrixDataSource, this);
 		}
 
 
