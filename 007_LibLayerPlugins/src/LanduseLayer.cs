@@ -113,10 +113,10 @@ namespace LibLayerPlugins
                 // getter then returns that scale's table.
                 LibCore.ColorScale colorScale = new LibCore.ColorScale(value);
 
-                // The old-to-new event arguments are built here but not raised by this setter.
                 LibCore.EventArguments.ValueChangedEventArgs eventArgs = new LibCore.EventArguments.ValueChangedEventArgs(this.m_ColorScale, colorScale);
                 this.m_ColorScale = colorScale;
                 EventHelper.RegisterEventHandlers(this.m_ColorScale, this);
+                FireColorScaleChangedEvent(eventArgs);
 
                 this.Redraw();
 
