@@ -71,6 +71,9 @@ namespace LibLayerPlugins
             m_Font = rhs.m_Font;
             m_FontForegroundColor = rhs.m_FontForegroundColor;
             m_FontBackgroundColor = rhs.m_FontBackgroundColor;
+            m_LinearScaleLocation = rhs.m_LinearScaleLocation;
+            m_DarkPenColor = rhs.m_DarkPenColor;
+            m_LightPenColor = rhs.m_LightPenColor;
         }
 
         public LinearScaleLayer(string a_Name) 
