@@ -102,6 +102,7 @@ namespace LibLayerPlugins
 				ValueChangedEventArgs e = new ValueChangedEventArgs( m_ColorScale, newColorScale );
 				m_ColorScale = newColorScale;
 				EventHelper.RegisterEventHandlers( m_ColorScale, this );
+				FireColorScaleChangedEvent( e );
 				Redraw();
 			}
 		}
@@ -328,7 +329,11 @@ namespace LibLayerPlugins
 				LatLon bottomright = new LatLon(-73, 41);
 				LatLonBoundingBox bounds = new LatLonBoundingBox(topleft, bottomright);
 				LatLonCoordinateSystem coordinateSystem = new LatLonCoordinateSystem(bounds, new Size(200, 200), true);
-				m_AreaMatrix = new GeoMatrixF(coordinateSystem);
+				this.AreaMatrix = new GeoMatrixF(coordinateSystem);
+			}
+			else
+			{
+				this.AreaMatrix = m_AreaMatrix;
 			}
 
 			if (ColorTable == null)
@@ -397,7 +402,7 @@ namespace LibLayerPlugins
 		} 
 
 		/// <summary>
-		/// Latitude and longitude are always reported. Land-use layers add the class at the point,
+		/// Latitude and longitude are reported whenever a matrix is set. Land-use layers add the class at the point,
 		/// while other layers add the elevation and the matrix's minimum and maximum, converted
 		/// from metres to the default units.
 		/// </summary>
@@ -407,6 +412,11 @@ namespace LibLayerPlugins
 			string elementName = string.Empty;
 
 			LibCore.Data.Collection collection = new LibCore.Data.Collection();
+
+			if( m_AreaMatrix == null )
+			{
+				return new CollectionDataHolder( collection, layerName, elementName );
+			}
 
 			// Get the current point based on the mouse position
 			PointD currentPoint = m_AreaMatrix.CoordinateSystem.GetCoordinate( new Point( a_EventArgs.X, a_EventArgs.Y ) );
