@@ -118,9 +118,6 @@ namespace LibLayerPlugins
 				return;
 			}
 
-            // Writes the field directly, bypassing the IsBackground setter, so the style and
-            // cached image are left unchanged.
-            m_IsBackground = false; 
 			try
 			{
 				ImageAttributes attributes = MapPointImage.GetImageAttributes(Alpha, m_ShowWater, !IsBackground);
@@ -166,6 +163,7 @@ namespace LibLayerPlugins
 					if (m_MapPointImage != null)
 					{
 						m_MapPointImage.Dispose();
+						m_MapPointImage = null;
 					}
 
 					// Clone before fetching so the cached system is a snapshot that later view
