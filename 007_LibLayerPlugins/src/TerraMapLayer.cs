@@ -122,30 +122,29 @@ namespace LibLayerPlugins
         }
 
         /// <summary>
-        /// A hidden layer ignores extent changes completely, so after it becomes visible again it
-        /// can keep showing an image for the old extent.
+        /// A hidden layer discards its image and applies the base handling, but starts no
+        /// background load until it is visible.
         /// </summary>
         protected override void OnAreaExtentChanged(BoundingBox a_OldAreaExtent)
         {
+            InvalidateTerraImage();
+
+            base.OnAreaExtentChanged(a_OldAreaExtent);
+
             if (this.Visible)
             {
-                InvalidateTerraImage();
-
-                base.OnAreaExtentChanged(a_OldAreaExtent);
-
                 BeginLoading();
             }
         }
 
         protected override void OnAreaExtentAndStepChanged(BoundingBox a_OldAreaExtent, double a_OldXStep, double a_OldYStep)
         {
+            InvalidateTerraImage();
+
+            base.OnAreaExtentAndStepChanged(a_OldAreaExtent, a_OldXStep, a_OldYStep);
+
             if (this.Visible)
             {
-                InvalidateTerraImage();
-
-                
-                base.OnAreaExtentAndStepChanged(a_OldAreaExtent, a_OldXStep, a_OldYStep);
-                
                 BeginLoading();
             }
         }
@@ -271,7 +270,15 @@ namespace LibLayerPlugins
         /// </summary>
         protected void OnOperationCompletedEvent(object a_Sender, EventArgs a_EventArgs)
         {
-            m_TerraImage = m_GenerateTerraImageDelegate.EndInvoke(m_AsyncDownloadResult);
+            Image loadedImage = m_GenerateTerraImageDelegate.EndInvoke(m_AsyncDownloadResult);
+            lock (this)
+            {
+                if (m_TerraImage != null)
+                {
+                    m_TerraImage.Dispose();
+                }
+                m_TerraImage = loadedImage;
+            }
             this.Redraw();
 
             Nop.Line();
