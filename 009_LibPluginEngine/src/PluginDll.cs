@@ -192,14 +192,12 @@ namespace LibPluginEngine
         }
 
         /// <summary>
-        /// The hash comes from the file name while Equals uses size and CRC, so two equal DLLs at
-        /// different paths get different hashes and hashed collections treat them as different
-        /// keys.
+        /// The hash comes from the file size, which Equals also compares, so two equal DLLs at
+        /// different paths get the same hash.
         /// </summary>
         public override int GetHashCode()
         {
-            CRC32 FullFileNameCRC = new CRC32(m_FullFileName);
-            return (int)FullFileNameCRC.CRC;
+            return m_FileSize;
         }
         #endregion Comparison operators
     }
