@@ -61,7 +61,7 @@ namespace LibPluginEngine
                 = AppSettings.MainSettings[AppSettings.ConvertKeyPath(this.GetType().FullName)];
 
             // Only the current directory's Plugins folder is registered; if it is missing,
-            // m_PluginPaths stays empty and GetDefaultPluginFolder throws.
+            // m_PluginPaths stays empty and GetDefaultPluginFolder returns that folder's path.
             PluginPath = System.Environment.CurrentDirectory + "\\Plugins";
             if (Directory.Exists(PluginPath))
                 m_PluginPaths.Add(PluginPath);
@@ -214,6 +214,8 @@ namespace LibPluginEngine
 
         public String GetDefaultPluginFolder()
         {
+            if (m_PluginPaths.Count == 0)
+                return System.IO.Path.GetFullPath(System.Environment.CurrentDirectory + "\\Plugins");
             return System.IO.Path.GetFullPath(m_PluginPaths[0] as string);
         }
     }
