@@ -30,11 +30,11 @@ namespace LibPluginEngine
         private const string c_Key_Structure = "Structure";
         private const string c_Key_Method = "Method";
         /// <summary>
-        /// Values follow "Key=" and end at ';' or '\0', so descriptor fields are read up to those
+        /// Values follow "Key=" and end at ' ', ';' or '\0', so descriptor fields are read up to those
         /// characters only.
         /// </summary>
         private const string c_ValueSeparators = "=";
-        private const string c_EndDelimiters = ";\0";
+        private const string c_EndDelimiters = " ;\0";
 
         private string m_PluginModuleFullFileName;
         private bool m_IsModified = false;
@@ -188,9 +188,7 @@ namespace LibPluginEngine
 
             if (String.Compare(Extension, ".dll", true) == 0)
             {
-                // LoadFrom is followed by a byte load that replaces m_Assembly, so the file-locked
-                // load stays in the domain unused.
-                m_Assembly = System.Reflection.Assembly.LoadFrom(m_PluginModuleFullFileName);
+                // The module is loaded from bytes only, so the file is not locked.
                 LoadModuleFromDLL();
                 return;
             }
@@ -303,14 +301,14 @@ namespace LibPluginEngine
                 {
 
                     //Check for compile errors
-                    if (results.Errors.Count > 0)
+                    if (results.Errors.HasErrors)
                     {
                         String Message = "Compiler Error(s):\r\n";
                         foreach (CompilerError err in results.Errors)
                         {
                             Message += err.ToString() + "\r\n";
                         }
-                        // Any error or warning throws before m_Assembly is replaced, so the old
+                        // Any error throws before m_Assembly is replaced, so the old
                         // assembly stays cached and m_IsModified stays set.
                         throw new Exception(Message);
                     }
