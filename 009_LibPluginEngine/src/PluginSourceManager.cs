@@ -181,13 +181,13 @@ namespace LibPluginEngine
 
             CodeDomProvider compiler = null;
 
-            // The comparison ignores case. Only ".cs" and ".bas" get a compiler, so a ".vb" file
-            // accepted by IsSourceFile ends in the unknown-language exception.
+            // The comparison ignores case. Only ".cs", ".vb" and ".bas" get a compiler; any other
+            // extension ends in the unknown-language exception.
             if (String.Compare(FileExtension, ".cs", true) == 0)
             {
                 compiler = new CSharpCodeProvider();
             }
-            else if (String.Compare(FileExtension, ".bas", true) == 0)
+            else if (String.Compare(FileExtension, ".vb", true) == 0 || String.Compare(FileExtension, ".bas", true) == 0)
             {
                 compiler = new VBCodeProvider();
             }
