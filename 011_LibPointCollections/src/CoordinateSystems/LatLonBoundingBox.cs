@@ -549,12 +549,12 @@ namespace LibPointCollections.CoordinateSystems
 		}
 		public LatLonBoundingBox ExpandToRoundedBoundaries(double a_RoundingQuant)
 		{
-			// Each result is cast to int again, so any fraction left by the quant is dropped and
-			// edges land on whole degrees.
-			double West = (int)RoundLowerAbs(Left, a_RoundingQuant);
-			double East = (int)RoundHigherAbs(Right, a_RoundingQuant);
-			double North = (int)RoundHigherAbs(Top, a_RoundingQuant);
-			double South = (int)RoundLowerAbs(Bottom, a_RoundingQuant);
+			// Each edge is moved outward to a multiple of the quant, so the result encloses the
+			// original box.
+			double West = RoundLowerAbs(Left, a_RoundingQuant);
+			double East = RoundHigherAbs(Right, a_RoundingQuant);
+			double North = RoundHigherAbs(Top, a_RoundingQuant);
+			double South = RoundLowerAbs(Bottom, a_RoundingQuant);
 
 			return new LatLonBoundingBox(new LatLon(North, West), new LatLon(South, East));
 		}
