@@ -155,11 +155,11 @@ namespace LibPointCollections.CoordinateSystems
 
 		public static LatLonCoordinateSystem FromStartEndCoordinates(LatLon a_StartLatLon, LatLon a_EndLatLon, double a_Step)
 		{
-			// Top takes the smaller latitude and bottom the larger, so the NW point ends up at the
-			// southern edge; callers depend on this ordering of the arguments.
-			double l_Top = a_StartLatLon.Lat < a_EndLatLon.Lat ? a_StartLatLon.Lat : a_EndLatLon.Lat;
+			// Top takes the larger latitude and bottom the smaller, so the NW point ends up at the
+			// northern edge; the order of the two arguments does not matter.
+			double l_Top = a_StartLatLon.Lat > a_EndLatLon.Lat ? a_StartLatLon.Lat : a_EndLatLon.Lat;
 			double l_Left = a_StartLatLon.Lon < a_EndLatLon.Lon ? a_StartLatLon.Lon : a_EndLatLon.Lon;
-			double l_Bottom = a_StartLatLon.Lat > a_EndLatLon.Lat ? a_StartLatLon.Lat : a_EndLatLon.Lat;
+			double l_Bottom = a_StartLatLon.Lat < a_EndLatLon.Lat ? a_StartLatLon.Lat : a_EndLatLon.Lat;
 			double l_Right = a_StartLatLon.Lon > a_EndLatLon.Lon ? a_StartLatLon.Lon : a_EndLatLon.Lon;
 			return new LatLonCoordinateSystem(l_Top, l_Left, l_Bottom, l_Right, a_Step);
 		}
@@ -610,10 +610,11 @@ namespace LibPointCollections.CoordinateSystems
                 {
                     throw new ArgumentOutOfRangeException("For Isotropic coordinate system the step in X and Y directions must be the same");
                 }
-                else if(a_XStep != m_XStep)
+                else if(a_XStep != m_XStep || a_YStep != m_YStep)
                 {
+                    l_XStepChanged = a_XStep != m_XStep;
+                    l_YStepChanged = a_YStep != m_YStep;
                     m_XStep = m_YStep = a_XStep;
-                    l_XStepChanged = l_YStepChanged = true;
                 }
             }
             else
