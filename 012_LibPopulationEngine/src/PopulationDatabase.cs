@@ -282,6 +282,7 @@ namespace LibPopulationEngine
       if (sourceDatablocks == null || sourceDatablocks.Length == 0)
       {
         a_Messages.AppendLine("No files to import from " + a_InputDataFolder);
+        this.Close();
         return false;
       }
 
@@ -310,6 +311,7 @@ namespace LibPopulationEngine
 
       // The index is saved even if some appends failed.
       m_PopulationBlocksIndex.Save();
+      this.Close();
 
       sw.Stop();
       a_Messages.AppendLine("Population Data imported for " + sw.ElapsedMilliseconds.ToString() + "ms");
