@@ -10,7 +10,11 @@ using LibCore;
 using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
+using LibLayerPlugins;
 using LibPluginInterfaces.Layer;
+using LibPointCollections.CoordinateSystems;
+using LibPointCollections.Geo;
+using LibPopulationEngine;
 using LibRasterEngine;
 using LibVectorEngine;
 using XMLSettings;
@@ -127,6 +131,37 @@ namespace SolraLia.Tests
                 object elevation = ((Collection)terrain.GetDataAtPosition(mouse).Object).GetObject("keyRasterValue");
                 Assert.False(string.IsNullOrEmpty(elevation as string));
                 Assert.Equal(elevation, grid.DataCollection?.GetObject("keyRasterValue"));
+            }
+        }
+
+        private static double Sum(GeoMatrixF a_Matrix)
+        {
+            double sum = 0;
+            foreach (float value in a_Matrix.Matrix)
+                sum += value;
+            return sum;
+        }
+
+        [Fact]
+        public void PopulationLayerShowsThePopulationOfTheRaceFlagsChosenLast()
+        {
+            UseSampleData();
+            LatLonCoordinateSystem view = new LatLonCoordinateSystem(new LatLonBoundingBox(new LatLon(40.5, -75.5), new LatLon(39.5, -74.5)), new Size(100, 100), true);
+            PopulationLayer layer = new PopulationLayer();
+            layer.CoordinateSystem = view;
+            using (Bitmap image = new Bitmap(100, 100))
+            using (Graphics graphics = Graphics.FromImage(image))
+            {
+                layer.Draw(graphics);
+                double white = Sum(layer.AreaMatrix);
+                // As in the property grid: the flags change, the view stays.
+                layer.PopulationRaceFlags = PopulationRaceEnum.Total;
+                layer.Draw(graphics);
+
+                GeoMatrixF total = new GeoMatrixF(view);
+                PopulationEngine.Instance.FillPopulatinMatrix(total, PopulationRaceEnum.Total);
+                Assert.True(Sum(total) > white, Sum(total) + " total, " + white + " white");
+                Assert.Equal(Sum(total), Sum(layer.AreaMatrix));
             }
         }
     }
