@@ -215,14 +215,20 @@ namespace LibPropagation
 				return false;
 			}
 
+			if (m_BEAGeometries == null)
+			{
+				a_SingleRadioPropagation.BEAStatus = BEAStatusEnum.Error;
+				return false;
+			}
+
 			List<Geometry> geometriesWithinContour = new List<Geometry>();
 			StringBuilder strListBEA = new StringBuilder();
 			List<string> beaList = new List<string>();
 			foreach (Geometry geometry in m_BEAGeometries)
 			{
-				// Only BEAs whose boundary crosses the contour are listed; an area wholly inside
-				// or wholly outside the contour is not counted as overlapping.
-				if (contourGeometry.Overlaps(geometry))
+				// Every BEA that shares any point with the contour is listed, including one wholly
+				// inside the contour or wholly containing it; an area wholly outside is not counted.
+				if (contourGeometry.Intersects(geometry))
 				{
 					geometriesWithinContour.Add(geometry);
 					if (geometry.UserData != null)

@@ -50,6 +50,7 @@ namespace LibGeotools.Geometries
 		public Geometry Intersection(Geometry a_Other) { return Wrap(m_Geometry.Intersection(a_Other.m_Geometry)); }
 		public Geometry Union(Geometry a_Other) { return Wrap(m_Geometry.Union(a_Other.m_Geometry)); }
 		public bool Overlaps(Geometry a_Other) { return m_Geometry.Overlaps(a_Other.m_Geometry); }
+		public bool Intersects(Geometry a_Other) { return m_Geometry.Intersects(a_Other.m_Geometry); }
 		public bool EqualsExact(Geometry a_Other, double a_Tolerance) { return m_Geometry.EqualsExact(a_Other.m_Geometry, a_Tolerance); }
 
 		public override bool Equals(object a_Other)
