@@ -131,12 +131,13 @@ namespace LibPropagation {
 		/// <summary>
 		/// Inverts CalculateFSAtDistance: sqrt(d) = (threshold - offset) / c_Cb_Dist, so d is the
 		/// square. With 100 W and 100 m, 30 dBµ gives ((30-101.26)/-8.389)^2 ≈ 72 km. A threshold
-		/// above the offset gives a negative root, yet squaring still returns a positive distance.
+		/// above the offset gives a negative root, which yields a distance of zero.
 		/// </summary>
 		public static double BestFitDistance(Watt a_ERP_Watt, Meter a_TXAntennaHeight, dBµ a_FSThreshold_dBu) {
 			// Heights below 1 m are raised to 1 m before the height term is used.
 			if (a_TXAntennaHeight < 1) { a_TXAntennaHeight = 1.0; }
 			double _DistInSqrtKm = (a_FSThreshold_dBu.Value - (c_Ca_Dist + FS_ERPTerm(a_ERP_Watt) - FS_ERPTerm((Watt)100) + FS_HeightTerm(a_TXAntennaHeight) - FS_HeightTerm((Meter)100))) / c_Cb_Dist;
+			if (_DistInSqrtKm < 0) { return 0.0; }
 			return (_DistInSqrtKm * _DistInSqrtKm);
 		}
 
