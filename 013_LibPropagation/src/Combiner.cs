@@ -210,7 +210,7 @@ namespace LibPropagation
       // NaN is returned unless entry 0 has a matrix and at least one later entry has one. NaN
       // values read from the matrices also pass through.
       if (!float.IsNaN(minValue) && !float.IsNaN(maxValue))
-        return minValue - maxValue;
+        return maxValue - minValue;
 
 
       return float.NaN;
