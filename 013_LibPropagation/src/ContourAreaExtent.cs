@@ -55,6 +55,7 @@ namespace LibPropagation
       { 
         m_ContourLevel = value;
         m_AutomaticContourLevelSelection = false;
+        m_PropagationContour = null;
         Recalculate();
       }
     }
@@ -105,6 +106,7 @@ namespace LibPropagation
         else
           m_MaximumRadius = value;
 
+        m_PropagationContour = null;
         Recalculate();
       }
     }
