@@ -210,10 +210,9 @@ namespace LibPropagation
         public LatLon GetPointAtBearing(Units.Degree a_Bearing)
         {
             if (double.IsNaN(a_Bearing.Value)) return LatLon.Empty;
-            // The bearing is folded into [0, 360). Taking the absolute value maps a negative
-            // bearing to its mirror image, not to the equivalent positive bearing: -90 becomes 90,
-            // not 270.
-            a_Bearing = (Units.Degree)(Math.Abs(a_Bearing.Value % 360));
+            // The bearing is folded into [0, 360). A negative bearing maps to the equivalent
+            // positive bearing: -90 becomes 270.
+            a_Bearing = (Units.Degree)(((a_Bearing.Value % 360) + 360) % 360);
             DataTable l_Table = m_ContourDataSet.Tables["ContourData"];
             if (l_Table == null) return LatLon.Empty;
             if (l_Table.Rows == null) return LatLon.Empty;
@@ -234,7 +233,7 @@ namespace LibPropagation
         {
             // A NaN bearing returns 0, but a missing table or an out-of-range index returns NaN.
             if (double.IsNaN(a_Bearing.Value)) return (Units.Kilometer)0;
-            a_Bearing = (Units.Degree)(Math.Abs(a_Bearing.Value % 360));
+            a_Bearing = (Units.Degree)(((a_Bearing.Value % 360) + 360) % 360);
             DataTable l_Table = m_ContourDataSet.Tables["ContourData"];
             if (l_Table == null) return (Units.Kilometer)Double.NaN;
             if (l_Table.Rows == null) return (Units.Kilometer)Double.NaN;
@@ -302,10 +301,10 @@ namespace LibPropagation
                 {
                     double l_Lat = (double)l_Table.Rows[i]["Lat"];
                     double l_Lon = (double)l_Table.Rows[i]["Lon"];
-                    // The new point is found by walking the limiting radius from the contour point
+                    // The new point is found by walking the excess beyond the limit from the contour point
                     // back along the reverse bearing (Angle - 180). Lat and Lon are rewritten to
                     // the result, Distance is set to the limit, and Angle is kept.
-                    LatLon l_LLDest = GeoCalc.GetLatLonFromBearing(new LatLon(l_Lat, l_Lon), (Units.Kilometer)a_LimitingRadius.Value,
+                    LatLon l_LLDest = GeoCalc.GetLatLonFromBearing(new LatLon(l_Lat, l_Lon), (Units.Kilometer)(l_RadiusInKM - a_LimitingRadius.Value),
                                     (Units.Degree)(l_Bearing - 180), GeoCalcMethodEnum.Ellipsoid);
                     l_Table.Rows[i]["Distance"] = a_LimitingRadius.Value;
                     l_Table.Rows[i]["Lat"] = l_LLDest.Lat;
