@@ -290,9 +290,8 @@ namespace LibPropagation
 				string l_QueryResultString = l_RetVal as string;
 				if (l_QueryResultString != null)
 				{
-					// A failed import or a non-string reply triggers one more call. The reply from
-					// that retry is only checked for null and is never imported, so the list can
-					// come back empty.
+					// A failed import or a non-string reply triggers one more call, whose reply is
+					// then imported.
 					if (RadioDatabaseHelper.ImportRadiosFromText(l_QueryResultString, l_RadioList))
 					{
 					}
@@ -306,6 +305,8 @@ namespace LibPropagation
 							Log.Error("CallRemoteFunction returmed null for second attempt " + l_ExceptionMessage);
 							return null;
 						}
+						l_RadioList.Clear();
+						RadioDatabaseHelper.ImportRadiosFromText(l_QueryResultString, l_RadioList);
 					}
 				}
 				else
@@ -318,6 +319,7 @@ namespace LibPropagation
 						Log.Error("CallRemoteFunction returmed null for second attempt " + l_ExceptionMessage);
 						return null;
 					}
+					RadioDatabaseHelper.ImportRadiosFromText(l_QueryResultString, l_RadioList);
 				}
 			}
 			catch (Exception ex)
