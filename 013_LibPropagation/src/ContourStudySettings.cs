@@ -48,14 +48,14 @@ namespace LibPropagation {
 			List<ContourStudyLevelElement> _Elements = m_ContourStudyLevelElements;
 			int _iElementIndex;
 			int _iLastEnabled = 0;
-			// Starts at 1 because row 0 is the co-channel row and is reached by returning index -
-			// 1 from row 1.
+			// Starts at 1 because row 0 is the co-channel row and is reached through the initial
+			// _iLastEnabled value.
 			for (_iElementIndex = 1; _iElementIndex < _Elements.Count; _iElementIndex++) {
 				if (_Elements[_iElementIndex].Enabled) {
 					// Tolerance comparison avoids missing an exact match through floating-point
 					// rounding, e.g. 6.25 kHz.
 					if (Math.Abs(_dFreqKHz.Value - _Elements[_iElementIndex].DeltaFrequency.Value) < 0.000001) { return _iElementIndex; }
-					if (_dFreqKHz.Value < _Elements[_iElementIndex].DeltaFrequency.Value) { return _iElementIndex - 1; }
+					if (_dFreqKHz.Value < _Elements[_iElementIndex].DeltaFrequency.Value) { return _iLastEnabled; }
 					_iLastEnabled = _iElementIndex;
 				}
 			}
