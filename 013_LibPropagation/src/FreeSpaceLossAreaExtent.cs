@@ -114,9 +114,8 @@ namespace LibPropagation
       if(m_AreaType == AreaTypeEnum.Rectangular)
         return true;
 
-      // Uses m_RadioObject, not the Radio used by Recalculate; it must be set before this is
-      // called.
-      Kilometer dist = m_RadioObject.LocationLatLon - a_TestPoint;
+      // Uses the same Radio as Recalculate; it must be set before this is called.
+      Kilometer dist = this.Radio.LocationLatLon - a_TestPoint;
       return (dist < m_LimitingRadius);
     }
 
@@ -126,7 +125,7 @@ namespace LibPropagation
     /// </summary>
     public override LatLonBoundingBox GetBoundingBox()
     {
-      LatLonBoundingBox boundingbox = new LatLonBoundingBox(m_RadioObject.LocationLatLon, m_LimitingRadius);
+      LatLonBoundingBox boundingbox = new LatLonBoundingBox(this.Radio.LocationLatLon, m_LimitingRadius);
       return boundingbox;
     }
 
