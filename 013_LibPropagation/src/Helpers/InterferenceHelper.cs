@@ -126,9 +126,9 @@ namespace LibPropagation.Helpers
           /// wasting time loading the interferor contour as it won't provide anything.
           Kilometer l_Distance = l_Radio.LocationLatLon - a_AnalyzedRadio.LocationLatLon;
           dBµ l_PointFS = BestFitAreaExtent.CalculateFSAtDistance(l_Distance, l_Radio.ERP, l_Radio.AntennaHeightAGL);
-          // A station is kept only within 100 km of the analysed radio and above -10 dBµ at that
-          // distance, whatever query radius was used above.
-          if (l_Distance < (Kilometer)100 && l_PointFS > l_MinFSDB)              
+          // A station is kept only within the query radius of the analysed radio and above -10 dBµ
+          // at that distance.
+          if (l_Distance < l_LocationRadius && l_PointFS > l_MinFSDB)              
             l_RadioList.Add(l_Radio);
         }
 
