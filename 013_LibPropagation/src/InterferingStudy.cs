@@ -263,26 +263,27 @@ namespace LibPropagation
 		//----------------------------------------------------------------------
 		public void SelectTopNInterferors(int a_N)
 		{
-			// Entries are keyed by rank, so two radios with an equal IxRank make Add throw.
-			OrderedDictionary orderedDictionary = new OrderedDictionary(m_RadioPropagationCollection.Count);
+			// Entries are sorted by rank, so two radios may share an equal IxRank.
+			List<SingleRadioPropagation> orderedList = new List<SingleRadioPropagation>(m_RadioPropagationCollection.Count);
 			foreach (KeyValuePair<object, object> entry in m_RadioPropagationCollection)
 			{
 				SingleRadioPropagation radProp = entry.Value as SingleRadioPropagation;
 				if (radProp != null)
 				{
-					orderedDictionary.Add(radProp.IxRank, radProp);
+					orderedList.Add(radProp);
 				}
 			}
+			orderedList.Sort(delegate(SingleRadioPropagation a_A, SingleRadioPropagation a_B) { return a_A.IxRank.Value.CompareTo(a_B.IxRank.Value); });
 
 			Percent rank;
 			int index = 0;
 			SingleRadioPropagation radPropNext = null;
-			// Walks entries in insertion order, not sorted by rank; rank-100 entries, the
+			// Walks entries sorted by rank, smallest margin first; rank-100 entries, the
 			// receiving station itself, are unchecked and do not use up one of the N slots.
-			foreach (DictionaryEntry entry in orderedDictionary)
+			foreach (SingleRadioPropagation sortedRadProp in orderedList)
 			{
-				rank = (Percent)entry.Key;
-				radPropNext = entry.Value as SingleRadioPropagation;
+				rank = sortedRadProp.IxRank;
+				radPropNext = sortedRadProp;
 				bool chk = false;
 				if (rank == 100)
 				{
