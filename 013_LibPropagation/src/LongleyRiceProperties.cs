@@ -110,15 +110,14 @@ namespace LibPropagation
         #region Public Properties - Physic Proverties 
 
         /// <summary>
-        /// DefaultValue(50) does not match the 0.005 field initializer. The property grid compares
-        /// against the attribute to decide reset and bold display, so this value always shows as
-        /// changed.
+        /// DefaultValue matches the 0.005 field initializer. The property grid compares
+        /// against the attribute to decide reset and bold display.
         /// </summary>
         [DisplayName("Conductivity")]
         [Browsable(true)]
         [Category("Physical properties")]
         [Description("Conductivity")]
-        [DefaultValue(50)]
+        [DefaultValue(0.005)]
         [PropertyGridOrderAttribute(3)]
         public double Conductivity
         {
@@ -130,7 +129,7 @@ namespace LibPropagation
         [Browsable(true)]
         [Category("Physical properties")]
         [Description("Dielectric Constant")]
-        [DefaultValue(50)]
+        [DefaultValue(15.0)]
         [PropertyGridOrderAttribute(4)]
         public double DielectricConstant
         {
@@ -142,7 +141,7 @@ namespace LibPropagation
         [Browsable(true)]
         [Category("Physical properties")]
         [Description("Refractivity")]
-        [DefaultValue(50)]
+        [DefaultValue(310.0)]
         [PropertyGridOrderAttribute(5)]
         public double Refractivity
         {
@@ -155,13 +154,12 @@ namespace LibPropagation
         #region Public Properties - Misc
 
         /// <summary>
-        /// The DefaultValue here is an int while the property is an enum, so the grid never treats
-        /// the current value as the default.
+        /// The DefaultValue here is the enum value matching the field initializer.
         /// </summary>
         [DisplayName("Polarization")]
         [Browsable(true)]
         [Category("Misc")]
-        [DefaultValue(50)]
+        [DefaultValue(LongleyRice122.PolarizationEnum.Vertical)]
         [PropertyGridOrderAttribute(6)]
         [Description("Polarization")]
         public LongleyRice122.PolarizationEnum Polarization
