@@ -20,7 +20,7 @@ namespace LibPropagation {
 
 		public List<int> ObstructionPointsList { get { return m_Obstructions; } set { m_Obstructions = value; } }
 		public int NumPoints { get { return m_Obstructions.Count; } }
-		public bool IsLineOfSight { get { return ((m_Obstructions != null) && (m_Obstructions.Count > 0)); } }
+		public bool IsLineOfSight { get { return ((m_Obstructions != null) && (m_Obstructions.Count == 0)); } }
 
 		public PathObstructionPoints(PathProfile a_PathProfile) {
 			m_PathProfile = a_PathProfile;
