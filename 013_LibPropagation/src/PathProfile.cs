@@ -408,6 +408,15 @@ namespace LibPropagation
             }
 
             IRadio radio = m_StartRadio;
+            if (radio == null)
+            {
+                if (a_Task != null)
+                {
+                    a_Task.CancelAndAcknowledge();
+                }
+                Log.Error("Missing Start Radio in CalculateFS");
+                return false;
+            }
             AntennaPattern antennaPattern = radio.AntennaPattern;
             Megahertz frequency = radio.Frequency;
             Watt erp = radio.ERP;
@@ -607,7 +616,7 @@ namespace LibPropagation
             m_FresnelClearanceRatio = 0.5;
 
             m_PathProfilePropagationSettings = null;
-            m_TerrainProfile = null;
+            m_TerrainProfile = new TerrainProfile(2048, 10, true, GeoCalcMethodEnum.Ellipsoid, m_kFactor);
             m_PropagationModelProperties = null;
             m_PropagationTerrainDescriptor = null;
             SetModified();
