@@ -56,6 +56,7 @@ namespace LibPropagation.Printing
 								}
 							}
 						}
+						EndPrintInfo();
 					}
 				}
 			}
