@@ -283,6 +283,7 @@ namespace LibPropagation
 
 		public PropagationContourDescriptor(string a_Country, Band a_Band)
 		{
+			m_Band = a_Band;
 			Initialize(a_Country, a_Band);
 		}
 
@@ -334,8 +335,8 @@ namespace LibPropagation
 			if (String.IsNullOrEmpty(a_PropagationCharsGroup))
 				a_PropagationCharsGroup = "FCC";
 
-			// m_Band is still the field's initial value at this point, because no constructor
-			// assigns the band argument to it before this call.
+			// m_Band holds the constructor's band argument, or the field's initial value when the
+			// descriptor was built from a chart group.
 			m_PropagationProperties = new ChartBasedPropagationProperties(m_Band);
 
 			ChartBasedPropagationProperties chartProperties = m_PropagationProperties as ChartBasedPropagationProperties;
