@@ -228,8 +228,6 @@ namespace LibPropagation
                 lXPreviousValue = a_Matrix.GetValue(lXAux, iY);
                 if (float.IsNegativeInfinity(lXPreviousValue))
                 {
-                    lXAux--;
-
                     continue;
                 }
 
@@ -250,8 +248,6 @@ namespace LibPropagation
                     rXAfterValue = a_Matrix.GetValue(rXAux, iY);
                     if (float.IsNegativeInfinity(rXAfterValue))
                     {
-                        rXAux++;
-
                         continue;
                     }
 
@@ -292,8 +288,6 @@ namespace LibPropagation
                 dPreviousValue = a_Matrix.GetValue(iX, dAux);
                 if (float.IsNegativeInfinity(dPreviousValue))
                 {
-                    dAux--;
-
                     continue;
                 }
 
@@ -314,8 +308,6 @@ namespace LibPropagation
                     uAfterValue = a_Matrix.GetValue(iX, uAux);
                     if (float.IsNegativeInfinity(uAfterValue))
                     {
-                        uAux++;
-
                         continue;
                     }
 
@@ -443,6 +435,7 @@ namespace LibPropagation
                 if (totalX > 5000)
                 {
                     totalX = 5000;
+                    resArcSec = Math.Max(resArcSec, llbbox.Width * 3600.0 / totalX);
                     Log.Error("Matrix resolution too hight. The FS Matrix will be limited to 5000 points.");
                 }
 
@@ -454,6 +447,7 @@ namespace LibPropagation
                 if (totalY > 5000)
                 {
                     totalY = 5000;
+                    resArcSec = Math.Max(resArcSec, llbbox.Height * 3600.0 / totalY);
                     Log.Error("Matrix resolution too hight. The FS Matrix will be limited to 5000 points.");
                 }
 
@@ -461,8 +455,7 @@ namespace LibPropagation
 
                 LatLonBoundingBox extentBBox = propagationAreaExtent.GetBoundingBox();
                 // The coordinate system is built from the extent and the resolution in degrees
-                // (arcsec / 3600). The totals computed above are only checked and logged here. The
-                // actual grid size comes from this coordinate system.
+                // (arcsec / 3600), coarsened above where an axis would exceed 5000 points.
                 LatLonCoordinateSystem matrixCoordSys = new LatLonCoordinateSystem(extentBBox, resArcSec / 3600.0);
 
                 // create propagation matrix container
