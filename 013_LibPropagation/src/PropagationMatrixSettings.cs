@@ -72,8 +72,7 @@ namespace LibPropagation
     public string PropagationMatrixResolutionString
     {
       get { return m_PropagationMatrixResolution.ResolutionString; }
-      // Writes into the shared resolution object, so copies made by the copy constructor also see
-      // the change.
+      // Writes into this object's own resolution; copies made by the copy constructor hold their own.
       set { m_PropagationMatrixResolution.ResolutionString = value; }
     }
 
@@ -203,9 +202,8 @@ namespace LibPropagation
     public PropagationMatrixSettings(PropagationMatrixSettings rhs)
     {
       m_Name = rhs.m_Name;
-      // Reference copy: the clone and the original share one resolution object, so editing it
-      // through either changes both.
-      m_PropagationMatrixResolution = rhs.m_PropagationMatrixResolution;
+      // The clone gets its own resolution object, so editing one does not change the other.
+      m_PropagationMatrixResolution = rhs.m_PropagationMatrixResolution == null ? null : new PropagationMatrixResolution(rhs.m_PropagationMatrixResolution);
       m_MatrixScanMethodEnum = rhs.m_MatrixScanMethodEnum;
       m_QuickCalculationMode = rhs.m_QuickCalculationMode;
       m_MinFSThreshold = rhs.m_MinFSThreshold;
