@@ -563,6 +563,7 @@ namespace LibPropagation
       foreach (KeyValuePair<object, object> lKeyValuePair in this.m_RadioPropagationCollection)
       {
         l_SingleRadioPropagation = lKeyValuePair.Value as SingleRadioPropagation;
+        l_PropagationMatrix = null;
 
         // Every value must be a SingleRadioPropagation; a null value throws here.
         if (!l_SingleRadioPropagation.Enabled)
@@ -587,8 +588,8 @@ namespace LibPropagation
           }
         }
 
-        // l_PropagationMatrix is not reset for each radio, so a radio with no matching matrix
-        // reuses the previous radio's matrix.
+        // l_PropagationMatrix is reset for each radio, so a radio with no matching matrix is
+        // skipped.
         if (l_PropagationMatrix == null || !l_PropagationMatrix.Enabled)
         {
           continue;
@@ -707,6 +708,10 @@ namespace LibPropagation
       {
         lSingleRadioPropagation = lKeyValuePair.Value as SingleRadioPropagation;
         lBrokenString = " • " + lSingleRadioPropagation.Radio.Name;
+        if (lSingleRadioPropagation.PropagationMatricesCollection == null)
+        {
+          continue;
+        }
         lPropagationMatrix = lSingleRadioPropagation.PropagationMatricesCollection.GetFirtsObject();
         if (lPropagationMatrix == null || !lPropagationMatrix.Enabled)
         {
