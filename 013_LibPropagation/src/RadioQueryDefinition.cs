@@ -25,7 +25,7 @@ namespace LibPropagation
         private string m_Name = "Empty Radio Query";
         /// <summary>
         /// Tracks whether an expiry date range is set. It is never serialized, so after loading it
-        /// is false until ExpiresDateFrom or ExpiresDateTo is assigned again.
+        /// is worked out from the stored ExpirationDate field.
         /// </summary>
         private bool m_expired_range = false;
         private QueryRequest m_QueryRequest;
@@ -761,11 +761,10 @@ namespace LibPropagation
             get { return GetQueryField(AvailableQueryFields.c_Market).Value; }
             set
             {
-                // Null or empty is ignored, so the market can never be cleared through this
-                // property.
+                // Null or empty clears the stored market, and SetQueryField then disables it.
+                SetQueryField(AvailableQueryFields.c_Market, value);
                 if (string.IsNullOrEmpty(value) == false)
                 {
-                    SetQueryField(AvailableQueryFields.c_Market, value);
                     LocationMarketEnabled = true;
                 }
             }
@@ -893,6 +892,8 @@ namespace LibPropagation
 
             m_Name = info.GetString("m_Name");
             m_QueryRequest = info.GetValue("m_QueryRequest", typeof(QueryRequest)) as QueryRequest;
+            QueryField expDate = m_QueryRequest.GetQueryField(AvailableQueryFields.c_ExpirationDate);
+            m_expired_range = expDate != null && !string.IsNullOrEmpty(expDate.Value);
         }
 
         public void GetObjectData(SerializationInfo info,StreamingContext context)
