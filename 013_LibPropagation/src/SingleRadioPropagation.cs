@@ -411,7 +411,7 @@ namespace LibPropagation
 
             m_InterferingStudy = serializationData.Get("m_PropagationStudy_Interfering") as InterferingStudy;
 
-            m_IxRank = (Percent)serializationData.Get("m_IxRank");
+            m_IxRank = (double)serializationData.Get("m_IxRank");
 
             m_Is800VacatedSpectrum = serializationData.GetBool("m_Is800VacatedSpectrum");
             m_DHAATProposedToExisting = (Meter)serializationData.Get("m_DHAATProposedToExisting");
@@ -811,9 +811,8 @@ namespace LibPropagation
 
             //Create the propagation matrix
             PropagationMatrix l_Matrix = CreateMatrix(Radio, l_PropagationMatrixDescriptorToUse);
-            // CreateMatrix returns null when TalkOutMatrix is off, so this rename expects that
-            // flag to be on.
-            if (!string.IsNullOrEmpty(a_MatrixName))
+            // CreateMatrix returns null when TalkOutMatrix is off, and then no rename is done.
+            if (l_Matrix != null && !string.IsNullOrEmpty(a_MatrixName))
             {
                 l_Matrix.Name = a_MatrixName;
             }
@@ -856,7 +855,7 @@ namespace LibPropagation
             //Create the propagation matrix
             PropagationMatrix l_MatrixRequired = CreateMatrix(a_ExternalRadio, l_PropagationMatrixDescriptorToUse);
             // As above, CreateMatrix may return null when TalkOutMatrix is off.
-            if (!string.IsNullOrEmpty(a_MatrixName))
+            if (l_MatrixRequired != null && !string.IsNullOrEmpty(a_MatrixName))
             {
                 l_MatrixRequired.Name = a_MatrixName;
             }
