@@ -111,7 +111,7 @@ namespace LibPropagation.TSB88
         /// Keyed by ModulationName; two files with the same modulation name make Add throw while
         /// loading.
         /// </summary>
-        private Dictionary<string, ACPRCalculator> m_ACPRCalculators = new Dictionary<string, ACPRCalculator>(32);
+        private volatile Dictionary<string, ACPRCalculator> m_ACPRCalculators = new Dictionary<string, ACPRCalculator>(32);
 
         /// <summary>
         /// Constructor.
@@ -158,7 +158,7 @@ namespace LibPropagation.TSB88
             // A DirectoryInfo is created even for a folder that does not exist; in that case
             // GetFiles throws rather than returning empty.
             DirectoryInfo l_RepositoryDIR = new DirectoryInfo(l_RepositoryFolder);
-            if (l_RepositoryDIR == null)
+            if (l_RepositoryDIR == null || !l_RepositoryDIR.Exists)
             {
                 Log.Error("Cannot find Adjacent Channel Protection Ratio (ACPR) files folder: " + l_RepositoryFolder);
                 return;
@@ -179,7 +179,9 @@ namespace LibPropagation.TSB88
                     {
                        // Add throws on a duplicate ModulationName, which stops loading the
                        // remaining files in this folder.
-                       m_ACPRCalculators.Add(l_ACPR.ModulationName, l_ACPR);
+                       Dictionary<string, ACPRCalculator> l_Calculators = new Dictionary<string, ACPRCalculator>(m_ACPRCalculators);
+                       l_Calculators.Add(l_ACPR.ModulationName, l_ACPR);
+                       m_ACPRCalculators = l_Calculators;
                     }
                 }
             }
@@ -232,9 +234,9 @@ namespace LibPropagation.TSB88
             else
             {
                 // A null or empty name uses DefaultModulation; when nothing is loaded the default
-                // is null and the indexer throws.
+                // is null and NaN is returned.
                 Log.Warn("Incorrect modulation type: " + a_ModulationName + ". The default Modulation " + DefaultModulation + " is used instaed.");
-                ACPRCalculator l_Calculator = m_ACPRCalculators[DefaultModulation];
+                ACPRCalculator l_Calculator = DefaultModulation != null ? m_ACPRCalculators[DefaultModulation] : null;
                 if (l_Calculator != null)
                 {
                     return l_Calculator.ACPR( a_OffsetFrequency,a_VictimENBW);
@@ -260,9 +262,9 @@ namespace LibPropagation.TSB88
             else
             {
                 Log.Warn("Incorrect modulation type: " + a_ModulationName + ". The default Modulation " + DefaultModulation + " is used instaed.");
-                // Unknown names fall back to the default calculator; with no data loaded, indexing
-                // by a null default throws instead of reaching the NaN return.
-                l_Calculator = m_ACPRCalculators[DefaultModulation];
+                // Unknown names fall back to the default calculator; with no data loaded, the null
+                // default leads to the NaN return.
+                l_Calculator = DefaultModulation != null ? m_ACPRCalculators[DefaultModulation] : null;
             }
             if (l_Calculator != null)
             {
@@ -275,7 +277,14 @@ namespace LibPropagation.TSB88
 
         private static void PopulateACPRManagerSeparateThread(object l_Object)
         {
-            Instance.Populate();
+            try
+            {
+                Instance.Populate();
+            }
+            catch (Exception l_Exception)
+            {
+                Log.Error("Failed to load Adjacent Channel Protection Ratio (ACPR) files: " + l_Exception.Message);
+            }
         }
         /// <summary>
         /// Loads the ACPR data on a thread pool thread.
@@ -380,9 +389,9 @@ namespace LibPropagation.TSB88
                         l_DesiredDUKey = "Analog" + l_TransmitterCalculator.BandwidthType; // "Wide" or "Narrow"
                     }
                     l_DesiredDUKey += "|";
-                    // The receiver half of the key is built from the transmitter's calculator, the
-                    // same one indexed by a_TxModulationTypeName.
-                    ACPRCalculator l_ReceiverCalculator = m_ACPRCalculators[a_TxModulationTypeName];
+                    // The receiver half of the key is built from the receiver's calculator, the
+                    // one indexed by a_RxModulationTypeName.
+                    ACPRCalculator l_ReceiverCalculator = m_ACPRCalculators.ContainsKey(a_RxModulationTypeName) ? m_ACPRCalculators[a_RxModulationTypeName] : null;
                     if (l_ReceiverCalculator != null)
                     {
                         if  (l_ReceiverCalculator.IsDigital)
