@@ -325,10 +325,10 @@ namespace LibPropagation.TSB88
                     int cascades = StringHelper.GetKeyValue_Int32(str_value, "cascades", ":", "- \r\n\t");
                     int poles = StringHelper.GetKeyValue_Int32(str_value, "poles", ":", "- \r\n\t");
   
-                    // The switch is on the parsed "cascades" number; "poles" is read but not used
+                    // The switch is on the parsed "poles" number; "cascades" is read but not used
                     // to pick the filter. Any value other than 4, 5 or 10 falls back to the
                     // default.
-                    switch (cascades)
+                    switch (poles)
                     {
                         case (4):
                             m_Filter = FilterEnum.ButterworthFilter_4_3;
