@@ -214,6 +214,7 @@ namespace LibPropagation
                 if (numLatPoints > 5000)
                 {
                     numLatPoints = 5000;
+                    calculationResolution = Math.Max(calculationResolution, bb.Width * 3600.0 / numLatPoints);
                     Log.Error("Matrix resolution too hight. The FS Matrix will be limited to 5000 points.");
                 }
 
@@ -222,6 +223,7 @@ namespace LibPropagation
                 if (numLonPoints > 5000)
                 {
                     numLonPoints = 5000;
+                    calculationResolution = Math.Max(calculationResolution, bb.Height * 3600.0 / numLonPoints);
                     Log.Error("Matrix resolution too hight. The FS Matrix will be limited to 5000 points.");
                 }
 
