@@ -283,6 +283,21 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void BEACheckFailsWhenTheBEAHoldingTheWholeContourHasNoStation()
+        {
+            // As the vacated study's BEA check: the 40 dBu contour lies wholly inside BEA 10 of the
+            // shipped FCC-BEA shapes, and no station on 460.15 MHz is in BEA 10 (KQA105 is in BEA 11).
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.05, -75.05));
+            radio.Frequency = (Megahertz)460.15;
+            SingleRadioPropagation proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+
+            Assert.False(new BEACalculator().Resolve(proposed));
+            Assert.Equal(BEAStatusEnum.Failed, proposed.BEAStatus);
+        }
+
+        [Fact]
         public void PopulationCounterCountsTheShippedCensusPointsInsideAnArea()
         {
             // As Tools > Population Counter: an area dropped in, counted through the population
