@@ -183,6 +183,28 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PathProfileIsComputedAgainAfterClear()
+        {
+            // As the path profile's Clear menu item, then a new start and end.
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.PathProfile, "US", new Band(BandType.BAND_UHF));
+            dynamic profile = study.PathProfileStudy.CreateProfile();
+            profile.Clear();
+
+            bool failed = false;
+            ManualResetEvent done = new ManualResetEvent(false);
+            profile.PathProfileCalculatedEvent += new EventHandler((s, e) => done.Set());
+            profile.PathProfileFailedEvent += new EventHandler((s, e) => { failed = true; done.Set(); });
+
+            profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            profile.StartRadio = CreateRadio("Start", new LatLon(40.03, -75.07));
+            profile.EndLocationLatLon = new LatLon(39.97, -74.94);
+            Assert.True(done.WaitOne(60000), "the profile was not calculated");
+            Assert.False(failed, "the profile calculation failed");
+            Assert.InRange(((TerrainProfile)profile.TerrainProfile).NumTerrainPoints, 120, 140);
+        }
+
+        [Fact]
         public void CoChannelInterfererGivesInterferenceAtTheProposedRadio()
         {
             UseProgramData();
