@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Reflection;
 using LibPropagation;
 using Xunit;
@@ -26,6 +27,24 @@ namespace SolraLia.Tests
             double loss = (double)test.GetMethod("TestProfile").Invoke(null, new object[] { a_Set, a_Reliability, a_Confidence, 0 });
 
             Assert.InRange(loss, a_PublishedLoss - 0.1, a_PublishedLoss + 0.1);
+        }
+
+        [Fact]
+        public void ResetInThePropertyGridRestoresThePhysicalDefaults()
+        {
+            // As Reset in the model's property grid: each value goes back to what a new model holds.
+            LongleyRiceProperties fresh = new LongleyRiceProperties();
+            LongleyRiceProperties edited = new LongleyRiceProperties();
+            edited.Conductivity = 0.01;
+            edited.DielectricConstant = 25;
+            edited.Refractivity = 301;
+            edited.Polarization = LongleyRice122.PolarizationEnum.Horizontal;
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(edited);
+            foreach (string name in new[] { "Conductivity", "DielectricConstant", "Refractivity", "Polarization" })
+            {
+                properties[name].ResetValue(edited);
+                Assert.Equal(properties[name].GetValue(fresh), properties[name].GetValue(edited));
+            }
         }
     }
 }
