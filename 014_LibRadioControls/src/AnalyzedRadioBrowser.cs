@@ -214,7 +214,10 @@ namespace LibRadioControls
 				interferingRadioBrowser.ClearNodes();
 				if (a_ExtractIfNotAvailable == true)
 				{
-					ExtractInterferingRadiosInSeparateThread(a_AnalyzedSingleRadioPropagation);
+					// One click selects the row through several events; one extraction runs at a time.
+					TaskItem l_TaskItem = a_AnalyzedSingleRadioPropagation.TaskItem_ExtarctingInterferingRadios;
+					if (l_TaskItem == null || l_TaskItem.IsDone)
+						ExtractInterferingRadiosInSeparateThread(a_AnalyzedSingleRadioPropagation);
 					return;
 				}
 			}
@@ -416,7 +419,7 @@ namespace LibRadioControls
 		public void SetActiveRadio(SingleRadioPropagation a_AnalyzedSingleRadioPropagation)
 		{
 			ExceptionInspector.SetException(a_AnalyzedSingleRadioPropagation.Radio.Exceptions);
-			PopulateInterfereingList(a_AnalyzedSingleRadioPropagation, false);
+			PopulateInterfereingList(a_AnalyzedSingleRadioPropagation, true);
 			DisplayInterferenceReceivedMatrix(a_AnalyzedSingleRadioPropagation);
 			m_InterferenceAnalyzerControl.SetupRadioContours(a_AnalyzedSingleRadioPropagation);
 			SetActiveSingleRadioPropagation(a_AnalyzedSingleRadioPropagation);
