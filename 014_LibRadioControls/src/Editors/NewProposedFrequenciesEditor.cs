@@ -167,11 +167,14 @@ namespace LibRadioControls.Editors
         private void LoadFromExcelDocument(string a_ExcelFullFileName, string a_SpreadsheetName, string a_ColumnName)
         {
             // Merges with what is already in the text box. If the current text fails to parse, the
-            // message is shown and the import starts from an empty list, so the typed entries are
-            // replaced.
+            // message is shown and the import is abandoned, so the typed entries are kept.
             List<Megahertz> freqList = FrequencyStringToList( m_FrequencyText.Text );
             if (freqList == null)
+            {
+                if (!string.IsNullOrEmpty( m_FrequencyText.Text ))
+                    return;
                 freqList = new List<Megahertz>( 100 );
+            }
 
             System.Data.OleDb.OleDbConnectionStringBuilder connBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
             connBuilder.Provider = "Microsoft.Jet.OLEDB.4.0";
@@ -203,15 +206,12 @@ namespace LibRadioControls.Editors
                         {
                             Megahertz frequency;
 
-                            m_FrequencyGrid.BeginUpdate();
-
                             foreach (System.Data.DataRow row in table.Rows)
                             {
                                 // Each row's first column is parsed. A value that fails to parse
-                                // is not rejected here, so whatever Megahertz.Parse returns for it
-                                // is still added.
+                                // is skipped.
                                 frequency = Megahertz.Parse( row[0].ToString() );
-                                if (!freqList.Contains( frequency ))
+                                if (!frequency.IsNaN() && !freqList.Contains( frequency ))
                                     freqList.Add( frequency );
                             }
                         }
@@ -237,7 +237,11 @@ namespace LibRadioControls.Editors
             {
                 List<Megahertz> userFreqList = FrequencyStringToList( m_FrequencyText.Text );
                 if (userFreqList == null)
+                {
+                    if (!string.IsNullOrEmpty( m_FrequencyText.Text ))
+                        return;
                     userFreqList = new List<Megahertz>( 100 );
+                }
 
                 foreach (Megahertz freq in freqList)
                 {
@@ -323,7 +327,9 @@ namespace LibRadioControls.Editors
                         sb.AppendLine(item.Frequency.ToString("#.######"));
                     }
                     // Each appended line ends with a newline, so later appends start on a fresh
-                    // line.
+                    // line; a line break is added first when the box does not end with one.
+                    if (!string.IsNullOrEmpty( m_FrequencyText.Text ) && !m_FrequencyText.Text.EndsWith( "\n" ))
+                        m_FrequencyText.Text += Environment.NewLine;
                     m_FrequencyText.Text += sb.ToString();
                 }
             }
@@ -361,9 +367,11 @@ namespace LibRadioControls.Editors
                 double newFreq = freq;
                 frequencyList.Add( (Megahertz)newFreq );
             }
-            // The joined text has no trailing newline and is appended directly. If the box does
-            // not already end with a line break, the first new value is glued onto the last
-            // existing one.
+            // The joined text has no trailing newline. If the box does not already end with a
+            // line break, one is added first so the new values start on a fresh line.
+            string currentText = m_FrequencyText.Text;
+            if (!string.IsNullOrEmpty( currentText ) && !currentText.EndsWith( "\n" ))
+                m_FrequencyText.Text += Environment.NewLine;
             m_FrequencyText.Text += FrequencyListToString( frequencyList, true );
         }
 
