@@ -426,10 +426,14 @@ namespace LibRadioControls
             if (m_DisableEditValueChangingEvent) return;
 
             m_DisableEditValueChangingEvent = true;
-
-            UpdateStepOrNumSteps();
-
-            m_DisableEditValueChangingEvent = false;
+            try
+            {
+                UpdateStepOrNumSteps();
+            }
+            finally
+            {
+                m_DisableEditValueChangingEvent = false;
+            }
         }
 
         private void m_txtEndFrequency_EditValueChanging(object sender, ChangingEventArgs e)
@@ -437,10 +441,14 @@ namespace LibRadioControls
             if (m_DisableEditValueChangingEvent) return;
 
             m_DisableEditValueChangingEvent = true;
-
-            UpdateStepOrNumSteps();
-
-            m_DisableEditValueChangingEvent = false;
+            try
+            {
+                UpdateStepOrNumSteps();
+            }
+            finally
+            {
+                m_DisableEditValueChangingEvent = false;
+            }
         }
 
         private void m_txtSetp_EditValueChanging(object sender, ChangingEventArgs e)
@@ -452,9 +460,14 @@ namespace LibRadioControls
             // Remembering which field was typed last decides which of step and count is derived
             // when start or end changes.
             m_IsUserStepOrNumSteps = IsUserStepOrNumStepsEnum.UserStep;
-            UpdateNumSteps();
-
-            m_DisableEditValueChangingEvent = false;
+            try
+            {
+                UpdateNumSteps();
+            }
+            finally
+            {
+                m_DisableEditValueChangingEvent = false;
+            }
         }
 
         private void m_txtNumSteps_EditValueChanging(object sender, ChangingEventArgs e)
@@ -464,9 +477,14 @@ namespace LibRadioControls
             m_DisableEditValueChangingEvent = true;
 
             m_IsUserStepOrNumSteps = IsUserStepOrNumStepsEnum.NumSteps;
-            UpdateStep();
-
-            m_DisableEditValueChangingEvent = false;
+            try
+            {
+                UpdateStep();
+            }
+            finally
+            {
+                m_DisableEditValueChangingEvent = false;
+            }
         }
 
         private void ClearNumSteps()
@@ -490,10 +508,9 @@ namespace LibRadioControls
             if (a_StartFrequency.Value <= 0) return Double.NaN;
             if (a_EndFrequency.Value <= 0) return Double.NaN;
 
-            // Here the entered count is treated as intervals, not points: 100 to 101 MHz with 4
-            // gives 0.25 MHz, while CalculateNumSteps turns that same step back into 5. Keep this
-            // asymmetry in mind before changing either formula.
-            return (Megahertz)(((a_EndFrequency.Value - a_StartFrequency.Value) / a_NumSteps));
+            // Here the entered count is treated as points, as in CalculateNumSteps: 100 to 101 MHz
+            // with 5 gives 0.25 MHz, and CalculateNumSteps turns that same step back into 5.
+            return (Megahertz)(((a_EndFrequency.Value - a_StartFrequency.Value) / Math.Max(a_NumSteps - 1, 1)));
         }
 
 
