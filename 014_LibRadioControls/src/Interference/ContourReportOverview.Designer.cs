@@ -21,7 +21,7 @@ namespace LibRadioControls.Interference
         {
             Initialize();
 
-            DataSource = a_DataSource;
+            m_BindingSource.DataSource = a_DataSource;
         }
 
 
