@@ -69,12 +69,12 @@ namespace LibRadioControls.Interference
         /// </summary>
         public DHAATReportOverview(List<TwoInterferingRadios> a_DataSource)
         {
-            // Initialize must run first because it assigns DataSource to the binding source.
+            // Initialize must run first because it assigns the row type to the binding source.
             // Setting the list afterwards replaces that assignment. Reversing the two lines would
             // leave the report bound to a source with no rows.
             Initialize();
 
-            DataSource = a_DataSource;
+            m_BbindingSource.DataSource = a_DataSource;
         }
 
         /// <summary>
@@ -574,7 +574,7 @@ namespace LibRadioControls.Interference
 			            this.PageHeader,
 			            this.PageFooter,
 			            this.m_GroupHeader});
-            // This assignment is only the design-time default. The list constructor overwrites it
+            // The cells bind through this binding source. The list constructor gives it rows
             // after this method returns.
             this.DataSource = this.m_BbindingSource;
             this.Margins = new System.Drawing.Printing.Margins(100, 52, 100, 100);
