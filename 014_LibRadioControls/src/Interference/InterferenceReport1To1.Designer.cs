@@ -70,7 +70,7 @@ namespace LibRadioControls.Interference
         public InterferenceReport1To1(System.Collections.Generic.List<TwoInterferingRadios> a_DataSource)
         {
             Initialize();
-            this.DataSource = a_DataSource;
+            this.m_BindingSource.DataSource = a_DataSource;
         }
         protected override void Dispose(bool disposing)
         {
