@@ -420,7 +420,7 @@ namespace LibRadioControls.Interference
         return;
       }
 
-      SetProgressMaxPosition(5);
+      SetProgressMaxPosition(100);
       SetProgress(0);
       m_ProgressPanel.Visible = true;
 
