@@ -97,6 +97,7 @@ namespace LibRadioControls
         public static void ShowInterferenceSettingsForm(LibPropagation.MacroPropagationStudy a_MacroPropagationStudy, List<LibPropagation.SingleRadioPropagation> a_SelectedProposedRadioList, InterferenceAnalyzerControl a_InterferenceAnalyzerControl)
         {
             InterferenceSettingsForm l_Form = new InterferenceSettingsForm();
+            l_Form.m_EnableClosing = true;
             l_Form.Initialize(a_MacroPropagationStudy, a_SelectedProposedRadioList, a_InterferenceAnalyzerControl );            
             l_Form.Show();
         }
@@ -105,7 +106,7 @@ namespace LibRadioControls
         private void InterferenceSettingsForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // User closes are turned into hides so the wizard state survives; only application
-            // shutdown or ForceClose really close the form.
+            // shutdown, ForceClose, or a form made by ShowInterferenceSettingsForm really close.
             if (!LibCore.TaskManager.ApplicationClosing && !m_EnableClosing)
             {
                 e.Cancel = true;
