@@ -355,8 +355,7 @@ namespace LibRadioControls
     /// <summary>
     /// Moves through Overview, then the matrix pages if IsStudyWithMatrices, then Contours if
     /// IsStudyWithContours, then Calculations. Null means there is no next page. That happens when
-    /// the study has neither matrices nor contours, when it has matrices without contours, and
-    /// after the calculations page.
+    /// the study has neither matrices nor contours, and after the calculations page.
     /// </summary>
     public override LibControls.WizardPage CreateNextPage()
     {
@@ -398,6 +397,10 @@ namespace LibRadioControls
         if (m_MacroPropagationStudy.IsStudyWithContours)
         {
           l_WizardPage = CreatePropagationContours();
+        }
+        else
+        {
+          l_WizardPage = CreateInterferenceCalculationsPage();
         }
       }
       else if (CurrentPageName == m_WizardPage_PropagationContours)
