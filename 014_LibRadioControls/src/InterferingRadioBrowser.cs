@@ -296,9 +296,9 @@ namespace LibRadioControls
         }
 
         /// <summary>
-        /// Keeps the columns at index 0 and 1 and removes every column from index 2 up. The loop
+        /// Keeps the column at index 0 and removes every column from index 1 up. The loop
         /// walks backward so each RemoveAt leaves the indices still to visit unchanged: with 5
-        /// columns it removes 4, 3, then 2.
+        /// columns it removes 4, 3, 2, then 1.
         /// </summary>
         private void ClearCustomColumns()
         {
@@ -307,7 +307,7 @@ namespace LibRadioControls
             {
                 return;
             }
-            for (int col_ix = count - 1; col_ix > 1; col_ix--)
+            for (int col_ix = count - 1; col_ix > 0; col_ix--)
             {
                 m_TreeList.Columns.RemoveAt(col_ix);
             }
