@@ -55,9 +55,12 @@ namespace LibRadioControls
 
             float m_Min = a_AreaMatrix.Min;
             float m_Max = a_AreaMatrix.Max;
-            // Zero when the terrain is flat, and the division below then gives NaN or infinite
-            // heights.
+            // Zero when the terrain is flat; it is then taken as one so the heights stay finite.
             float m_Range = m_Max - m_Min;
+            if (m_Range == 0f)
+            {
+                m_Range = 1f;
+            }
 
             float m_Value;
 
@@ -71,7 +74,7 @@ namespace LibRadioControls
                     m_Value = Matrix[m_LatIndex, m_LonIndex];
                     // Negates the height and scales it by 15; for example, with Min 0, Max 100 and
                     // value 50, the result is -7.5.
-                    Heights[m_LatIndex * m_NumLonPoints + m_LonIndex]      = (-m_Value - m_Min) / m_Range * 15f;
+                    Heights[m_LatIndex * m_NumLonPoints + m_LonIndex]      = (m_Min - m_Value) / m_Range * 15f;
                     // All vertex colors are black, and this array is never passed to the surface.
                     Colors[(m_LatIndex * m_NumLonPoints + m_LonIndex) * 3]     = 0.0f;
                     Colors[(m_LatIndex * m_NumLonPoints + m_LonIndex) * 3 + 1] = 0.0f;
