@@ -240,6 +240,15 @@ namespace LibRadioControls
                 }
 
                 m_MacroPropagationStudy = value;
+
+                if (value != null)
+                {
+                    m_MobileIxTxRxSet = value.SingleMobileInterferenceStudy.MobileIxMatrix.MobileIxTxRxSet;
+                    if (m_ObjectEditor != null)
+                    {
+                        m_ObjectEditor.SelectedObject = m_MobileIxTxRxSet;
+                    }
+                }
             }
         }
 
@@ -756,6 +765,7 @@ namespace LibRadioControls
                         if (dict.TryGetValue("MobileIxTxRxSet", out value))
                         {
                             m_MobileIxTxRxSet = value as MobileIxTxRxSet;
+                            m_MacroPropagationStudy.SingleMobileInterferenceStudy.MobileIxMatrix.MobileIxTxRxSet = m_MobileIxTxRxSet;
                             m_ObjectEditor.SelectedObject = m_MobileIxTxRxSet;
                         }
 
