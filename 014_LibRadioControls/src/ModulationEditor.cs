@@ -38,8 +38,8 @@ namespace LibRadioControls
             get { return m_ValueGetSetPropertyName;}
         }
         /// <summary>
-        /// Cleared while the selection is set from code so that focusing the row does not overwrite
-        /// the row handle kept for mouse picks.
+        /// Cleared while the selection is set from code; the row handle kept for mouse picks is then
+        /// updated directly from the focused row.
         /// </summary>
         private bool m_EnableOnFocusedRowChnagedEvent = true;
         public ModulationEditor()
@@ -83,6 +83,7 @@ namespace LibRadioControls
                     // The list index is converted to a row handle because sorting or filtering can
                     // make the two differ.
                     m_GridView.FocusedRowHandle = m_GridView.GetRowHandle(l_SelectedRowIndex);
+                    m_SelectedRowHandle = m_GridView.FocusedRowHandle;
                     m_GridView.SelectRow(l_SelectedRowIndex);
                     m_EnableOnFocusedRowChnagedEvent = true;
                 }
