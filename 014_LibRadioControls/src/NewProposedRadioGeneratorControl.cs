@@ -593,6 +593,8 @@ namespace LibRadioControls
                     if (theRXPDataTable.Rows != null && theRXPDataTable.Rows.Count > 0)
                     {
                         m_FrequencyGrid.BeginUpdate();
+                        try
+                        {
                         foreach (DataRow theImportedRow in theRXPDataTable.Rows)
                         {
                             DataRow aDataRowInserted = m_FrequencyDataTable.NewRow();
@@ -609,7 +611,11 @@ namespace LibRadioControls
                                 m_FrequencyDataTable.Rows.Add(aDataRowInserted);
                             }
                         }
+                        }
+                        finally
+                        {
                         m_FrequencyGrid.EndUpdate();
+                        }
                     }
                 }
             }
