@@ -50,7 +50,7 @@ namespace LibRadioControls {
 
 		/// <summary>
 		/// Must run before any other public member is used; the holding control and study are null
-		/// until then. Subscribes to the static unit event, so each call adds another handler.
+		/// until then. Subscribes to the static unit event once; the handler is removed on dispose.
 		/// </summary>
 		public void Initialize(PathProfileStudy a_PathProfileStudy, Control a_PathProfileHoldingControl) {
 			m_PathProfileStudy = a_PathProfileStudy;
@@ -58,6 +58,7 @@ namespace LibRadioControls {
 			m_TreeList.BeginUpdate();
 			m_TreeList.DataSource = m_PathProfileStudy.PathProfileCollection.CollectionList;
 			m_TreeList.EndUpdate();
+			DefaultUnits.UnitChangedEvent -= OnUnitChangedEvent;
 			DefaultUnits.UnitChangedEvent += OnUnitChangedEvent;
 		}
 
@@ -133,6 +134,7 @@ namespace LibRadioControls {
 			if(pathProfileControl == null) {
 				return;
 			}
+			m_ProfileControlsCollection.Remove(pathProfileControl.PathProfile);
 			pathProfileControl.Dispose();
 			pathProfileControl.Hide();
 			pathProfileControl = null;
@@ -303,6 +305,9 @@ namespace LibRadioControls {
 		/// </summary>
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose( bool disposing ) {
+			if( disposing ) {
+				DefaultUnits.UnitChangedEvent -= OnUnitChangedEvent;
+			}
 			if( disposing && (components != null) ) {
 				components.Dispose();
 			}
