@@ -100,6 +100,7 @@ namespace LibRadioControls
 		{
 			InitializeComponent();
 
+			this.VisibleChanged += new EventHandler(OnVisibleChanged);
 
 			// Create and introduce the main navigation panel.
 			int width = 500;
