@@ -207,6 +207,7 @@ namespace LibRadioControls
             }
             catch
             {
+                throw;
             }
         }
 
