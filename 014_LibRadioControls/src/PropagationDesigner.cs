@@ -820,6 +820,7 @@ namespace LibRadioControls
                     l_NodeData = node.Tag as HeteroData;
                     if (l_NodeData != null)
                     {
+                        node.Nodes.Clear();
                         // Adds one child per matrix under the Matrices node, in the radio item
                         // style and green colours.
                         PropagationCollectionToTreeNodes<PropagationMatrix>(a_SingleRadioPropagation.PropagationMatricesCollection.CollectionDictionary,
