@@ -129,6 +129,7 @@ namespace LibRadioControls
 			// Country and band go to the radio browser before the study data is introduced.
 			m_PropagationMatrixCalculator.RadioBrowser.Country = m_MacroPropagationStudy.Country;
 			m_PropagationMatrixCalculator.RadioBrowser.Band = m_MacroPropagationStudy.Band;
+			m_PropagationMatrixCalculator.MacroPropagationStudy = m_MacroPropagationStudy;
 			m_PropagationMatrixCalculator.IntroduceDataFromStudy();
 			}
 		public PropagationMatrixCalculator PropagationMatrixCalculator
