@@ -374,8 +374,8 @@ namespace LibRadioControls
                             l_PropagationAreaExtent.Initialize(l_PropagationMatrixDescriptor);
 
                             TaskItemDelegate l_TaskDelegate_Matrix = new TaskItemDelegate(l_TalkBackMatrix.CalculateMatrix);
-                            TaskItem l_TaskItem_Matrix = new TaskItem(m_TaskGroupUniqueName, l_SingleMatrix.TaskName + l_TaskNumberMatrix.ToString(),
-                                l_SingleMatrix.TaskDescription, 0, WorkItemPriority.Normal, true, l_TaskDelegate_Matrix, this, null);
+                            TaskItem l_TaskItem_Matrix = new TaskItem(m_TaskGroupUniqueName, l_TalkBackMatrix.TaskName + l_TaskNumberMatrix.ToString(),
+                                l_TalkBackMatrix.TaskDescription, 0, WorkItemPriority.Normal, true, l_TaskDelegate_Matrix, this, null);
 
                             // Make a link to Radio object
                             l_TaskItem_Matrix.Tag = l_Radio;
