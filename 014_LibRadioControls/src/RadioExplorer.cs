@@ -128,6 +128,8 @@ namespace LibRadioControls
       // Maps the first selected view row back to its data source row, so sorting or grouping in
       // the grid still picks the matching radio from the list.
       int a_RowIndex = a_GridView.GetDataSourceRowIndex(selectedRows[0]);
+      if (a_RowIndex < 0)
+        return null;
       return l_RadioList[a_RowIndex];
     }
 
