@@ -105,18 +105,19 @@ namespace LibRadioControls
         static public IRadio SelectExistingRadio(string a_Country, Band a_Band)
         {
             // Passes false, so the browser opens without running a query and the user starts it.
-            SelectExistingRadioForm selectExistingRadioForm = new SelectExistingRadioForm(a_Country, a_Band, false);
-
-            // Show radio query screen.
-            DialogResult result = selectExistingRadioForm.ShowDialog();
-
-            if (result == DialogResult.OK)
+            using (SelectExistingRadioForm selectExistingRadioForm = new SelectExistingRadioForm(a_Country, a_Band, false))
             {
-                return selectExistingRadioForm.GetSelectedRadio();
+                // Show radio query screen.
+                DialogResult result = selectExistingRadioForm.ShowDialog();
+
+                if (result == DialogResult.OK)
+                {
+                    return selectExistingRadioForm.GetSelectedRadio();
+                }
+                // Cancel or closing the window gives null, the same result as OK with no active radio,
+                // so callers cannot tell the two apart.
+                return null;
             }
-            // Cancel or closing the window gives null, the same result as OK with no active radio,
-            // so callers cannot tell the two apart.
-            return null;
         } // end SelectExistingRadio.
 
     } // end class.
