@@ -800,7 +800,7 @@ namespace LibRadioControls
                 // Right-clicking the check-box column offers only the bulk check operations. The
                 // per-radio actions are offered on other columns. Paste is reached only when the
                 // clicked object is not a radio, for example a child row or empty space.
-                if (a_ClickedColumn.FieldName == "Enabled")
+                if (a_ClickedColumn != null && a_ClickedColumn.FieldName == "Enabled")
                 {
                     BarButtonItem l_SelectAll = new BarButtonItem();
                     l_SelectAll.Caption = "Select All";
@@ -1328,7 +1328,7 @@ namespace LibRadioControls
         {
             // A selection of one node is left alone. With several nodes selected, every other
             // selected node copies column 0 of the first node, and radio rows also push that value
-            // into the study. The cast assumes the first node holds a bool in column 0.
+            // into the study. Nothing is copied when column 0 of the first node holds no bool.
             TreeListMultiSelection l_TreeListMultiSelection = m_TreeList.Selection;
             if (l_TreeListMultiSelection == null || l_TreeListMultiSelection.Count <= 1)
             {
@@ -1336,7 +1336,12 @@ namespace LibRadioControls
             }
 
             TreeListNode l_MainTreeListNode = l_TreeListMultiSelection[0];
-            bool l_CheckState = (bool)l_MainTreeListNode.GetValue(0);
+            object l_MainCheckValue = l_MainTreeListNode.GetValue(0);
+            if (!(l_MainCheckValue is bool))
+            {
+                return;
+            }
+            bool l_CheckState = (bool)l_MainCheckValue;
 
             SingleRadioPropagation l_SingleRadioPropagation;
             foreach (TreeListNode l_ChildTreeListNode in l_TreeListMultiSelection)
