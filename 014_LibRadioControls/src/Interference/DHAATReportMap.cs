@@ -11,9 +11,9 @@ namespace LibRadioControls.Interference
         public DHAATReportMap(List<TwoInterferingRadios> a_DataSource)
         {
             Initialize();
-            // Replaces the designer's binding source; bound fields must exist on
+            // Gives the designer's binding source its rows; bound fields must exist on
             // TwoInterferingRadios.
-            DataSource = a_DataSource;
+            m_BindingSource.DataSource = a_DataSource;
         }
     }
 }
