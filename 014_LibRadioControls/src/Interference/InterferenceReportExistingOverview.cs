@@ -18,9 +18,8 @@ public partial class InterferenceReportExistingOverview : XtraReport
 	public InterferenceReportExistingOverview(List<TwoInterferingRadios> a_DataSource)
 	{
 		this.Initialize();
-		// Must follow Initialize, which binds the report to the designer's binding source and
-		// would overwrite this list.
-		this.DataSource = a_DataSource;
+		// Must follow Initialize, which gives the designer's binding source only the row type.
+		this.m_BindingSource.DataSource = a_DataSource;
 	}
 }
 }
