@@ -172,6 +172,27 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void FrequencyRangeWithATypedCountEndsOnTheEndFrequency()
+        {
+            // Add Frequency Range: 100 to 101 MHz in 5 frequencies gives a 250 kHz step.
+            using (FrequencyRangeEditorForm l_Form = new FrequencyRangeEditorForm())
+            {
+                Func<string, DevExpress.XtraEditors.TextEdit> l_Box = n => (DevExpress.XtraEditors.TextEdit)typeof(FrequencyRangeEditorForm)
+                    .GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Form);
+                foreach (string l_Name in new[] { "m_txtStartFrequency", "m_txtEndFrequency", "m_txtStep", "m_txtNumSteps" })
+                    l_Box(l_Name).Text = string.Empty;
+                l_Box("m_txtStartFrequency").Text = "100";
+                l_Box("m_txtEndFrequency").Text = "101";
+                l_Box("m_txtNumSteps").Text = "5";
+
+                List<Megahertz> l_List = l_Form.GenerateRangeFrequencyList();
+                Assert.Equal(5, l_List.Count);
+                Assert.Equal(100.0, l_List[0].Value, 6);
+                Assert.Equal(101.0, l_List[4].Value, 6);
+            }
+        }
+
+        [Fact]
         public void PathProfileFresnelCurveLiesTheZoneRadiusInMetersBelowTheLineAtMidPath()
         {
             StartAsTheProgramDoes();
