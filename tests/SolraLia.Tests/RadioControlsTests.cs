@@ -193,6 +193,25 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void FrequenciesAddedFromThePoolStartOnTheirOwnLine()
+        {
+            // The box as EditObject fills it, then Add Frequencies From Pool hands over 451 MHz.
+            using (Form l_Host = new Form())
+            {
+                LibRadioControls.Editors.NewProposedFrequenciesEditor l_Editor = new LibRadioControls.Editors.NewProposedFrequenciesEditor();
+                l_Host.Controls.Add(l_Editor);
+                l_Editor.EditObject = "450.1,450.2";
+                typeof(LibRadioControls.Editors.NewProposedFrequenciesEditor).GetMethod("AppendFrequencies", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(l_Editor, new object[] { new List<double> { 451.0 } });
+
+                TextBox l_Text = (TextBox)typeof(LibRadioControls.Editors.NewProposedFrequenciesEditor)
+                    .GetField("m_FrequencyText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Editor);
+                Assert.Equal(3, l_Text.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+                Assert.Equal(new[] { 450.1, 450.2, 451.0 }, l_Editor.GetSelectedFrequencies().ConvertAll(f => f.Value).ToArray());
+            }
+        }
+
+        [Fact]
         public void PathProfileFresnelCurveLiesTheZoneRadiusInMetersBelowTheLineAtMidPath()
         {
             StartAsTheProgramDoes();
