@@ -195,8 +195,8 @@ namespace LibRadioDatabases
 			int sheetCount = 1;
 			int sheetsCreated = 0;
 			// Once this many rows have gone into one sheet, a new sheet named shtname plus a
-			// counter is created, so 1,200,000 rows go to shtname, shtname2 and shtname3.
-			long maxRowsPerSheet = 500000;
+			// counter is created; an Excel 8.0 sheet holds 65,536 rows, one of them the header.
+			long maxRowsPerSheet = 65535;
 			string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
 						  "OLE DB Services=-4;" +
 						  "Data Source=" + GeneratedFile +";"+
@@ -618,13 +618,13 @@ namespace LibRadioDatabases
 				{ l_Radio.Band = new Band(l_Row[l_nIndex] as string); }
 
 				l_nIndex = l_IndexList[c_ind_Frequency_MHz];
-				if (l_nIndex >= 0) { l_Radio.Frequency = (Megahertz)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.Frequency = (Megahertz)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_Channel];
 				if (l_nIndex >= 0) { l_Radio.Channel = l_Row[l_nIndex] as string; }
 
 				l_nIndex = l_IndexList[c_ind_ERP_Watt];
-				if (l_nIndex >= 0) { l_Radio.ERP = (Watt)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.ERP = (Watt)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_StationClass];
 				if (l_nIndex >= 0) { l_Radio.StationClassCode = l_Row[l_nIndex] as string; }
@@ -648,35 +648,35 @@ namespace LibRadioDatabases
 				if (l_nIndex >= 0) { l_Radio.AntennaPolarization = (AntennaPolarizationEnum)StringHelper.StringToEnum(l_Row[l_nIndex] as string, typeof(AntennaPolarizationEnum)); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaRotation_Deg];
-				if (l_nIndex >= 0) { l_Radio.AntennaAzimuth = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.AntennaAzimuth = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaTilt_Deg];
-				if (l_nIndex >= 0) { l_Radio.AntennaTilt = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.AntennaTilt = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaBeamWidth_Deg];
-				if (l_nIndex >= 0) { l_Radio.AntennaBeamWidth = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.AntennaBeamWidth = (Degree)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaGain_dbd];
-				if (l_nIndex >= 0) { l_Radio.AntennaGain = (dBd)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.AntennaGain = (dBd)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaHeightAGL_Meter];
-				if (l_nIndex >= 0) { l_Radio.AntennaHeightAGL = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.AntennaHeightAGL = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaRCAMSL_Meter];
-				if (l_nIndex >= 0) { l_Radio.RadiationCenterAMSL = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.RadiationCenterAMSL = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_AntennaHAAT_Meter];
-				if (l_nIndex >= 0) { l_Radio.HeightAboveAvgTerrain = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.HeightAboveAvgTerrain = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				// Location 
 				l_dLat = double.NaN;
 				l_dLon = double.NaN;
 
 				l_nIndex = l_IndexList[c_ind_LocationLat];
-				if (l_nIndex >= 0) { l_dLat = Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_dLat = Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_LocationLon];
-				if (l_nIndex >= 0) { l_dLon = Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_dLon = Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_Radio.LocationLatLon = new LibCore.Geo.LatLon(l_dLat, l_dLon);
 
@@ -692,7 +692,7 @@ namespace LibRadioDatabases
 				l_nIndex = l_IndexList[c_ind_LocationCountry];
 
 				l_nIndex = l_IndexList[c_ind_LocationGroundElevation_Meter];
-				if (l_nIndex >= 0) { l_Radio.GroundElevation = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
+				if (l_nIndex >= 0 && !l_Row.IsNull(l_nIndex)) { l_Radio.GroundElevation = (Meter)Convert.ToDouble(l_Row[l_nIndex]); }
 
 				l_nIndex = l_IndexList[c_ind_LocationAreaOperationCode];
 
