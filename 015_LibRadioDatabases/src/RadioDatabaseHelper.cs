@@ -109,6 +109,7 @@ namespace LibRadioDatabases
 				catch (Exception)
 				{
 					Log.Error("RadioDatabaseHelper - Error while creating radios from string data");
+					l_bRet = false;
 				}
 			}// endof foreach row
 
@@ -167,6 +168,7 @@ namespace LibRadioDatabases
 				catch (Exception)
 				{
 					Log.Error("RadioDatabaseHelper - Error while creating radios from string data");
+					l_bRet = false;
 				}
 			}// endof foreach row
 
