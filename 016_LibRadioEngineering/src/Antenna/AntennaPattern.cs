@@ -105,8 +105,9 @@ namespace LibRadioEngineering.Antenna
         }
 
         /// <summary>
-        /// Copies the references to the point lists and the radio, not the lists themselves, so a
-        /// clone and its source share pattern data. Changing points through one changes the other.
+        /// Copies the references to the raw point lists and the radio, not the lists themselves, so a
+        /// clone and its source share raw pattern data. Changing points through one changes the other.
+        /// The rotated lists are copied, so each instance keeps its own rotated points.
         /// </summary>
         public AntennaPattern(AntennaPattern rhs)
         {
@@ -125,9 +126,24 @@ namespace LibRadioEngineering.Antenna
             m_HPattern = rhs.m_HPattern;
             m_VPattern = rhs.m_VPattern;
             m_3DPattern = rhs.m_3DPattern;
-            m_HPatternFinal = rhs.m_HPatternFinal;
-            m_VPatternFinal = rhs.m_VPatternFinal;
+            m_HPatternFinal = CopyPointList(rhs.m_HPatternFinal);
+            m_VPatternFinal = CopyPointList(rhs.m_VPatternFinal);
             m_Radio = rhs.m_Radio;
+        }
+
+        private static PolarPointList2D CopyPointList(PolarPointList2D a_List)
+        {
+            if (a_List == null)
+            {
+                return null;
+            }
+
+            PolarPointList2D copy = new PolarPointList2D();
+            foreach (PolarPoint2D point in a_List.PolarPointsList)
+            {
+                copy.PolarPointsList.Add(point);
+            }
+            return copy;
         }
 
         #region ICloneable Members
@@ -739,9 +755,8 @@ namespace LibRadioEngineering.Antenna
 
                 if (a_HAngle < 0 || a_HAngle > 360)
                 {
-                    // Negative angles are folded by their absolute value, so -90 becomes 90, not
-                    // 270.
-                    a_HAngle = Math.Abs(a_HAngle % 360);
+                    // Angles are wrapped into 0 to 360, so -90 becomes 270.
+                    a_HAngle = ((a_HAngle % 360) + 360) % 360;
                 }
                 factor = this.HPatternFinal.GetValue(a_HAngle);
 
