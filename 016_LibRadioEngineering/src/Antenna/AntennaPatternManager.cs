@@ -220,11 +220,9 @@ namespace LibRadioEngineering.Antenna
                 return;
             }
 
-            // The indexer throws KeyNotFoundException for a folder that exists on disk but was
-            // never added to the repository.
-            Dictionary<string, string> manufacturerModels = m_AntennaPatternRepository[manufacturer];
+            Dictionary<string, string> manufacturerModels;
 
-            if (manufacturerModels == null)
+            if (!m_AntennaPatternRepository.TryGetValue(manufacturer, out manufacturerModels) || manufacturerModels == null)
             {
                 return;
             }
@@ -249,9 +247,9 @@ namespace LibRadioEngineering.Antenna
                 return;
             }
 
-            Dictionary<string, string> manufacturerModels = m_AntennaPatternRepository[manufacturer];
+            Dictionary<string, string> manufacturerModels;
 
-            if (manufacturerModels == null || !manufacturerModels.ContainsKey(model))
+            if (!m_AntennaPatternRepository.TryGetValue(manufacturer, out manufacturerModels) || manufacturerModels == null || !manufacturerModels.ContainsKey(model))
             {
                 return;
             }
