@@ -107,7 +107,7 @@ namespace LibRadioEngineering.Database
                 int l_PathSpecialCharacterPosition2 = l_Path.IndexOf('%', l_PathSpecialCharacterPosition1 + 1);
                 // When only one percent sign exists, the second search returns -1 and the node is
                 // treated as an ordinary path.
-                if (l_PathSpecialCharacterPosition1 != -1 && l_PathSpecialCharacterPosition1 != l_PathSpecialCharacterPosition2)
+                if (l_PathSpecialCharacterPosition1 != -1 && l_PathSpecialCharacterPosition2 != -1)
                 {
                     String l_SpecialString = l_Path.Substring(
                         l_PathSpecialCharacterPosition1,
@@ -248,16 +248,16 @@ namespace LibRadioEngineering.Database
                                 }
                             }
                         }
-                        // Included ranges are combined with AND, so several of them narrow the
-                        // result.
+                        // Included ranges are combined with OR, so a record may fall in any of
+                        // them.
                         if (l_InLineAndcriteriaOperatorList.Count > 0)
                         {
-                            l_QueryList.Add(new GroupOperator(GroupOperatorType.And, l_InLineAndcriteriaOperatorList.ToArray()));
+                            l_QueryList.Add(new GroupOperator(GroupOperatorType.Or, l_InLineAndcriteriaOperatorList.ToArray()));
                         }
-                        // Excluded ranges are combined with OR.
+                        // Excluded ranges are combined with AND.
                         if (l_InLineOrcriteriaOperatorList.Count > 0)
                         {
-                            l_QueryList.Add(new GroupOperator(GroupOperatorType.Or, l_InLineOrcriteriaOperatorList.ToArray()));
+                            l_QueryList.Add(new GroupOperator(GroupOperatorType.And, l_InLineOrcriteriaOperatorList.ToArray()));
                         }
                     }
                 }
