@@ -140,9 +140,9 @@ namespace LibRadioEngineering.Link
 
 		public virtual Watt Total
         {
-            // Losses are stored as negative dB, so subtracting their sum is applied to the antenna
+            // Losses are stored as negative dB, so adding their sum is applied to the antenna
             // gain in dB and the result is then read as dBm and converted to watts.
-            get { return (Watt)(dBm)((dB)Data.m_AntennaGain - TotalLoss); }
+            get { return (Watt)(dBm)((dB)Data.m_AntennaGain + TotalLoss); }
         }
 
         public virtual dB TotalLoss
