@@ -17,9 +17,9 @@ namespace LibRasterEngine
         public static unsafe int Compress(byte[] a_Source, ref byte[] a_Dest)
         {
             int l_Result = 0;
-            // Reserves twice the input size, which covers the growth bzip2 allows for data that
-            // does not compress.
-            uint l_RealDestLength = (UInt32)(a_Source.Length * 2.0);
+            // Reserves twice the input size plus 600 bytes, which covers the growth bzip2 allows
+            // for data that does not compress, including its fixed stream overhead.
+            uint l_RealDestLength = (UInt32)(a_Source.Length * 2.0) + 600;
             a_Dest = new byte[l_RealDestLength];
 
             fixed (byte* l_Dest = a_Dest)
@@ -63,11 +63,12 @@ namespace LibRasterEngine
         }
 
         /// <summary>
-        /// Same as Decompress but returns the number of bytes written, not the status.
+        /// Same as Decompress but returns the number of bytes written, not the status; on failure the negative libbz2 status is returned.
         /// </summary>
         public static unsafe int DecompressBZ2(byte[] a_Source, ref byte[] a_Dest, UInt32 l_DecompressedSize)
         {
             uint l_RealDestLength = l_DecompressedSize;
+            int l_Result = 0;
 
             // In order to innovate in this area and make it more performant, we resize once the memory
             if (a_Dest == null || a_Dest.Length < l_DecompressedSize)
@@ -77,9 +78,12 @@ namespace LibRasterEngine
             {
                 fixed (byte* l_Source = a_Source)
                 {
-                    BZ2_bzBuffToBuffDecompress(l_Dest, &l_RealDestLength, l_Source, (UInt32)a_Source.Length, 0, 0);
+                    l_Result = BZ2_bzBuffToBuffDecompress(l_Dest, &l_RealDestLength, l_Source, (UInt32)a_Source.Length, 0, 0);
                 }
             }
+
+            if (l_Result != 0)
+                return l_Result;
 
             return (int)l_RealDestLength;
         }
