@@ -18,9 +18,8 @@ namespace LibRasterEngine
     /// <returns></returns>
     public static int Compress(byte[] a_Source, int a_SourceOffset, int a_SourceLength, ref byte[] a_Dest)
     {
-      // Output buffer sized at 1.5 times the input length. The 4-byte prefix, the gzip header and
-      // incompressible data must all fit, or the fixed-size MemoryStream throws. Very small inputs
-      // can therefore overflow.
+      // Output buffer sized at 1.5 times the input length. It is enlarged after compression when the
+      // 4-byte prefix, the gzip header and incompressible data do not fit.
       int result = a_SourceLength * 3 / 2;
 
       if (a_Dest != null && a_Dest.Length < result)
@@ -33,10 +32,10 @@ namespace LibRasterEngine
         a_Dest = new byte[result];
       }
 
-      // The prefix records a_Source.Length, the whole array, not a_SourceLength. Decompress trusts
+      // The prefix records a_SourceLength, the size of the compressed slice. Decompress trusts
       // this value as the output size.
-      byte[] data1Bytes = (BitConverter.GetBytes(a_Source.Length));
-      using (MemoryStream msOut = new MemoryStream(a_Dest))
+      byte[] data1Bytes = (BitConverter.GetBytes(a_SourceLength));
+      using (MemoryStream msOut = new MemoryStream())
       {
         msOut.Write(data1Bytes, 0, 4);
 
@@ -50,6 +49,12 @@ namespace LibRasterEngine
 
         // Returned count includes the 4-byte length prefix.
         result = (int)msOut.Position;
+
+        if (a_Dest.Length < result)
+        {
+          a_Dest = new byte[result];
+        }
+        Array.Copy(msOut.GetBuffer(), 0, a_Dest, 0, result);
       }
 
       return result;
