@@ -68,9 +68,11 @@ namespace LibRasterEngine
 
         private string ReplacementPath(string l_OriginalPath, string l_DataFolder)
         {
-            // Rebuilds a missing source path as DataFolder\Raster plus the directory part of the
+            // Rebuilds a missing source path as DataFolder\Raster plus the last folder name of the
             // old path, so a moved data folder is found again.
-            return Path.Combine(Path.Combine(l_DataFolder, "Raster"), Path.GetDirectoryName(l_OriginalPath));
+            if (String.IsNullOrEmpty(l_DataFolder))
+                return l_OriginalPath;
+            return Path.Combine(Path.Combine(l_DataFolder, "Raster"), Path.GetFileName(l_OriginalPath));
         }
 
         /// <summary>
@@ -161,10 +163,15 @@ namespace LibRasterEngine
                 {
                     string l_INIFileInfo = StringHelper.ReadFromFile(l_INIFilePath);
                     l_RasterDataFolder = StringHelper.GetKeyValue(l_INIFileInfo, "DataFolder", "=", "\r\n");
-                    // Success returns straight away, so the fallback below, including the
-                    // default-source fallback, runs only when the scan finds nothing.
+                    // Success returns straight away, after choosing the first found source as
+                    // default if none was chosen, so the fallback below runs only when the scan
+                    // finds nothing.
                     if (CollectRasterDataSources(l_RasterDataFolder))
+                    {
+                        if (String.IsNullOrEmpty(m_DefaultRasterSource) && m_RasterDataRepository.Count > 0 && m_RasterDataRepository[0] != null)
+                            m_DefaultRasterSource = m_RasterDataRepository[0].Name;
                         return;
+                    }
                 }
             }
             catch
