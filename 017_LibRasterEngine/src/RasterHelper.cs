@@ -24,6 +24,7 @@ namespace LibRasterEngine
 			UInt16 kNumMatrixXElements = (UInt16)kXNumRasterElements;
 
 			float kLocalValue, kMinValue = float.NaN, kMaxValue = float.NaN;
+			bool kHasNaN = false;
 			Int16 kShortLocalValue, kShortNoDataValue;
 			int kShortRowByteBufferIndex = 0;
 			int kByteIndex = kNumFloatRasterElements;
@@ -43,10 +44,14 @@ namespace LibRasterEngine
 						kMaxValue = kVal;
 					}
 				}
+				else
+				{
+					kHasNaN = true;
+				}
 			}
 			// A NaN range compares false, so an all-NaN grid takes the two-byte branch. E.g. min
 			// 120 and max 375 give a range of 255 and one byte per cell.
-			if (kMaxValue - kMinValue <= byte.MaxValue)
+			if (kHasNaN == false && kMaxValue - kMinValue <= byte.MaxValue)
 			{
 				kNumBytesPerRastelElement = 1;
 				a_OutputBufferSize = kNumFloatRasterElements;
@@ -96,17 +101,17 @@ namespace LibRasterEngine
 					kLocalValue = a_FloatRaster[i, j];
 					if (float.IsNaN(kLocalValue))
 					{
-						kShortLocalValue = short.MaxValue;
+						kShortLocalValue = (short)(short.MaxValue - kShortNoDataValue);
 					}
 					else
 					{
 						// E.g. min 120 and value 375.6 give offset 255 after truncation.
 						kShortLocalValue = (short)(kLocalValue - kMinValue);
-						a_OutputBuffer[kShortRowByteBufferIndex++] = (byte)(kShortLocalValue & 0xFF); // low
-						if (kNumBytesPerRastelElement == 2)
-						{
-							a_OutputBuffer[kByteIndex++] = (byte)(kShortLocalValue >> 8); // high
-						}
+					}
+					a_OutputBuffer[kShortRowByteBufferIndex++] = (byte)(kShortLocalValue & 0xFF); // low
+					if (kNumBytesPerRastelElement == 2)
+					{
+						a_OutputBuffer[kByteIndex++] = (byte)(kShortLocalValue >> 8); // high
 					}
 				}
 			}
