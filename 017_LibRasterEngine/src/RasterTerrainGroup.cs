@@ -163,6 +163,9 @@ namespace LibRasterEngine
             // degree step gives about 3 seconds.
             double baseResInSec = Math.Min(mainCoordinateSystem.XStep, mainCoordinateSystem.YStep) * 3600.0;
 
+            if (m_DataSources == null)
+                return false;
+
             // Sources are merged in dictionary order, and each one copies into the final grid, so
             // overlaps depend on that order and CopyTo's flag.
             foreach (RasterDataSource rasterLayer in m_DataSources.Values)
