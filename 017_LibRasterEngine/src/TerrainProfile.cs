@@ -331,9 +331,11 @@ namespace LibRasterEngine
                                       double a_KFactor, bool a_ApplyKFactor,
                                       string a_TerrainDataSource, GeoCalcMethodEnum a_GeoCalcMethod)
     {
+      m_KFactor = a_KFactor;
+      m_ApplyKFactor = a_ApplyKFactor;
       if (PrepareTerrainMatrix(a_StartLatLon, a_EndLatLon, a_PointSpacing, a_TerrainDataSource) == true)
       {
-        GeoCalc.GetBearingAndDistance(a_StartLatLon, a_EndLatLon, m_GeoCalcMethod, out m_Bearing, out m_TotalLength);
+        GeoCalc.GetBearingAndDistance(a_StartLatLon, a_EndLatLon, a_GeoCalcMethod, out m_Bearing, out m_TotalLength);
         m_DistanceBetweenPoints = (Kilometer)a_PointSpacing;
 
         // calc exact num points needed
@@ -352,7 +354,7 @@ namespace LibRasterEngine
         ClearData();
 
         m_TerrainMatrix.GetTerrainProfileData(a_StartLatLon, a_EndLatLon, numPoints,
-                                              m_GeoCalcMethod, this,
+                                              a_GeoCalcMethod, this,
                                               m_TerrainProfileInterpolation, m_FirstTerrainPointIndex, m_KFactor);
         // Invalidates the min/max cache after new data arrives.
         m_MinProfileData = float.NaN;
