@@ -24,7 +24,7 @@ namespace LibRCGatewayShared
                 foreach (RadioDatabase rd in m_RadioDatabasesCollection.RadioDatabases)
                 {
                     countryArray = rd.DisplayName.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries );
-                    if (!m_TranslationDict.ContainsValue(countryArray[0]))
+                    if (!m_TranslationDict.ContainsKey(rd.RadioCountry) && !m_TranslationDict.ContainsValue(countryArray[0]))
                     {
                         m_TranslationDict.Add(rd.RadioCountry, countryArray[0]);
                     }
