@@ -295,7 +295,7 @@ namespace LibRCGatewayShared
 
           if ( isNumeric )
           {
-            where = "UPPER({0}) LIKE UPPER('% {1}%')"; //string in middle compare;
+            where = "(UPPER({0}) LIKE UPPER('% {1}') OR UPPER({0}) LIKE UPPER('% {1} %'))"; //string in middle compare;
           }
           else
           {
@@ -330,8 +330,8 @@ namespace LibRCGatewayShared
 
           // idxDash > 0 means a leading minus, as in "-5", is read as a sign rather than a range.
           // "100-200" gives (col >= 100 AND col <= 200).
-          int idxDash = trimValue.IndexOf( '-' );
-          if ( idxDash > 0 )
+          int idxDash = trimValue.IndexOf( '-', Math.Min( 1, trimValue.Length ) );
+          if ( idxDash > 0 && "<>=!".IndexOf( trimValue[ 0 ] ) < 0 )
           {
             string start;
             string end;
