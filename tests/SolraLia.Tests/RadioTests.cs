@@ -71,6 +71,22 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void TurningACopiedPatternLeavesTheOriginalTurnedAsItWas()
+        {
+            // A radio's copy clones its pattern; the copy's antenna is then turned on its own.
+            AntennaPattern l_Pattern = new AntennaPattern();
+            Assert.True(l_Pattern.Parse_PT2(c_Pt2));
+            l_Pattern.HPatternRotation = (Degree)90.0;
+            AntennaPattern l_Copy = l_Pattern.Clone();
+            l_Copy.HPatternRotation = (Degree)180.0;
+
+            // Turned by 90 degrees the main lobe points east and the back lobe (0.2) west, -90.
+            Assert.Equal(1.0, l_Pattern.GetAntennaField(90.0, 0.0), 9);
+            Assert.Equal(0.2, l_Pattern.GetAntennaField(-90.0, 0.0), 9);
+            Assert.Equal(1.0, l_Copy.GetAntennaField(180.0, 0.0), 9);
+        }
+
+        [Fact]
         public void FreeSpaceLossFor100MHzOver10km()
         {
             // 32.45 + 20 log10(100) + 20 log10(10) = 32.45 + 40 + 20 = 92.45 dB.
