@@ -133,6 +133,23 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void AMarketNumberMatchesThatMarketOnly()
+        {
+            // Market 1 is not market 10 or 11, which the Granted radios are in.
+            QueryRequest request = new QueryRequest();
+            request.GetQueryField(AvailableQueryFields.c_Market).Value = "1";
+            request.GetQueryField(AvailableQueryFields.c_Market).Enabled = true;
+            foreach (RadioDatabase database in request.DatabasesToQuery.RadioDatabases)
+            {
+                database.Enabled = database.DisplayName.Contains("Granted");
+            }
+
+            string messages;
+            GatewayHelper.CallRemoteFunction(m_Gateway.Address, GatewayServices.c_QueryRadios, request, out messages);
+            Assert.Equal("0 radios", messages);
+        }
+
+        [Fact]
         public void OnlineRadioDatabasesAreTheDatabasesOfTheDataFilePerCountryAndBand()
         {
             // as QueryRequest, CountryCodes and the country/band selector fetch them
