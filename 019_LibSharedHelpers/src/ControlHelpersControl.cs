@@ -21,8 +21,9 @@ namespace LibSharedHelpers {
 		}
 		/// <summary>
 		/// Walks up the parent chain, comparing each grandparent's name, then searching the
-		/// descendants of the current ancestor's children. Never returns null: with no match it
-		/// returns the outermost ancestor, or this control when it has no parent.
+		/// current ancestor's children and their descendants, and at the top all of its controls.
+		/// Never returns null: with no match it returns the outermost ancestor, or this control
+		/// when it has no parent.
 		/// </summary>
 		public Control FindControlEx( string a_Name ) {
 			Control l_RootControl = this;
@@ -37,6 +38,9 @@ namespace LibSharedHelpers {
 						return l_Parent;
 					} else {
 						foreach( Control l_Child in l_RootControl.Controls ) {
+							if( l_Child.Name == a_Name ) {
+								return l_Child;
+							}
 							Control l_FoundControl = null;
 							if( ( l_FoundControl = FindControl( l_Child.Controls, a_Name ) ) != null ) {
 								l_FoundChild = l_FoundControl;
@@ -45,6 +49,10 @@ namespace LibSharedHelpers {
 						}
 					}
 				} else {
+					Control l_TopControl = FindControl( l_RootControl.Controls, a_Name );
+					if( l_TopControl != null ) {
+						return l_TopControl;
+					}
 					// Top reached with no match. The outermost ancestor is returned in place of a
 					// result, so callers must check its name.
 					return l_RootControl;
@@ -70,6 +78,9 @@ namespace LibSharedHelpers {
 						return l_Parent;
 					} else {
 						foreach( Control l_Child in l_RootControl.Controls ) {
+							if( l_Child.GetType() == a_Type ) {
+								return l_Child;
+							}
 							Control l_FoundControl = null;
 							if( ( l_FoundControl = FindControl( l_Child.Controls, a_Type ) ) != null ) {
 								l_FoundChild = l_FoundControl;
@@ -78,6 +89,10 @@ namespace LibSharedHelpers {
 						}
 					}
 				} else {
+					Control l_TopControl = FindControl( l_RootControl.Controls, a_Type );
+					if( l_TopControl != null ) {
+						return l_TopControl;
+					}
 					return l_RootControl;
 				}
 			}
