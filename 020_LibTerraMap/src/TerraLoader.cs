@@ -314,9 +314,10 @@ namespace LibTerraMap
             // One slot per column over all zones; the extra slot lets the lookup at index + 1 stay
             // in range for the last column.
             int numAllColumns = (iNumImgPerRow * iNumZone) + 1;
-            // A new int array starts at 0, not -1, so in the first row a tile's top is taken from
-            // the array as 0 and stretched up to the top edge of the bitmap.
+            // A new int array starts at 0, so it is set to -1 first and the first row of tiles is
+            // drawn at its own top edge.
             int[] imgYMaxBottomArray = new int[numAllColumns];
+            ClearArrayArray(imgYMaxBottomArray);
 
             TileCoordinate tileID = TileCoordinate.Empty;
             tileID.TileTypeEnum = (byte)(a_Theme);
@@ -551,6 +552,7 @@ namespace LibTerraMap
             // The extra slot keeps the lookup at index + 1 in range for the last column.
             int numAllColumns = imagePerRow * zoneCount + 1;
             int[] imgYMaxBottomArray = new int[numAllColumns];
+            ClearArrayArray(imgYMaxBottomArray);
             // Setting the bound rectanglar of images and initializes the storage of max bottom y of pre-vertical row in each zone.
             // Note: the initial value is -1, which means the related col is empty.
             Rectangle rect = Rectangle.Empty;
@@ -640,8 +642,8 @@ namespace LibTerraMap
 
         /// <summary>
         /// Gives the width and height in degrees of sub-images no larger than 7000 x 14000 pixels,
-        /// rounded down to 1/40 of a degree. When the whole image is smaller than the limit, the
-        /// divisor is 0 and the result is infinite.
+        /// rounded down to 1/40 of a degree. The number of pieces is rounded up, so an image
+        /// smaller than the limit gives one piece.
         /// </summary>
         public static void CalcualteSubImagesWidthAndHeight(string a_NWLat, string a_NWLon, string a_SELat, string a_SELon, Meter a_PixelSizeInMeters, out double a_SubImageWidthInDegree, out double a_SubImageHeightInDegree)
         {
@@ -654,8 +656,8 @@ namespace LibTerraMap
 
             int l_TotalImageSizeInPixelsWidth = l_ExpectedImageCoordinateSystem.NumXPoints;
             int l_TotalImageSizeInPixelsHeight = l_ExpectedImageCoordinateSystem.NumYPoints;
-            int l_SubImageNumberWidth = l_TotalImageSizeInPixelsWidth / m_SubImageMaxSizeInPixelsWidth;
-            int l_SubImageNumberHeight = l_TotalImageSizeInPixelsHeight / m_SubImageMaxSizeInPixelsHeight;
+            int l_SubImageNumberWidth = (l_TotalImageSizeInPixelsWidth + m_SubImageMaxSizeInPixelsWidth - 1) / m_SubImageMaxSizeInPixelsWidth;
+            int l_SubImageNumberHeight = (l_TotalImageSizeInPixelsHeight + m_SubImageMaxSizeInPixelsHeight - 1) / m_SubImageMaxSizeInPixelsHeight;
 
             double subW = (l_ExpectedImageCoordinateSystem.AsBoundingBox.Width / (double)l_SubImageNumberWidth);
             double subH = (l_ExpectedImageCoordinateSystem.AsBoundingBox.Height / (double)l_SubImageNumberHeight);
