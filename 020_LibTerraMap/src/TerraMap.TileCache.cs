@@ -275,7 +275,7 @@ namespace LibTerraMap
 					// cached.
 					l_TerraTile.TileInfo.TileSize = l_TerraTile.TileInfo.TileSize & 4294967295 ;
 				}
-				if (l_TerraTile.TileInfo.TileSize > 1000000 || l_TerraTile.TileInfo.TileYear < 1970)
+				if (l_TerraTile.TileInfo.TileSize == 0 || l_TerraTile.TileInfo.TileSize > 1000000 || l_TerraTile.TileInfo.TileYear < 1970)
 				{
 					return null ;
 				}
