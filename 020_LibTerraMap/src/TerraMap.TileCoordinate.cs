@@ -88,10 +88,10 @@ namespace LibTerraMap
 		public TileCoordinate(UTM a_UTMCoordinate, int a_Resolution)
 		{
 			// The zone letter defaults to 78 here and in Initialize, and ToString prints it as a
-			// character. SetTileCoordinate does not set type or resolution, so both stay 0
-			// whatever a_Resolution is.
+			// character. SetTileCoordinate does not set type or resolution; type stays 0 and
+			// resolution is taken from a_Resolution.
 			TileTypeEnum = 0 ;
-			TileResolutionEnum = 0 ;
+			TileResolutionEnum = (byte) TileResolution.MetersToScale(a_Resolution) ;
 
 			TileZoneLetter = 78 ;
 			TileZoneNumber = 0 ;
