@@ -92,8 +92,8 @@ namespace LibTerraMap
             SEPoint.Lat = boundingBox.SEPoint.Lat;
             SEPoint.Lon = boundingBox.SEPoint.Lon;
 
-            // The scale found above is not passed on; the area is always requested at 128 m.
-            AreaBoundingBox result = m_TerraService.GetAreaFromRect(NWPoint, SEPoint, (Theme)a_ImageType, Scale.Scale128m);
+            // The area is requested at the scale found above.
+            AreaBoundingBox result = m_TerraService.GetAreaFromRect(NWPoint, SEPoint, (Theme)a_ImageType, (Scale)scaleInMeter);
 
             DirectoryInfo directory = new DirectoryInfo("Tile");
             if (!directory.Exists)
