@@ -119,7 +119,7 @@ namespace LibTerraMap
             // TerraScale
             m_TerraServerScaleIndex = scaleInMeter;
             // TerraResolutionInMeter
-            m_ResolutionMeterPerPixel = (Meter)(m_TerraScaleInMillimiters[(int)scaleInMeter]);
+            m_ResolutionMeterPerPixel = (Meter)((Millimeter)m_TerraScaleInMillimiters[(int)scaleInMeter]);
         }
     }
 }
