@@ -223,6 +223,7 @@ namespace LibVectorEngine
 		/// </summary>
 		protected GeometryCollection QueryPostGIS(Envelope a_Envelope)
 		{
+			NpgsqlDataReader reader = null;
 			try
 			{
 				LibCore.PerfTimer timer = new LibCore.PerfTimer();
@@ -233,7 +234,8 @@ namespace LibVectorEngine
 
 				// The box is written as (MinX MaxY, MaxX MinY). The && operator tests bounding
 				// boxes, so only the extent matters.
-				string bbox = "'BOX3D(" + a_Envelope.MinimumX + " " + a_Envelope.MaximumY + "," + a_Envelope.MaximumX + " " + a_Envelope.MinimumY + ")'::box3d";
+				System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+				string bbox = "'BOX3D(" + a_Envelope.MinimumX.ToString(inv) + " " + a_Envelope.MaximumY.ToString(inv) + "," + a_Envelope.MaximumX.ToString(inv) + " " + a_Envelope.MinimumY.ToString(inv) + ")'::box3d";
 			
 				// Reuses the connection across calls and opens it only when it is not already
 				// open.
@@ -244,7 +246,7 @@ namespace LibVectorEngine
 				NpgsqlCommand cmd = m_PostGISConnection.CreateCommand();
 				// Following query returns WKB data.
 				cmd.CommandText = "SELECT AsBinary(" + m_VectorDataSource.GeometryColumnName + ", 'NDR')::bytea FROM " + m_VectorDataSource.TableName + " WHERE " + m_VectorDataSource.GeometryColumnName + " && GeometryFromText(" + bbox + ", 0);";
-				NpgsqlDataReader reader = cmd.ExecuteReader();
+				reader = cmd.ExecuteReader();
 				Log.Debug("Vector Data Query took " + timer.Stop() + " ms for: " + cmd.CommandText);
 
 				timer.Start();
@@ -272,6 +274,10 @@ namespace LibVectorEngine
 			catch(Exception ex)
 			{
 				Log.Error("Caught Exception while querying Vector Data.", ex);
+				if (reader != null && !reader.IsClosed)
+				{
+					reader.Close();
+				}
 				// Connection or SQL errors are logged and reported as null.
 				return null;
 			}
