@@ -96,7 +96,17 @@ namespace LibVectorEngine
 			GeometryCollection collection = VectorEngine.Instance.GetVectorDataFromFile(a_ShapeFullFileName, new Envelope(-180, 180, -90, 90), (Kilometer) (Meter) 1.0);
 
 			CSVectorFileHeader headerInfo = new CSVectorFileHeader();
-			headerInfo.NumSegments = (uint) collection.GetNumGeometries();
+			headerInfo.NumSegments = 0;
+			foreach(LibGeotools.Geometries.Geometry countGeom in collection.GeometryArray)
+			{
+				if (countGeom is MultiLineString)
+				{
+					foreach(LineString countSeg in (countGeom as MultiLineString).GetLineStrings)
+					{
+						headerInfo.NumSegments++;
+					}
+				}
+			}
 			// The arrays are sized from the raw counts, and dropping duplicate points only shrinks
 			// the used part.
 			headerInfo.NumPoints = (uint) collection.GetNumPoints();
