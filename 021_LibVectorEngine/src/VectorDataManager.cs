@@ -137,6 +137,8 @@ namespace LibVectorEngine
 			if (V_FileInfos == null || V_FileInfos.Length == 0)
 			{
 				Log.Error("No Vector data is available in " + a_VectorFolder);
+				m_FileMonitor.AddFilter(a_VectorFolder, "*.vec");
+				m_FileMonitor.Start();
 				return;
 			}
 
@@ -145,8 +147,8 @@ namespace LibVectorEngine
 				AddNewFile(V_FileInfo.FullName);
 			}
 
-			// The monitor is started only when at least one descriptor exists; if the folder is
-			// empty or missing, later additions are not picked up.
+			// The monitor is not started when the folder is missing, so later additions are not
+			// picked up.
 			m_FileMonitor.AddFilter(a_VectorFolder, "*.vec");
 			m_FileMonitor.Start();
 		}
