@@ -194,6 +194,15 @@ namespace SolraLia
         /// </summary>
         public void CreateInterferenceAnalyzerInWorkspace(MacroPropagationStudy a_MacroPropagationStudy)
         {
+            if (a_MacroPropagationStudy == null)
+            {
+                CountryBandSelectorForm countryBandSelector = new CountryBandSelectorForm();
+                DialogResult result = countryBandSelector.ShowDialog();
+                if (result != DialogResult.OK)
+                    return;
+
+                a_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, countryBandSelector.Country, countryBandSelector.Band);
+            }
             InterferenceAnalyzerControl interferenceAnalyzerControl = new InterferenceAnalyzerControl(a_MacroPropagationStudy);
 
             m_InterferenceCount++;
