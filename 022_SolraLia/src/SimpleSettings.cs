@@ -93,7 +93,10 @@ namespace SolraLia
 
         private void ClearControls()
         {
-            foreach (BaseLayoutItem baseItem in m_LayoutControl.Items)
+            List<BaseLayoutItem> layoutItems = new List<BaseLayoutItem>();
+            foreach (BaseLayoutItem layoutItem in m_LayoutControl.Items)
+                layoutItems.Add(layoutItem);
+            foreach (BaseLayoutItem baseItem in layoutItems)
             {
                 LayoutControlItem item = baseItem as LayoutControlItem;
                 if (item != null)
