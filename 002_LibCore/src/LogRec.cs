@@ -54,7 +54,7 @@ namespace LibCore
 				Description = string.Empty;
 			}
 
-			return string.Format("Log {0:yyyy-MM-dd|hh:mm:ss}|{1,-12}|{2}|{3}", Time, LogRecType.ToString(), Message, Description);
+			return string.Format("Log {0:yyyy-MM-dd|HH:mm:ss}|{1,-12}|{2}|{3}", Time, LogRecType.ToString(), Message, Description);
 		}
 	}
 }
