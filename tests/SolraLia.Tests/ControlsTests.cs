@@ -4,13 +4,18 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using LibControls;
+using LibControls.ColorSelector;
+using LibControls.DocumentView;
 using LibControls.Editors;
 using LibControls.Maps;
 using LibCore.Data;
 using LibCore.Geo;
 using LibCore.Helpers;
+using LibCore.Interfaces;
 using LibPointCollections.CoordinateSystems;
 using LibPropagation;
 using LibRadioControls.Editors;
@@ -113,6 +118,64 @@ namespace SolraLia.Tests
                 chooser.EditValue = chartBased.Value;
 
                 Assert.Equal("Chart Based", ObjectHelper.GetObjectName(descriptor.PropagationModelProperties));
+            }
+        }
+
+        [Fact]
+        public void ColorFollowsTheValueTypedIntoTheColorSelector()
+        {
+            using (ColorWheelSelectorPage page = new ColorWheelSelectorPage())
+            {
+                page.SelectedColor = Color.White;
+                SpinEdit red = (SpinEdit)typeof(ColorWheelSelectorPage).GetField("m_RedSpinEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+
+                // The red channel takes the new value at once, not the one it replaces.
+                red.EditValue = 100m;
+                Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
+            }
+        }
+
+        private class CalculableObject : ICalculate
+        {
+            public LibCore.TaskItem Calculate() { return null; }
+        }
+
+        [Fact]
+        public void InspectorShowsTheRunButtonForACalculableObject()
+        {
+            using (ObjectInspector inspector = new ObjectInspector())
+            {
+                inspector.ShowObjectInGenericInspector(new CalculableObject(), "Calculable", -1, Color.White, Color.White, null);
+
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                Bar toolbar = (Bar)typeof(PropertyGridPlusControl).GetField("m_PropertyGridToolBar", flags).GetValue(inspector);
+                BarItem run = (BarItem)typeof(PropertyGridPlusControl).GetField("m_BarButton_Calculate", flags).GetValue(inspector);
+                BarItemLink link = toolbar.ItemLinks.Cast<BarItemLink>().Single(l => l.Item == run);
+                Assert.True(link.Visible && run.Visibility == BarItemVisibility.Always);
+            }
+        }
+
+        private class StudyDocument : UserControl
+        {
+            public bool Closed;
+            public void OnClosing() { Closed = true; }
+        }
+
+        [Fact]
+        public void CloseOtherTabsClosesTheOtherStudiesAndKeepsTheWorkspace()
+        {
+            using (DocumentView view = new DocumentView())
+            {
+                StudyDocument first = new StudyDocument(), second = new StudyDocument();
+                view.CreateTabbedDocument(first, "First", "Study");
+                view.CreateTabbedDocument(second, "Second", "Study");
+
+                // As the tab menu's "Close Other Tabs" does, with the second study shown.
+                typeof(DocumentView).GetMethod("OnCloseOtherTabs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+
+                Assert.True(first.Closed);
+                // The hidden workspace stays at index 0, so "Save All Tabs" still reaches the study.
+                Assert.Same(second, view.GetTabbedDocumentControlAtIndex(1));
             }
         }
     }

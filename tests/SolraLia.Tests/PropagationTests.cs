@@ -183,6 +183,28 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PathProfileIsComputedAgainAfterClear()
+        {
+            // As the path profile's Clear menu item, then a new start and end.
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.PathProfile, "US", new Band(BandType.BAND_UHF));
+            dynamic profile = study.PathProfileStudy.CreateProfile();
+            profile.Clear();
+
+            bool failed = false;
+            ManualResetEvent done = new ManualResetEvent(false);
+            profile.PathProfileCalculatedEvent += new EventHandler((s, e) => done.Set());
+            profile.PathProfileFailedEvent += new EventHandler((s, e) => { failed = true; done.Set(); });
+
+            profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            profile.StartRadio = CreateRadio("Start", new LatLon(40.03, -75.07));
+            profile.EndLocationLatLon = new LatLon(39.97, -74.94);
+            Assert.True(done.WaitOne(60000), "the profile was not calculated");
+            Assert.False(failed, "the profile calculation failed");
+            Assert.InRange(((TerrainProfile)profile.TerrainProfile).NumTerrainPoints, 120, 140);
+        }
+
+        [Fact]
         public void CoChannelInterfererGivesInterferenceAtTheProposedRadio()
         {
             UseProgramData();
@@ -280,6 +302,21 @@ namespace SolraLia.Tests
             Assert.Same(proposed, ixStudy.SingleRadioPropagationReceivingIx);
             Assert.Equal(0.0, ((Kilohertz)ixStudy.GetHeteroData(wnva401.Radio, "DeltaFrequency")).Value, 6);
             Assert.Equal(5.56, ((Kilometer)ixStudy.GetHeteroData(wnva401.Radio, "Distance")).Value, 2);
+        }
+
+        [Fact]
+        public void BEACheckFailsWhenTheBEAHoldingTheWholeContourHasNoStation()
+        {
+            // As the vacated study's BEA check: the 40 dBu contour lies wholly inside BEA 10 of the
+            // shipped FCC-BEA shapes, and no station on 460.15 MHz is in BEA 10 (KQA105 is in BEA 11).
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.05, -75.05));
+            radio.Frequency = (Megahertz)460.15;
+            SingleRadioPropagation proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+
+            Assert.False(new BEACalculator().Resolve(proposed));
+            Assert.Equal(BEAStatusEnum.Failed, proposed.BEAStatus);
         }
 
         [Fact]

@@ -172,6 +172,46 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void FrequencyRangeWithATypedCountEndsOnTheEndFrequency()
+        {
+            // Add Frequency Range: 100 to 101 MHz in 5 frequencies gives a 250 kHz step.
+            using (FrequencyRangeEditorForm l_Form = new FrequencyRangeEditorForm())
+            {
+                Func<string, DevExpress.XtraEditors.TextEdit> l_Box = n => (DevExpress.XtraEditors.TextEdit)typeof(FrequencyRangeEditorForm)
+                    .GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Form);
+                foreach (string l_Name in new[] { "m_txtStartFrequency", "m_txtEndFrequency", "m_txtStep", "m_txtNumSteps" })
+                    l_Box(l_Name).Text = string.Empty;
+                l_Box("m_txtStartFrequency").Text = "100";
+                l_Box("m_txtEndFrequency").Text = "101";
+                l_Box("m_txtNumSteps").Text = "5";
+
+                List<Megahertz> l_List = l_Form.GenerateRangeFrequencyList();
+                Assert.Equal(5, l_List.Count);
+                Assert.Equal(100.0, l_List[0].Value, 6);
+                Assert.Equal(101.0, l_List[4].Value, 6);
+            }
+        }
+
+        [Fact]
+        public void FrequenciesAddedFromThePoolStartOnTheirOwnLine()
+        {
+            // The box as EditObject fills it, then Add Frequencies From Pool hands over 451 MHz.
+            using (Form l_Host = new Form())
+            {
+                LibRadioControls.Editors.NewProposedFrequenciesEditor l_Editor = new LibRadioControls.Editors.NewProposedFrequenciesEditor();
+                l_Host.Controls.Add(l_Editor);
+                l_Editor.EditObject = "450.1,450.2";
+                typeof(LibRadioControls.Editors.NewProposedFrequenciesEditor).GetMethod("AppendFrequencies", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(l_Editor, new object[] { new List<double> { 451.0 } });
+
+                TextBox l_Text = (TextBox)typeof(LibRadioControls.Editors.NewProposedFrequenciesEditor)
+                    .GetField("m_FrequencyText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Editor);
+                Assert.Equal(3, l_Text.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+                Assert.Equal(new[] { 450.1, 450.2, 451.0 }, l_Editor.GetSelectedFrequencies().ConvertAll(f => f.Value).ToArray());
+            }
+        }
+
+        [Fact]
         public void PathProfileFresnelCurveLiesTheZoneRadiusInMetersBelowTheLineAtMidPath()
         {
             StartAsTheProgramDoes();
