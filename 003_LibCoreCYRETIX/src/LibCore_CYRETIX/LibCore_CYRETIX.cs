@@ -9,9 +9,9 @@ namespace LibCore_CYRETIX
     {
         /// <summary>
         /// Each pointer is filled once, when the class's static fields first load, from an address
-        /// handed back by Module1. A null address would fail only when the pointer is called.
+        /// handed back by NativeRoutines. A null address would fail only when the pointer is called.
         /// </summary>
-        public static unsafe delegate*<byte*, void> _GetCPUInfo = (delegate*<byte*, void>)Module1.GetImpl_GetCPUInfo();
+        public static unsafe delegate*<byte*, void> _GetCPUInfo = (delegate*<byte*, void>)NativeRoutines.GetImpl_GetCPUInfo();
 
         /// <summary>
         /// Writes the 12-byte CPU vendor string into a_Buffer[0..11].
@@ -28,11 +28,11 @@ namespace LibCore_CYRETIX
         /// The fifth argument is a buffer the native routine writes into; the caller owns it and
         /// must size it.
         /// </summary>
-        public static unsafe delegate*<double, double, double, double, void*, void> _GetLatLonFromBearing = (delegate*<double, double, double, double, void*, void>)Module1.GetImpl_GetLatLonFromBearing();
+        public static unsafe delegate*<double, double, double, double, void*, void> _GetLatLonFromBearing = (delegate*<double, double, double, double, void*, void>)NativeRoutines.GetImpl_GetLatLonFromBearing();
 
-        public static unsafe delegate*<double, double, double, double, double> _GetDistance = (delegate*<double, double, double, double, double>)Module1.GetImpl_GetDistance();
+        public static unsafe delegate*<double, double, double, double, double> _GetDistance = (delegate*<double, double, double, double, double>)NativeRoutines.GetImpl_GetDistance();
 
-        public static unsafe delegate*<double, double, double, double, double> _GetBearing = (delegate*<double, double, double, double, double>)Module1.GetImpl_GetBearing();
+        public static unsafe delegate*<double, double, double, double, double> _GetBearing = (delegate*<double, double, double, double, double>)NativeRoutines.GetImpl_GetBearing();
 
         /// <summary>
         /// Writes the point reached after a_DistanceInKm along a_BearingInDeg from (a_Lat, a_Lon)
@@ -114,25 +114,25 @@ namespace LibCore_CYRETIX
         /// The pointer argument is a place the native routine writes to; it must point at writable
         /// memory.
         /// </summary>
-        public static unsafe delegate*<double, double*, double> _SinCos = (delegate*<double, double*, double>)Module1.GetImpl_SinCos();
+        public static unsafe delegate*<double, double*, double> _SinCos = (delegate*<double, double*, double>)NativeRoutines.GetImpl_SinCos();
 
-        public static unsafe delegate*<double, double> _ATan = (delegate*<double, double>)Module1.GetImpl_ATan();
+        public static unsafe delegate*<double, double> _ATan = (delegate*<double, double>)NativeRoutines.GetImpl_ATan();
 
-        public static unsafe delegate*<double, double, double> _ATanRatio = (delegate*<double, double, double>)Module1.GetImpl_ATanRatio();
+        public static unsafe delegate*<double, double, double> _ATanRatio = (delegate*<double, double, double>)NativeRoutines.GetImpl_ATanRatio();
 
-        public static unsafe delegate*<double, double> _ASin = (delegate*<double, double>)Module1.GetImpl_ASin();
+        public static unsafe delegate*<double, double> _ASin = (delegate*<double, double>)NativeRoutines.GetImpl_ASin();
 
-        public static unsafe delegate*<double, double> _Abs = (delegate*<double, double>)Module1.GetImpl_Abs();
+        public static unsafe delegate*<double, double> _Abs = (delegate*<double, double>)NativeRoutines.GetImpl_Abs();
 
-        public static unsafe delegate*<double, double> _Sqr = (delegate*<double, double>)Module1.GetImpl_Sqr();
+        public static unsafe delegate*<double, double> _Sqr = (delegate*<double, double>)NativeRoutines.GetImpl_Sqr();
 
-        public static unsafe delegate*<double, double, double> _Pow = (delegate*<double, double, double>)Module1.GetImpl_Pow();
+        public static unsafe delegate*<double, double, double> _Pow = (delegate*<double, double, double>)NativeRoutines.GetImpl_Pow();
 
-        public static unsafe delegate*<void> _NOP = (delegate*<void>)Module1.GetImpl_NOP();
+        public static unsafe delegate*<void> _NOP = (delegate*<void>)NativeRoutines.GetImpl_NOP();
 
-        public static unsafe delegate*<double, double, double, double, double*, double> _GetLinearInterpolationParameters = (delegate*<double, double, double, double, double*, double>)Module1.GetImpl_GetLinearInterpolationParameters();
+        public static unsafe delegate*<double, double, double, double, double*, double> _GetLinearInterpolationParameters = (delegate*<double, double, double, double, double*, double>)NativeRoutines.GetImpl_GetLinearInterpolationParameters();
 
-        public static unsafe delegate*<double, double, double, double, double, double> _CalculateLinearInterpolation = (delegate*<double, double, double, double, double, double>)Module1.GetImpl_CalculateLinearInterpolation();
+        public static unsafe delegate*<double, double, double, double, double, double> _CalculateLinearInterpolation = (delegate*<double, double, double, double, double, double>)NativeRoutines.GetImpl_CalculateLinearInterpolation();
 
         /// <summary>
         /// Returns the slope of the line through (x1, y1) and (x2, y2) and writes its intercept.

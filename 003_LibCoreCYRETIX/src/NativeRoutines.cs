@@ -12,7 +12,7 @@ using System.Reflection.Emit;
 /// address into a function pointer with a fixed signature. The signature on each side must match
 /// the routine, since nothing checks it at run time.
 /// </summary>
-internal class Module1
+internal class NativeRoutines
 {
 	public static unsafe void* GetImpl_GetCPUInfo()
 	{
