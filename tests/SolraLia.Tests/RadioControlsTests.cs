@@ -147,7 +147,7 @@ namespace SolraLia.Tests
         [Fact]
         public void AntennaPatternEditorKeepsTheRotationThroughSaveAndOpen()
         {
-            // A small PT2 file (hosts.md §22.E), opened as the editor's Open does for a .PT2.
+            // A small PT2 file, opened as the editor's Open does for a .PT2.
             string l_Pt2 = Path.Combine(Path.GetTempPath(), "SolraLiaRadioControlsTests.PT2");
             File.WriteAllText(l_Pt2, "MAKE: RadioControlsTests\r\nMODEL: CARDIOID\r\nGAIN: 6.0\r\nFREQ: 450.0\r\nRADIALS: 4\r\n" +
                 "RADIAL VALUES\r\nHORZ:0 VERT:0 FIELD:1000\r\nHORZ:9000 VERT:0 FIELD:707\r\n" +

@@ -15,7 +15,7 @@ namespace SolraLia.Tests
     // from a .PT2 file, and the free-space loss.
     public class RadioTests
     {
-        // A small PT2 file (hosts.md §22.E): header keys, then one radial per line, HORZ/VERT in
+        // A small PT2 file: header keys, then one radial per line, HORZ/VERT in
         // hundredths of a degree and FIELD in thousandths of the full field.
         private const string c_Pt2 =
             "MAKE: RadioTests\r\nMODEL: CARDIOID\r\nGAIN: 6.0\r\nFREQ: 450.0\r\nRADIALS: 4\r\n" +
