@@ -137,9 +137,6 @@ namespace LibVectorEngine
 			if (V_FileInfos == null || V_FileInfos.Length == 0)
 			{
 				Log.Error("No Vector data is available in " + a_VectorFolder);
-				m_FileMonitor.AddFilter(a_VectorFolder, "*.vec");
-				m_FileMonitor.Start();
-				return;
 			}
 
 			foreach (FileInfo V_FileInfo in V_FileInfos)
