@@ -23,7 +23,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 001_LibControls: the 2D map's lat/lon <-> pixel transform, pan and zoom; the object chooser.
+    // LibControls: the 2D map's lat/lon <-> pixel transform, pan and zoom; the object chooser.
     public class ControlsTests
     {
         private static MapControl2D CreateMap()

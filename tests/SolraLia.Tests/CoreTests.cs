@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 002_LibCore: the rules the jobs rest on.
+    // LibCore: the rules the jobs rest on.
     public class CoreTests
     {
         [Fact]

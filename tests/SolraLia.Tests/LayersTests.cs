@@ -22,8 +22,8 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 007_LibLayerPlugins: the layer catalogue built from the MapLayerDisplayable layers, and the
-    // terrain layer of the sample data (022_SolraLia/Data, group "3 sec" around 40N 75W) on the map.
+    // LibLayerPlugins: the layer catalogue built from the MapLayerDisplayable layers, and the
+    // terrain layer of the sample data (SolraLia/Data, group "3 sec" around 40N 75W) on the map.
     public class LayersTests
     {
         // SolraLia.ini beside the program names the data folder, as the program reads it.
@@ -32,7 +32,7 @@ namespace SolraLia.Tests
             string data = null;
             for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null && data == null; dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar)))
             {
-                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "022_SolraLia", "Data") })
+                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "SolraLia", "Data") })
                     if (Directory.Exists(Path.Combine(candidate, "Raster", "Terrain"))) { data = candidate; break; }
             }
             Assert.NotNull(data);

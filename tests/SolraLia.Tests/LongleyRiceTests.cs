@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 013_LibPropagation: Longley-Rice ITM 1.2.2 (LongleyRice122) on the NTIA QKPFL test profile that
+    // LibPropagation: Longley-Rice ITM 1.2.2 (LongleyRice122) on the NTIA QKPFL test profile that
     // LongleyRiceTest holds (Crystal Palace to Mursley, 156 x 499 m). Both are found by name, as the
     // program finds them ([PropagationModel] names the calculator, MainForm calls TestProfile).
     public class LongleyRiceTests

@@ -18,9 +18,9 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 013_LibPropagation: field strength matrices, studies and path profiles over the terrain
-    // sample (022_SolraLia/Data, group "3 sec" around 40N 75W) and the chart set shipped in
-    // 022_SolraLia/PropagationCharts. The study classes are reached by name, as the program's
+    // LibPropagation: field strength matrices, studies and path profiles over the terrain
+    // sample (SolraLia/Data, group "3 sec" around 40N 75W) and the chart set shipped in
+    // SolraLia/PropagationCharts. The study classes are reached by name, as the program's
     // default objects manager reaches them, so this file builds while parts of 013 wait. Ranking
     // asks the RC Gateway stand-in (GatewayFixture).
     [Collection("Gateway")]
@@ -49,7 +49,7 @@ namespace SolraLia.Tests
             string part = null;
             for (; !string.IsNullOrEmpty(dir) && part == null; dir = Path.GetDirectoryName(dir))
             {
-                string candidate = Path.Combine(dir, "022_SolraLia");
+                string candidate = Path.Combine(dir, "SolraLia");
                 if (Directory.Exists(Path.Combine(candidate, "PropagationCharts")))
                     part = candidate;
             }

@@ -21,7 +21,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 014_LibRadioControls: the propagation wizard walks its pages, and the radio browser shows
+    // LibRadioControls: the propagation wizard walks its pages, and the radio browser shows
     // the radios of a .rtx file.
     public class RadioControlsTests
     {
@@ -32,7 +32,7 @@ namespace SolraLia.Tests
             string data = null;
             for (string dir = AppDomain.CurrentDomain.BaseDirectory; dir != null && data == null; dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar)))
             {
-                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "022_SolraLia", "Data") })
+                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "SolraLia", "Data") })
                     if (Directory.Exists(Path.Combine(candidate, "Raster", "Terrain"))) { data = candidate; break; }
             }
             Assert.NotNull(data);

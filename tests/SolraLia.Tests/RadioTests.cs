@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 015_LibRadioDatabases and 016_LibRadioEngineering: a radio with an antenna pattern read
+    // LibRadioDatabases and LibRadioEngineering: a radio with an antenna pattern read
     // from a .PT2 file, and the free-space loss.
     public class RadioTests
     {

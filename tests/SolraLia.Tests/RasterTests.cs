@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 017_LibRasterEngine: terrain read from the sample shipped in 022_SolraLia/Data
+    // LibRasterEngine: terrain read from the sample shipped in SolraLia/Data
     // (group "3 sec": blocks of 0.1 x 0.1 degree at 3", over 39.5-40.5N 74.5-75.5W).
     public class RasterTests
     {
@@ -31,7 +31,7 @@ namespace SolraLia.Tests
             string data = null;
             for (; dir != null && data == null; dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar)))
             {
-                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "022_SolraLia", "Data") })
+                foreach (string candidate in new[] { Path.Combine(dir, "Data"), Path.Combine(dir, "SolraLia", "Data") })
                     if (Directory.Exists(Path.Combine(candidate, "Raster", "Terrain"))) { data = candidate; break; }
             }
             Assert.NotNull(data);

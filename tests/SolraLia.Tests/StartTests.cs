@@ -25,7 +25,7 @@ using Xunit.Sdk;
 
 namespace SolraLia.Tests
 {
-    // 022_SolraLia: the program's start and the jobs of its main window. MainForm.Instance runs the
+    // SolraLia: the program's start and the jobs of its main window. MainForm.Instance runs the
     // 23 start steps; the licence agreement then comes up and is accepted as a user would, by
     // clicking "I Agree". Closing the main window comes last (ExitLast).
     [TestCaseOrderer("SolraLia.Tests.ExitLast", "SolraLia.Tests")]
