@@ -1,4 +1,4 @@
-/* LibCore_CPP.dll, the maker's native geo library, as 002 LibCore's Geo/GeoCalc.cs imports it
+/* LibCore_CPP.dll, the maker's native geo library, as LibCore's Geo/GeoCalc.cs imports it
  * (Cdecl, exact names): the WGS-84 Lat/Lon <-> UTM conversions GeoCalc.LatLonToUTM and
  * GeoCalc.UTMToLatLon call. Transverse Mercator series (Snyder, USGS Professional Paper 1395),
  * scale 0.9996, false easting 500 km, false northing 10000 km in the south; zones of 6 degrees

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // 011 (GeoMatrixF on a LatLonCoordinateSystem), 012 population data.
+    // LibPointCollections (GeoMatrixF on a LatLonCoordinateSystem), LibPopulationEngine population data.
     public class GeoTests
     {
         [Fact]

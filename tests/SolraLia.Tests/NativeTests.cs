@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SolraLia.Tests
 {
-    // The native calls under Mono: kernel32's profile functions (stubs/win32), the 003 routines
+    // The native calls under Mono: kernel32's profile functions (stubs/win32), the LibCore_CYRETIX routines
     // and LibCore_CPP's UTM conversion.
     public class NativeTests
     {

@@ -21,7 +21,7 @@ namespace SolraLia.Tests
     // LibPropagation: field strength matrices, studies and path profiles over the terrain
     // sample (SolraLia/Data, group "3 sec" around 40N 75W) and the chart set shipped in
     // SolraLia/PropagationCharts. The study classes are reached by name, as the program's
-    // default objects manager reaches them, so this file builds while parts of 013 wait. Ranking
+    // default objects manager reaches them. Ranking
     // asks the RC Gateway stand-in (GatewayFixture).
     [Collection("Gateway")]
     public class PropagationTests

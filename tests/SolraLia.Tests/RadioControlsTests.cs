@@ -57,8 +57,6 @@ namespace SolraLia.Tests
                 l_Host.Size = new System.Drawing.Size(1000, 700);
                 Band l_Band = new Band(BandType.BAND_UHF);
                 MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, "US", l_Band);
-                // Made through its type so this file builds while the navigator's part of
-                // LibRadioControls waits for its last gaps (see the 014 report).
                 Type l_NavigatorType = typeof(FinalWizardPage).Assembly.GetType("LibRadioControls.PropagationWizardNavigator");
                 Assert.True(l_NavigatorType != null, "PropagationWizardNavigator is not built into LibRadioControls yet");
                 IWizardNavigator l_Navigator = (IWizardNavigator)Activator.CreateInstance(l_NavigatorType, l_Study, l_Band, new CultureInfo("en-US"));
