@@ -228,8 +228,7 @@ namespace LibControls.Maps
           // Moves the just-appended last node to the index of the node under the cursor. Example:
           // dropping on the row at index 1 of four rows puts the new layer at index 1, and the old
           // rows 1 to 3 shift down.
-          int dropIndex = dropNodeIndex;
-          m_LayerManagerTreeList.SetNodeIndex( m_LayerManagerTreeList.Nodes.LastNode, dropIndex );
+          m_LayerManagerTreeList.SetNodeIndex( m_LayerManagerTreeList.Nodes.LastNode, dropNodeIndex );
         }
       }
       // The cursor is reset on every completed drop, including ones that added nothing.
