@@ -369,8 +369,7 @@ namespace LibRadioControls.Editors
             }
             // The joined text has no trailing newline. If the box does not already end with a
             // line break, one is added first so the new values start on a fresh line.
-            string currentText = m_FrequencyText.Text;
-            if (!string.IsNullOrEmpty( currentText ) && !currentText.EndsWith( "\n" ))
+            if (!string.IsNullOrEmpty( m_FrequencyText.Text ) && !m_FrequencyText.Text.EndsWith( "\n" ))
                 m_FrequencyText.Text += Environment.NewLine;
             m_FrequencyText.Text += FrequencyListToString( frequencyList, true );
         }
