@@ -91,20 +91,19 @@ namespace LibControls.ColorSelector
             {
                 if (this.EditValue == null)
                     return;
-                int val = value;
                 switch (this.m_ColorComponentEnum)
                 {
                     case ColorComponentEnum.Alpha:
-                        this.m_Color = System.Drawing.Color.FromArgb(val, this.m_Color.R, this.m_Color.G, this.m_Color.B);
+                        this.m_Color = System.Drawing.Color.FromArgb(value, this.m_Color.R, this.m_Color.G, this.m_Color.B);
                         break;
                     case ColorComponentEnum.Red:
-                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, val, this.m_Color.G, this.m_Color.B);
+                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, value, this.m_Color.G, this.m_Color.B);
                         break;
                     case ColorComponentEnum.Green:
-                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, this.m_Color.R, val, this.m_Color.B);
+                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, this.m_Color.R, value, this.m_Color.B);
                         break;
                     case ColorComponentEnum.Blue:
-                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, this.m_Color.R, this.m_Color.G, val);
+                        this.m_Color = System.Drawing.Color.FromArgb(this.m_Color.A, this.m_Color.R, this.m_Color.G, value);
                         break;
                 }
                 Refresh();
