@@ -42,7 +42,6 @@ namespace LibCore.Units
             t_SourceMethods.CopyTo(t_AllMethods, t_TargetMethods.Length);
             ParameterInfo[]       t_Parameters;
             Type                  t_ConversionSignature;
-            Object                t_Converter;
             Object[]              t_Parms;
             Object                t_RetVal;
 
@@ -58,10 +57,9 @@ namespace LibCore.Units
                         t_TestMethod.ReturnType == a_ConversionType)
                     {
                         // Found appropriate conversion signature.
-                        t_Converter = null;
                         t_Parms     = new object[] { a_ObjectToConvert };
 
-                        t_RetVal    = t_TestMethod.Invoke(t_Converter, t_Parms);
+                        t_RetVal    = t_TestMethod.Invoke(null, t_Parms);
                         goto ConvertHasBeenPerformed;
                     }
                 }
