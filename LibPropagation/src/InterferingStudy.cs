@@ -277,13 +277,11 @@ namespace LibPropagation
 
 			Percent rank;
 			int index = 0;
-			SingleRadioPropagation radPropNext = null;
 			// Walks entries sorted by rank, smallest margin first; rank-100 entries, the
 			// receiving station itself, are unchecked and do not use up one of the N slots.
 			foreach (SingleRadioPropagation sortedRadProp in orderedList)
 			{
 				rank = sortedRadProp.IxRank;
-				radPropNext = sortedRadProp;
 				bool chk = false;
 				if (rank == 100)
 				{
@@ -294,7 +292,7 @@ namespace LibPropagation
 					chk = (index < a_N);
 					index++;
 				}
-				SetCheckState(radPropNext.Radio, chk);
+				SetCheckState(sortedRadProp.Radio, chk);
 			}
 		}
 		//----------------------------------------------------------------------
