@@ -494,7 +494,7 @@ namespace LibCore.Units
 				return Value.CompareTo(l_Compare.Value);
 
 			// With doubles, neither < nor > holds only for equal values or a NaN operand. NaN is
-			// ordered above, so this is reached when the helper does not report equal values equal.
+			// handled above, so this is reached when the helper does not report equal values equal.
 			InvalidOperationException l_Except =
 				new InvalidOperationException("Error comparing objects.");
 
