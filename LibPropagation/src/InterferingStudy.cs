@@ -263,7 +263,7 @@ namespace LibPropagation
 		//----------------------------------------------------------------------
 		public void SelectTopNInterferors(int a_N)
 		{
-			// Entries are sorted by rank, so two radios may share an equal IxRank.
+			// Entries are sorted by rank; radios of equal IxRank keep no set order.
 			List<SingleRadioPropagation> orderedList = new List<SingleRadioPropagation>(m_RadioPropagationCollection.Count);
 			foreach (KeyValuePair<object, object> entry in m_RadioPropagationCollection)
 			{
