@@ -86,21 +86,7 @@ namespace LibControls.Editors
                 m_WebBrowser.DocumentCompleted -= WebBrowser_DocumentLoaded;
                 m_WebBrowser.DocumentCompleted += WebBrowser_DocumentLoaded;
                 m_WebBrowser.Navigate(a_HTMLDocumentFullFileName);
-                m_HTMLDocument = m_WebBrowser.Document;
-                if (m_IsReadOnly == false)
-                {
-                    try
-                    {
-                        if (m_HTMLDocument != null && m_HTMLDocument.DomDocument != null)
-                        {
-                            // Design mode is switched on by setting the DOM designMode property by
-                            // name; any failure here is swallowed so the page still shows
-                            // read-only.
-                            LibCore.Helpers.ObjectHelper.SetPropertyValue(m_HTMLDocument.DomDocument, "designMode", "On");
-                        }
-                    }
-                    catch { }
-                }
+                WebBrowser_DocumentLoaded(m_WebBrowser, null);
             }
             catch
             {
@@ -139,6 +125,9 @@ namespace LibControls.Editors
                 {
                     if (m_HTMLDocument != null && m_HTMLDocument.DomDocument != null)
                     {
+                        // Design mode is switched on by setting the DOM designMode property by
+                        // name; any failure here is swallowed so the page still shows
+                        // read-only.
                         LibCore.Helpers.ObjectHelper.SetPropertyValue(m_HTMLDocument.DomDocument, "designMode", "On");
                     }
                 }
