@@ -101,10 +101,7 @@ namespace LibVectorEngine
 			{
 				if (countGeom is MultiLineString)
 				{
-					foreach(LineString countSeg in (countGeom as MultiLineString).GetLineStrings)
-					{
-						headerInfo.NumSegments++;
-					}
+					headerInfo.NumSegments += (uint) (countGeom as MultiLineString).GetLineStrings.Length;
 				}
 			}
 			// The arrays are sized from the raw counts, and dropping duplicate points only shrinks
