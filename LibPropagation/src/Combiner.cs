@@ -190,6 +190,9 @@ namespace LibPropagation
         if (geoMatrix != null)
         {
           matrixValue = geoMatrix.GetValue(a_LatLonPoint.Lon, a_LatLonPoint.Lat);
+          // The error code counts as no value, as NaN does.
+          if (matrixValue == c_ErrorCode)
+            matrixValue = float.NaN;
           if (i == 0)
           {
             minValue = matrixValue;

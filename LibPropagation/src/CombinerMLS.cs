@@ -48,11 +48,11 @@ namespace LibPropagation
                 if (l_GeoMatrix != null)
                 {
                     l_Value = l_GeoMatrix.GetValue(a_LatLonPoint.Lon, a_LatLonPoint.Lat);
-                    if (!float.IsNaN(l_Value))
+                    if (!float.IsNaN(l_Value) && l_Value != c_ErrorCode)
                     {
                         // Only a strictly greater value replaces the current one, so on a tie the
-                        // first matrix in the list wins. Missing matrices and NaN values are
-                        // skipped.
+                        // first matrix in the list wins. Missing matrices, NaN values and the error
+                        // code are skipped.
                         if ((float.IsNaN(l_Max)) || (l_Value > l_Max))
                         {
                             l_Max = l_Value;

@@ -9,6 +9,7 @@ using LibCore.Helpers;
 using LibCore.Units;
 using LibGeotools.Geometries;
 using LibPopulationEngine;
+using LibPointCollections.CoordinateSystems;
 using LibPointCollections.Geo;
 using LibPropagation;
 using LibRadioDatabases;
@@ -317,6 +318,30 @@ namespace SolraLia.Tests
 
             Assert.False(new BEACalculator().Resolve(proposed));
             Assert.Equal(BEAStatusEnum.Failed, proposed.BEAStatus);
+        }
+
+        private static PropagationMatrix CombinerInput(float a_Value, int a_Index)
+        {
+            GeoMatrixF grid = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(11.0, 20.0), new LatLon(10.0, 21.0), 3, 3, false));
+            grid.Fill(a_Value);
+            PropagationMatrix matrix = new PropagationMatrix();
+            matrix.Matrix = grid;
+            matrix.RadioMLSIndex = a_Index;
+            return matrix;
+        }
+
+        [Fact]
+        public void CombinersTreatTheErrorCodeAsNoValue()
+        {
+            LatLon point = new LatLon(10.5, 20.5);
+            PropagationMatrix error = CombinerInput(Combiner.c_ErrorCode, 0);
+            PropagationMatrix none = CombinerInput(float.NaN, 1);
+            PropagationMatrix strong = CombinerInput(40f, 2);
+
+            Assert.True(float.IsNaN(new CombinerMLS().Combine(point, new List<PropagationMatrix> { error, none })));
+            Assert.Equal(2f, new CombinerMLS().Combine(point, new List<PropagationMatrix> { error, strong }));
+            Assert.True(float.IsNaN(new CombinerDiff().Combine(point, new List<PropagationMatrix> { error, strong })));
+            Assert.True(float.IsNaN(new CombinerDiff().Combine(point, new List<PropagationMatrix> { strong, error })));
         }
 
         [Fact]
