@@ -68,12 +68,12 @@ namespace LibPropagation
     // 1/2"   F type
     private float[] CoaxCableType_02_Freqs = new float[] 
     {
-      0.5f, 1f, 1.5f, 2f, 10f, 20f, 30f, 40f, 88f, 100f, 108f, 150f, 174f, 200f, 300f, 400f, 450f, 500f, 512f, 600f, 700f, 800f
-      , 824f, 894f, 960f, 1000f, 1250f, 1500f, 1700f, 2000f, 2300f, 3000f, 4000f, 5000f, 6000f, 8000f, 10000f, 12000f
+      0.5f, 1f, 1.5f, 10f, 20f, 30f, 40f, 88f, 100f, 108f, 150f, 174f, 200f, 300f, 400f, 450f, 500f, 512f, 600f, 700f, 800f
+      , 824f, 894f, 960f, 1000f, 1250f, 1500f, 1700f, 2000f, 2300f, 3000f, 4000f, 5000f, 6000f, 8000f, 10000f, 12000f, 13000f
     };
     /// <summary>
-    /// This table has 38 values for 38 frequencies but starts 0.232, 0.331, 0.403, 1.05, so pairing
-    /// is by position only.
+    /// This table has no value at 2 MHz (0.403 at 1.5 MHz is followed by 1.05 at 10 MHz), so its
+    /// frequency table above leaves 2 MHz out and runs on to 13000 MHz.
     /// </summary>
     private float[] CoaxCableType_02_Attens = new float[] 
     {

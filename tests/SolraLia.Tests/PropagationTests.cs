@@ -320,6 +320,15 @@ namespace SolraLia.Tests
             Assert.Equal(BEAStatusEnum.Failed, proposed.BEAStatus);
         }
 
+        [Fact]
+        public void CoaxCableLossIsReadAtItsOwnFrequency()
+        {
+            // 1/2" F type (index 2): 1.05 dB/100m at 10 MHz, 16.9 at 2000 MHz.
+            CoaxCable cable = new CoaxCable();
+            Assert.Equal(1.05, cable.CalculateCoaxAttenuation(2, 10f, 100.0), 4);
+            Assert.Equal(8.45, cable.CalculateCoaxAttenuation(2, 2000f, 50.0), 4);
+        }
+
         private static PropagationMatrix CombinerInput(float a_Value, int a_Index)
         {
             GeoMatrixF grid = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(11.0, 20.0), new LatLon(10.0, 21.0), 3, 3, false));
