@@ -232,7 +232,7 @@ namespace LibLayerPlugins
                 return;
             }
 
-            this.CoordinateSystem.GetIndex((PointD)centerPoint);
+            Point centerIndex = this.CoordinateSystem.GetIndex((PointD)centerPoint);
             
             
             // Rings start one step out from the centre, so the first ring has radius
@@ -241,30 +241,25 @@ namespace LibLayerPlugins
 
             for (int i = 0; i < this.m_NumberOfCircles; i++)
             {
-                LatLon topLeft;
-                LatLon lowerLeft;
-                LatLon lowerRight;
+                LatLon top;
+                LatLon right;
 
-                // The bounding rectangle of each ring is taken from points at 315, 45 and 225
-                // degrees, so its size comes from the diagonal points and the rectangle is placed
-                // at the 315 degree point.
-                topLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)315d, GeoCalcMethodEnum.Ellipsoid);
-                lowerRight = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)45d, GeoCalcMethodEnum.Ellipsoid);
-                lowerLeft = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)225d, GeoCalcMethodEnum.Ellipsoid);
+                // The bounding rectangle of each ring is centred on the centre point; the ring's
+                // points at 0 and 90 degrees give half its height and half its width.
+                top = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)0d, GeoCalcMethodEnum.Ellipsoid);
+                right = GeoCalc.GetLatLonFromBearing(centerPoint, (Kilometer)distance, (Degree)90d, GeoCalcMethodEnum.Ellipsoid);
 
 
-                Point topLeftPoint = this.CoordinateSystem.GetIndex((PointD)topLeft);
-                Point lowerRightPoint = this.CoordinateSystem.GetIndex((PointD)lowerRight);
-                Point lowerLeftPoint = this.CoordinateSystem.GetIndex((PointD)lowerLeft);
+                Point topPoint = this.CoordinateSystem.GetIndex((PointD)top);
+                Point rightPoint = this.CoordinateSystem.GetIndex((PointD)right);
 
 
-                // Width is the horizontal span from the 315 to the 45 degree point and height the
-                // vertical span from the 315 to the 225 degree point; Math.Abs keeps both positive
-                // whichever way the screen axes run.
+                // Math.Abs keeps both half sizes positive whichever way the screen axes run.
+                int halfWidth = Math.Abs(rightPoint.X - centerIndex.X);
+                int halfHeight = Math.Abs(topPoint.Y - centerIndex.Y);
                 a_Graphics.DrawEllipse(this.m_PenForCircles,
-                    topLeftPoint.X, topLeftPoint.Y,
-                    Math.Abs(topLeftPoint.X - lowerRightPoint.X),
-                    Math.Abs(topLeftPoint.Y - lowerLeftPoint.Y));
+                    centerIndex.X - halfWidth, centerIndex.Y - halfHeight,
+                    2 * halfWidth, 2 * halfHeight);
 
                 // The label sits on the ring at LabelBearing degrees, 90 by default, and is
                 // shifted 30 pixels left of that point.

@@ -9,7 +9,9 @@ using LibControls.Maps;
 using LibCore;
 using LibCore.Data;
 using LibCore.Geo;
+using LibCore.Geometry;
 using LibCore.Helpers;
+using LibCore.Units;
 using LibLayerPlugins;
 using LibPluginInterfaces.Layer;
 using LibPointCollections.CoordinateSystems;
@@ -162,6 +164,31 @@ namespace SolraLia.Tests
                 PopulationEngine.Instance.FillPopulatinMatrix(total, PopulationRaceEnum.Total);
                 Assert.True(Sum(total) > white, Sum(total) + " total, " + white + " white");
                 Assert.Equal(Sum(total), Sum(layer.AreaMatrix));
+            }
+        }
+
+        [Fact]
+        public void RadialScaleRingPassesThroughItsPointsOneStepOutInEveryDirection()
+        {
+            LatLonCoordinateSystem view = new LatLonCoordinateSystem(new LatLonBoundingBox(new LatLon(41.0, -76.0), new LatLon(39.0, -74.0)), new Size(200, 200), true);
+            RadialScaleLayer layer = new RadialScaleLayer();
+            layer.CoordinateSystem = view;
+            layer.RadiusStepInKm = 50;
+            using (Bitmap image = new Bitmap(200, 200))
+            using (Graphics graphics = Graphics.FromImage(image))
+            {
+                graphics.Clear(Color.White);
+                layer.Draw(graphics);
+                // The first ring (50 km) is drawn through the points 50 km north, east, south and west.
+                foreach (double bearing in new[] { 0d, 90d, 180d, 270d })
+                {
+                    Point p = view.GetIndex((PointD)GeoCalc.GetLatLonFromBearing(new LatLon(40.0, -75.0), (Kilometer)50d, (Degree)bearing, GeoCalcMethodEnum.Ellipsoid));
+                    bool red = false;
+                    for (int y = p.Y - 1; y <= p.Y + 1; y++)
+                        for (int x = p.X - 1; x <= p.X + 1; x++)
+                            red |= image.GetPixel(x, y).R > 200 && image.GetPixel(x, y).G < 60;
+                    Assert.True(red, "no ring at " + p + ", bearing " + bearing);
+                }
             }
         }
     }
