@@ -37,10 +37,10 @@ namespace LibPopulationEngine
             {
               // Return a full population record which adds fixed point Lat an lon values
               // back to the full coordinate values.
-              double newLat = lat + System.Math.Sign(lat) * pRecord.Lat;
+              double newLat = lat + (lat < 0 ? -1 : 1) * pRecord.Lat;
               // The fraction is added away from zero: block -43 with fraction 0.5 gives -43.5.
-              // Sign(0) is 0, so the fraction is dropped on the equator and the prime meridian.
-              double newLon = lon + System.Math.Sign(lon) * pRecord.Lon;
+              // Block 0 adds it north or east: fraction 0.5 gives 0.5.
+              double newLon = lon + (lon < 0 ? -1 : 1) * pRecord.Lon;
 
               yield return new PopulationRecordEx(newLat, newLon, pRecord);
             }

@@ -397,7 +397,7 @@ namespace LibPopulationEngine
                         totalPopulation = prec.GetPopulation(a_PopulationRaceFlags);
                         // Uses the same away-from-zero offset as PopulationAreaIterator, so both
                         // give the same record positions.
-                        a_Matrix.AddValue(lat + Math.Sign(lat) * prec.Lat, lon + Math.Sign(lon) * prec.Lon, (float)totalPopulation);
+                        a_Matrix.AddValue(lat + (lat < 0 ? -1 : 1) * prec.Lat, lon + (lon < 0 ? -1 : 1) * prec.Lon, (float)totalPopulation);
                     }
                 }
             }

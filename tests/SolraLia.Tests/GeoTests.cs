@@ -132,6 +132,39 @@ namespace SolraLia.Tests
             }
         }
 
+        [Fact]
+        public void PopulationRecordsOfTheBlockAtZeroDegreesKeepTheirFractions()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "GeoTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                // Block 0 N 0 E: one record at 0.5 N, 0.25 E, 7 people.
+                string dataFile = Path.Combine(folder, "Population.dat");
+                byte[] block = new byte[18];
+                WriteRecord(block, 0, 5000, 2500, 7, 0, 7);
+                using (FileStream stream = new FileStream(dataFile, FileMode.Create))
+                    WriteBlock(stream, block, CompressionType.None);
+                PopulationBlocksIndex index = new PopulationBlocksIndex(Path.ChangeExtension(dataFile, "ind"), false);
+                index.RegisterBlock(new PopulationBlockID(0, 0), 0);
+                Assert.True(index.Save());
+                PopulationDatabase database = new PopulationDatabase(dataFile, true);
+                Assert.True(database.Open());
+
+                // The area iterator and the population counter place it alike.
+                PopulationRecordEx record = Assert.Single(new PopulationAreaIterator(new LatLonBoundingBox(new LatLon(0.9, 0.1), new LatLon(0.1, 0.9)), database));
+                Assert.Equal(0.5, record.Lat, 9);
+                Assert.Equal(0.25, record.Lon, 9);
+                GeoMatrixF matrix = new GeoMatrixF(new LatLonCoordinateSystem(new LatLon(1.0, 0.0), new LatLon(0.0, 1.0), 11, 11, false));
+                Assert.True(database.FillPopulatinMatrix(matrix, PopulationRaceEnum.Total));
+                Assert.Equal(7f, matrix.GetValue(new LatLon(0.5, 0.25)));
+            }
+            finally
+            {
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
         private static void WriteRecord(byte[] a_Block, int a_Index, uint a_LatFraction, uint a_LonFraction, ushort a_White, ushort a_Asian, ushort a_Total)
         {
             int offset = a_Index * 18;
