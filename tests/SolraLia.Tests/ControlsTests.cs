@@ -7,10 +7,13 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 using LibControls;
 using LibControls.ColorSelector;
 using LibControls.DocumentView;
 using LibControls.Editors;
+using LibControls.Grids;
 using LibControls.Maps;
 using LibCore.Data;
 using LibCore.Geo;
@@ -176,6 +179,26 @@ namespace SolraLia.Tests
                 Assert.True(first.Closed);
                 // The hidden workspace stays at index 0, so "Save All Tabs" still reaches the study.
                 Assert.Same(second, view.GetTabbedDocumentControlAtIndex(1));
+            }
+        }
+
+        [Fact]
+        public void CentredMatrixGridBuildsEachColumnOnce()
+        {
+            using (DynamicGrid grid = new DynamicGrid())
+            {
+                // A 400 x 226 grid area: 4 + 1 columns of 80 and 9 rows of 21.
+                grid.Size = new Size(417, 243);
+                grid.GetColumnCaption += c => c.ToString();
+                grid.GetRowCaption += r => r.ToString();
+                grid.GoToCenter = true;
+                grid.DataSource = new float[50, 40];
+                grid.DataAvailable = true;
+                grid.Refresh();
+
+                // Centred on column 49 / 2 - 4 / 2 = 22, each column shown once.
+                GridView view = (GridView)typeof(DynamicGrid).GetField("m_GridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+                Assert.Equal(new object[] { 22, 23, 24, 25, 26 }, view.Columns.Cast<GridColumn>().Select(c => c.Tag).ToArray());
             }
         }
     }

@@ -282,7 +282,11 @@ namespace LibControls.Grids
 
 		private void hScroll_ValueChanged(object sender, EventArgs e)
 		{
-			this.InitializeControl();
+			// While centring, the running InitializeControl builds the columns for the new value.
+			if (!this._GoToCenter)
+			{
+				this.InitializeControl();
+			}
 		}
 
 		private void vScroll_ValueChanged(object sender, EventArgs e)
@@ -299,7 +303,10 @@ namespace LibControls.Grids
 				m_VerticalPosition = vScroll.Value;
 			}
 
-			this.InitializeControl();
+			if (!this._GoToCenter)
+			{
+				this.InitializeControl();
+			}
 		}
 
 		private void mainGridView_CustomUnboundColumnData(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e)
