@@ -9,11 +9,14 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using LibControls;
 using LibControls.ColorSelector;
 using LibControls.DocumentView;
 using LibControls.Editors;
 using LibControls.Grids;
+using LibControls.Helpers;
 using LibControls.Maps;
 using LibCore.Data;
 using LibCore.Geo;
@@ -199,6 +202,22 @@ namespace SolraLia.Tests
                 // Centred on column 49 / 2 - 4 / 2 = 22, each column shown once.
                 GridView view = (GridView)typeof(DynamicGrid).GetField("m_GridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
                 Assert.Equal(new object[] { 22, 23, 24, 25, 26 }, view.Columns.Cast<GridColumn>().Select(c => c.Tag).ToArray());
+            }
+        }
+
+        [Fact]
+        public void IntroducedCollectionShowsEachEntryOnceUnderBothCategories()
+        {
+            Collection collection = new Collection();
+            collection.SetObject("Height", 30.0, "Height");
+            using (VGridControl grid = new VGridControl())
+            {
+                VerticalGridHelper.IntroduceCollection(collection, grid);
+
+                // "Category" holds "Category2", which holds the entry's row.
+                BaseRow category = Assert.Single(grid.Rows.Cast<BaseRow>());
+                BaseRow category2 = Assert.Single(category.ChildRows.Cast<BaseRow>());
+                Assert.Equal("Height", Assert.Single(category2.ChildRows.Cast<BaseRow>()).Properties.Caption);
             }
         }
     }

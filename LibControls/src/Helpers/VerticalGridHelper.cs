@@ -57,11 +57,8 @@ namespace LibControls.Helpers
         else
         {
 
-          // The same editor row is added at the top level, under the first category and under the
-          // second category.
+          // The editor row is added once, under the second category.
           obj3 = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-          a_GridControl.Rows.Add( obj3 );
-          obj.ChildRows.Add( obj3 );
           obj2.ChildRows.Add( obj3 );
 
           l_NameToUse = l_Holder.Name;
