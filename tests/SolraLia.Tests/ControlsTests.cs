@@ -206,6 +206,48 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void ArrowKeysAtTheMatrixEdgesLeaveTheGridThere()
+        {
+            using (Form host = new Form())
+            using (DynamicGrid grid = new DynamicGrid())
+            {
+                grid.Size = new Size(417, 243);
+                grid.GetColumnCaption += c => c.ToString();
+                grid.GetRowCaption += r => r.ToString();
+                grid.GetData += (c, r) => 0f;
+                grid.DataSource = new float[50, 40];
+                grid.DataAvailable = true;
+                host.Controls.Add(grid);
+                host.Show();
+                grid.Refresh();
+
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                GridView view = (GridView)typeof(DynamicGrid).GetField("m_GridView", flags).GetValue(grid);
+                ScrollBar vScroll = (ScrollBar)typeof(DynamicGrid).GetField("vScroll", flags).GetValue(grid);
+                ScrollBar hScroll = (ScrollBar)typeof(DynamicGrid).GetField("hScroll", flags).GetValue(grid);
+                MethodInfo key = typeof(DynamicGrid).GetMethod("dynamicGridControl_ProcessGridKey", flags);
+
+                // Up on the first row and Left on the first column, at the start of the data.
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns[0];
+                key.Invoke(grid, new object[] { null, new KeyEventArgs(Keys.Up) });
+                key.Invoke(grid, new object[] { null, new KeyEventArgs(Keys.Left) });
+                Assert.Equal(0, vScroll.Value);
+                Assert.Equal(0, hScroll.Value);
+
+                // Down on the last row and Right on the last column, at the end of the data.
+                vScroll.Value = vScroll.Maximum;
+                hScroll.Value = hScroll.Maximum;
+                view.FocusedRowHandle = view.RowCount - 1;
+                view.FocusedColumn = view.Columns[view.Columns.Count - 1];
+                key.Invoke(grid, new object[] { null, new KeyEventArgs(Keys.Down) });
+                key.Invoke(grid, new object[] { null, new KeyEventArgs(Keys.Right) });
+                Assert.Equal(vScroll.Maximum, vScroll.Value);
+                Assert.Equal(hScroll.Maximum, hScroll.Value);
+            }
+        }
+
+        [Fact]
         public void IntroducedCollectionShowsEachEntryOnceUnderBothCategories()
         {
             Collection collection = new Collection();

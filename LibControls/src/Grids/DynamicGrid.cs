@@ -340,7 +340,7 @@ namespace LibControls.Grids
 				m_GridView.CloseEditor();
 				int currentColumnIndex = m_GridView.FocusedColumn.AbsoluteIndex;
 				e.Handled = true;
-				this.vScroll.Value++;
+				this.vScroll.Value = Math.Min(this.vScroll.Value + 1, this.vScroll.Maximum);
 				m_GridView.FocusedRowHandle = m_GridView.RowCount - 1;
 				m_GridView.FocusedColumn = m_GridView.Columns[currentColumnIndex];
 			}
@@ -351,7 +351,7 @@ namespace LibControls.Grids
 					m_GridView.CloseEditor();
 					int currentColumnIndex = m_GridView.FocusedColumn.AbsoluteIndex;
 					e.Handled = true;
-					this.vScroll.Value--;
+					this.vScroll.Value = Math.Max(this.vScroll.Value - 1, this.vScroll.Minimum);
 					m_GridView.FocusedRowHandle = 0;
 					m_GridView.FocusedColumn = m_GridView.Columns[currentColumnIndex];
 				}
@@ -361,7 +361,7 @@ namespace LibControls.Grids
 					{
 						m_GridView.CloseEditor();
 						e.Handled = true;
-						this.hScroll.Value++;
+						this.hScroll.Value = Math.Min(this.hScroll.Value + 1, this.hScroll.Maximum);
 						m_GridView.FocusedRowHandle = currentRowIndex;
 						m_GridView.FocusedColumn = m_GridView.Columns[m_GridView.Columns.Count - 1];
 					}
@@ -371,7 +371,7 @@ namespace LibControls.Grids
 						{
 							m_GridView.CloseEditor();
 							e.Handled = true;
-							this.hScroll.Value--;
+							this.hScroll.Value = Math.Max(this.hScroll.Value - 1, this.hScroll.Minimum);
 							m_GridView.FocusedRowHandle = currentRowIndex;
 							m_GridView.FocusedColumn = m_GridView.Columns[0];
 						}
