@@ -323,6 +323,33 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void InterferenceCalculationPassesByAProposedRadioWithoutAnInterferingStudy()
+        {
+            // A checked proposed radio that has no interfering study: each stage skips its interferers.
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_UHF);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            BaseRadio l_Radio = new BaseRadio(l_Band);
+            l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
+            l_Radio.Frequency = (Megahertz)460.125;
+            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(l_Radio);
+            using (LibRadioControls.Interference.InterferenceCalculatorControl l_Calculator = new LibRadioControls.Interference.InterferenceCalculatorControl())
+            {
+                l_Calculator.MacroPropagationStudy = l_Study;
+                l_Calculator.SelectedRadioList = new List<SingleRadioPropagation> { l_Proposed };
+                // The receiving stage, as preparation starts it; then the interference matrices, with
+                // the radio's receiving matrix in place.
+                typeof(LibRadioControls.Interference.InterferenceCalculatorControl).GetMethod("CalculateReceivingIxMatricesAnContours", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(l_Calculator, null);
+                l_Proposed.CreateFSMatrix_ReceivingIxAtProposed(l_Study.PropagationStudyDefaults.DefaultFSMatrixDescriptor_ReceivingIX);
+                Assert.NotNull(l_Proposed.GetFSMatrix_ReceivingIxAtProposed());
+                l_Calculator.CalculateIxMatrixFromAllInterfering(l_Proposed);
+                l_Calculator.CalculateIxMatrixFromEachInterfering(l_Proposed);
+                l_Calculator.CalculateIxMatrixFromProposedToEachInterfering(l_Proposed);
+            }
+        }
+
+        [Fact]
         public void ShowFootprintRadiosKeepsTheProposedList()
         {
             // Show Footprint Radios swaps only the interfering list; the Proposed list, filled

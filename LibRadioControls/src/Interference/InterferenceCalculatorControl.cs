@@ -850,8 +850,8 @@ namespace LibRadioControls.Interference
                     l_ActiveTaskCount++;
                 }
 
-                // Unlike the causing stage, InterferingStudy is not checked for null here.
-                List<SingleRadioPropagation> l_InterferingRadioList = l_SingleRadioPropagation_Proposed.InterferingStudy.GetSingleRadioPropagationList(true);
+                // As in the causing stage, a radio without an interfering study adds no tasks here.
+                List<SingleRadioPropagation> l_InterferingRadioList = l_SingleRadioPropagation_Proposed.InterferingStudy?.GetSingleRadioPropagationList(true);
                 if (l_InterferingRadioList != null)
                 {
                     foreach (SingleRadioPropagation l_SingleRadioPropagation_Interfering in l_InterferingRadioList)
@@ -1324,8 +1324,8 @@ namespace LibRadioControls.Interference
                 Log.Error("Cannot calculate Interference matrix. A valid FS matrix is required for the proposed Radio receiving interference.");
                 return;
             }
-            // InterferingStudy is dereferenced without a null check.
-            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy.GetSingleRadioPropagationList(true);
+            // A radio without an interfering study gets no list, as one with no interferors extracted.
+            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy?.GetSingleRadioPropagationList(true);
             if (l_CausingIxInterferingSRPList == null)
             {
                 Log.Error("Cannot calculate Interference matrix. No interferors were extracted for " + l_Radio.Name);
@@ -1380,7 +1380,7 @@ namespace LibRadioControls.Interference
                 Log.Error("Cannot calculate Interference matrix. A valid FS matrix is required for the receiving interference Radio");
                 return;
             }
-            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy.GetSingleRadioPropagationList(true);
+            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy?.GetSingleRadioPropagationList(true);
             if (l_CausingIxInterferingSRPList == null)
             {
                 Log.Error("Cannot calculate Interference matrix. No interferors were extracted for " + l_Radio.Name);
@@ -1434,7 +1434,7 @@ namespace LibRadioControls.Interference
                 Log.Error("Cannot calculate Interference matrix. A valid Radio is required");
                 return;
             }
-            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy.GetSingleRadioPropagationList(true);
+            List<SingleRadioPropagation> l_CausingIxInterferingSRPList = a_SingleRadioPropagation_Proposed.InterferingStudy?.GetSingleRadioPropagationList(true);
             if (l_CausingIxInterferingSRPList == null)
             {
                 Log.Error("Cannot calculate Interference matrix. No interferors were extracted for " + l_Radio.Name);
