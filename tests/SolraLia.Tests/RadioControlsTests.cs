@@ -87,6 +87,20 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PropagationAnalyzerMadeFromABandAndACountryStudiesThem()
+        {
+            // The band and country constructor, with the names the main window passes on.
+            StartAsTheProgramDoes();
+            using (LibRadioControls.Propagation.PropagationAnalyzerControl l_Analyzer = new LibRadioControls.Propagation.PropagationAnalyzerControl((string)new Band(BandType.BAND_UHF), "US"))
+            {
+                MacroPropagationStudy l_Study = (MacroPropagationStudy)typeof(LibRadioControls.Propagation.PropagationAnalyzerControl).GetField("m_MacroPropagationStudy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Analyzer);
+                Assert.Equal(PropagationStudyTypeEnum.FieldStrength, l_Study.PropagationStudyType);
+                Assert.Equal(BandType.BAND_UHF, l_Study.Band.BandType);
+                Assert.Equal("US", l_Study.Country);
+            }
+        }
+
+        [Fact]
         public void ModalEditorOkHandsBackTheEditedObject()
         {
             // As the radio tree's "Select Modulation Type": an editor dialog that sets no parent property.

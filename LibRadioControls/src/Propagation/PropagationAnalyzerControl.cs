@@ -35,6 +35,7 @@ namespace LibRadioControls.Propagation
 
     public PropagationAnalyzerControl(string a_BandName, string a_Country)
       {
+      m_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.FieldStrength, a_Country, a_BandName);
       InitializeComponent();
       Initialize( a_BandName, a_Country );
       }
@@ -59,8 +60,8 @@ namespace LibRadioControls.Propagation
         return; // only run once
         }
 
-      // The study must be assigned before this runs. Only the three-argument constructor assigns
-      // it, and it does so before InitializeComponent.
+      // The study must be assigned before this runs. Both constructors that take a band and a
+      // country assign it, before InitializeComponent; the two-argument one makes a field strength study.
       if (m_MacroPropagationStudy == null)
         {
         throw new Exception("Should never be here");
