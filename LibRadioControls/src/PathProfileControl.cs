@@ -249,6 +249,9 @@ namespace LibRadioControls
         private void m_MenuItem_Clear_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             m_PathProfile.Clear();
+            // A cleared profile has no locations, so no calculation (and no calculated event)
+            // follows; the graph is redrawn empty here.
+            DrawTerrainData();
         }
 
         void OnPathProfileCalculatedEvent(object sender, EventArgs e)
@@ -317,10 +320,13 @@ namespace LibRadioControls
             //------------------
             // -> 1. Elevation
             TerrainProfile terrainProfile = m_PathProfile.TerrainProfile;
-            // With no terrain, the lists stay cleared and the method returns before AxisChange or
-            // Refresh.
+            // With no terrain, the Tx/Rx line is cleared too and the emptied graph is laid out and
+            // redrawn before the method returns.
             if (terrainProfile == null || terrainProfile.NumPoints == 0)
             {
+                m_TxRxLineDataList.Clear();
+                m_GraphControl.AxisChange();
+                m_GraphControl.Refresh();
                 return;
             }
 

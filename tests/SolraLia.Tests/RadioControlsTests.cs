@@ -256,6 +256,35 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PathProfileClearedShowsNeitherTheOldLineNorTheOldScale()
+        {
+            StartAsTheProgramDoes();
+            PathProfile l_Profile = new PathProfile();
+            l_Profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            l_Profile.Frequency = (Megahertz)150.0;
+            using (Form l_Host = new Form())
+            using (PathProfileControl l_Control = new PathProfileControl(l_Profile))
+            {
+                l_Host.Controls.Add(l_Control);
+                l_Host.Show();
+                bool l_Drawn = false;
+                l_Profile.PathProfileCalculatedEvent += (s, e) => l_Drawn = true;
+                l_Profile.StartLocationLatLon = new LatLon(40.0, -75.0 - 1.0 / 6);
+                l_Profile.EndLocationLatLon = new LatLon(39.0 + 5.0 / 6, -74.0 - 5.0 / 6);
+                for (int i = 0; i < 600 && !l_Drawn; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.True(l_Drawn, "the profile was not calculated");
+                Func<string, object> l_Field = n => typeof(PathProfileControl).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Control);
+                ZedGraph.PointPairList l_Line = (ZedGraph.PointPairList)l_Field("m_TxRxLineDataList");
+                Assert.Equal(4, l_Line.Count);
+
+                // File > Clear Current Study: the 34 km line and scale go with the profile.
+                typeof(PathProfileControl).GetMethod("m_MenuItem_Clear_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Control, new object[] { null, null });
+                Assert.Empty(l_Line);
+                Assert.True(((ZedGraph.GraphPane)l_Field("m_TerrainPane")).XAxis.Scale.Max < 30.0);
+            }
+        }
+
+        [Fact]
         public void InterferenceExportPutsTheIxPercentagesUnderTheScreensColumns()
         {
             StartAsTheProgramDoes();
