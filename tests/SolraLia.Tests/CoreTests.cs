@@ -60,6 +60,14 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void FieldStrengthsParseIntoDbwByTheirUnitStrings()
+        {
+            // A dBµ level is converted at 155 MHz; a watt value is no dBµ level and is refused.
+            Assert.Equal(dBw.Convert((dBµ)60.0, (Megahertz)155).Value, dBw.Parse("60 dBµ").Value, 9);
+            Assert.Throws<NotSupportedException>(() => dBw.Parse("10 W"));
+        }
+
+        [Fact]
         public void HeightsWithAnEmptyValueSortWithTheEmptyOneFirst()
         {
             // The radio grid sorts its GAMSL column through CompareTo; a radio made with no ground

@@ -414,7 +414,7 @@ namespace LibCore.Units
     /// <returns>The <see cref="dBw"/> value, converted from a <see cref="System.String"/> value.</returns>
     public static dBw Parse(string a_StringToParse)
     {
-      // A null input throws NullReferenceException at Trim. Only the dBw suffix and the eWatt
+      // A null input throws NullReferenceException at Trim. Only the dBw suffix and the dBµ
       // suffix produce a value. Every other input, a bare number included, ends in
       // NotSupportedException.
       a_StringToParse = a_StringToParse.Trim();
@@ -428,10 +428,10 @@ namespace LibCore.Units
         result.Value = Double.Parse(strippedValue);
         return result;
       }
-      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv]) ||
-         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.WattAbrv]))
+      else if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBµ]) ||
+         a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBµ]))
       {
-        // A string ending in the eWatt suffix is parsed by dBµ.Parse, not as watts.
+        // A string ending in the dBµ suffix is parsed by dBµ.Parse.
         dBµ dbMicrovolt = dBµ.Parse(a_StringToParse);
 
         // The conversion uses a fixed 155 MHz. For example, 60 dBµ gives 60 - 105.07 -
