@@ -65,6 +65,9 @@ namespace SolraLia.Tests
             // A dBµ level is converted at 155 MHz; a watt value is no dBµ level and is refused.
             Assert.Equal(dBw.Convert((dBµ)60.0, (Megahertz)155).Value, dBw.Parse("60 dBµ").Value, 9);
             Assert.Throws<NotSupportedException>(() => dBw.Parse("10 W"));
+            // With the field unit dBw, a contour level is shown as "-100 dBw" and read back from that text.
+            Assert.Equal(-100.0, dBw.Parse("-100 dBw").Value);
+            Assert.Equal(-100.0, dBw.Parse("-100 dBW").Value);
         }
 
         [Fact]

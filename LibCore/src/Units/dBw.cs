@@ -419,10 +419,11 @@ namespace LibCore.Units
       // NotSupportedException.
       a_StringToParse = a_StringToParse.Trim();
 
-      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBw]))
+      // The suffix is matched in any case: levels are shown and typed as "dBw", the table holds "dBW".
+      if (a_StringToParse.EndsWith(UnitStrings.Table[(int)UnitStringTableIndex.dBw], StringComparison.OrdinalIgnoreCase))
       {
         // The number left after removing the unit string is read with the current culture.
-        string strippedValue = UnitStrings.RemoveUnitString(a_StringToParse);
+        string strippedValue = a_StringToParse.Substring(0, a_StringToParse.Length - UnitStrings.Table[(int)UnitStringTableIndex.dBw].Length);
         dBw result;
 
         result.Value = Double.Parse(strippedValue);
