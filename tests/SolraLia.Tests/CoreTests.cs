@@ -71,6 +71,25 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PolygonFillChoiceOfADrawingStyleIsSavedAndRestored()
+        {
+            // A data source writes its style under its settings key and reads it back; the
+            // polygons are filled with the brush, so no image is set.
+            SettingsKey key = new SettingsKey(new System.Xml.XmlDocument().CreateElement("DrawingStyle"), true);
+            LibCore.Graphics.DrawingStyle style = new LibCore.Graphics.DrawingStyle(new System.Drawing.Pen(System.Drawing.Color.Red), true, 3, 2);
+            style.SaveToSettings(key);
+            LibCore.Graphics.DrawingStyle restored = new LibCore.Graphics.DrawingStyle(new System.Drawing.Pen(System.Drawing.Color.Red), false, 3, 2);
+            restored.RestoreFromSettings(key);
+            Assert.True(restored.FillPolygons);
+
+            // Fill turned off later is saved over the earlier choice.
+            style.FillPolygons = false;
+            style.SaveToSettings(key);
+            restored.RestoreFromSettings(key);
+            Assert.False(restored.FillPolygons);
+        }
+
+        [Fact]
         public void HeightsWithAnEmptyValueSortWithTheEmptyOneFirst()
         {
             // The radio grid sorts its GAMSL column through CompareTo; a radio made with no ground

@@ -510,12 +510,8 @@ namespace LibCore.Graphics
                     a_SettingsKey.StoreFont("Font", m_DrawingFont);
                 }
 
-                // FillPolygons is written only when it is true and an image is set; otherwise
-                // restore keeps the current value.
-                if (m_DrawingImage != null && m_FillPolygons)
-                {
-                    a_SettingsKey.StoreSetting("FillPolygons", m_FillPolygons);
-                }
+                // FillPolygons is always written: polygons are filled with the brush, not the image.
+                a_SettingsKey.StoreSetting("FillPolygons", m_FillPolygons);
 
                 if (m_PointDiameter != Int32.MinValue)
                 {
