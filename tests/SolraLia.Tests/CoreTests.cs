@@ -90,6 +90,17 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void ReceiverLevelPowersCompareByTheirOwnSize()
+        {
+            // -100 dBm and -93 dBm are 1E-13 W and about 5E-13 W: seven decibels apart.
+            Watt weak = (Watt)(dBm)(-100.0), strong = (Watt)(dBm)(-93.0);
+            Assert.False(weak == strong);
+            Assert.True(weak != strong);
+            Assert.True(weak == (Watt)1E-13);
+            Assert.True((Watt)50.0 == (Watt)(Milliwatt)50000.0);
+        }
+
+        [Fact]
         public void HeightsWithAnEmptyValueSortWithTheEmptyOneFirst()
         {
             // The radio grid sorts its GAMSL column through CompareTo; a radio made with no ground

@@ -262,10 +262,10 @@ namespace LibCore.Units
 		/// <param name="a_RHS">Right sign of the equals sign.</param>
 		public static bool operator == (Watt a_LHS, Watt a_RHS)
 			{
-			// Equality uses an absolute tolerance of 1E-12 W, so 1E-13 and 5E-13 compare equal
-			// even though they differ fivefold. Equals below compares exactly, so a == b can be
+			// Equality allows a difference of 1E-12 of the larger value, so receiver-level powers
+			// of 1E-13 and 5E-13 W stay apart. Equals below compares exactly, so a == b can be
 			// true while a.Equals(b) is false. NaN is never == anything, including itself.
-			return (Math.Abs (a_LHS.Value - a_RHS.Value) < 1E-12);
+			return (Math.Abs (a_LHS.Value - a_RHS.Value) <= 1E-12 * Math.Max (Math.Abs (a_LHS.Value), Math.Abs (a_RHS.Value)));
 			}
 
 		/// <summary>
@@ -433,7 +433,7 @@ namespace LibCore.Units
 				return false;
 
 			// This is an exact comparison with no tolerance, unlike operator ==, which allows a
-			// 1E-12 W difference.
+			// difference of 1E-12 of the larger value.
 			return (Value == ((Watt) a_RHS).Value);
 			}
 
