@@ -101,6 +101,22 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void DefaultBandChosenIsTheOneReadBack()
+        {
+            // New studies, radios and mobiles start with the default band; the choice is put back after.
+            LibCore.Data.Band before = LibCore.Data.Band.DefaultBand;
+            try
+            {
+                LibCore.Data.Band.DefaultBand = new LibCore.Data.Band("VHFHi");
+                Assert.Equal("VHFHi", LibCore.Data.Band.DefaultBand.BandName);
+            }
+            finally
+            {
+                LibCore.Data.Band.DefaultBand = before;
+            }
+        }
+
+        [Fact]
         public void HeightsWithAnEmptyValueSortWithTheEmptyOneFirst()
         {
             // The radio grid sorts its GAMSL column through CompareTo; a radio made with no ground

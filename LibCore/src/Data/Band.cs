@@ -580,7 +580,7 @@ namespace LibCore.Data
 			{
 				// A struct is never null, so this test always passes.
 				if (value != null)
-					AppSettings.Get("Propagation.Band", value.BandName);
+					AppSettings.Set(AppSettingsTypeEnum.User, "Propagation.Band", value.BandName);
 			}
 		}
 
