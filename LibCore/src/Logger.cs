@@ -129,7 +129,8 @@ namespace LibCore {
             string l_ExecutingAssemblyVer = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             System.Diagnostics.StackTrace l_StackTrace = new System.Diagnostics.StackTrace(0, true);
-            System.Diagnostics.StackFrame l_StackFrame = l_StackTrace.GetFrame(1);
+            // Frame 1 is the Log.Exception wrapper; frame 2 is the code that called it.
+            System.Diagnostics.StackFrame l_StackFrame = l_StackTrace.GetFrame(2);
             string l_FileName = l_StackFrame.GetFileName();
             int l_FileLineNumber = l_StackFrame.GetFileLineNumber();
             int l_FileColumnNumber = l_StackFrame.GetFileColumnNumber();
