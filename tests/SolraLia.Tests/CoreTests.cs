@@ -164,6 +164,15 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void SecurityPolicyListingIsHandedToTheCaller()
+        {
+            // Each policy level is listed with its named permission sets, such as FullTrust.
+            string policy = LibCore.Helpers.SecurityHelper.GetSecurityPolicy();
+            Assert.Contains("PermissionLevel ", policy);
+            Assert.Contains("\tFullTrust", policy);
+        }
+
+        [Fact]
         public void TwoThreadsLoggingAtOnceKeepEveryRecordWhole()
         {
             // Two profile calculations on pool threads log at once, after the program's start has

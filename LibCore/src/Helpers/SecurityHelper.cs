@@ -9,9 +9,9 @@ namespace LibCore.Helpers
     public class SecurityHelper
     {
         /// <summary>
-        /// Walks each policy level and its named permission sets into a text buffer.
+        /// Walks each policy level and its named permission sets into a text buffer, and returns it.
         /// </summary>
-        public static void GetSecurityPolicy()
+        public static string GetSecurityPolicy()
         {
             // Get the policy hierarchy from the SecurityManager.
             StringBuilder outputBuilder = new StringBuilder(1024);
@@ -30,6 +30,7 @@ namespace LibCore.Helpers
                     outputBuilder.AppendLine("\t" + ((NamedPermissionSet)e2.Current).Name);
                 }
             }
+            return outputBuilder.ToString();
         }
 
     }
