@@ -138,6 +138,7 @@ namespace LibRCGatewayShared
                 using (MemoryStream ms = new MemoryStream(BufferData))
                 {
                     BinaryFormatter serializer = new BinaryFormatter();
+                    serializer.Binder = new LibCore.Helpers.SerializationTypesBinder();
                     OutputObject = (Object)serializer.Deserialize(ms);
                 }
             }
