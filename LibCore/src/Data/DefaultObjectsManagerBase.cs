@@ -594,6 +594,7 @@ namespace LibCore.Data
                 {
                     System.IO.FileStream l_fs = new System.IO.FileStream(a_FullFileName, System.IO.FileMode.Open);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter l_Formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    l_Formatter.Binder = new LibCore.Helpers.SerializationTypesBinder();
                     l_Object = l_Formatter.Deserialize(l_fs);
                     l_fs.Close();
 
