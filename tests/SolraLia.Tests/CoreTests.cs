@@ -173,6 +173,30 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void LoadFromFileReadsTheProgramsObjectsAndNoOtherFrameworkTypes()
+        {
+            // A saved combiner, with the delegate it holds, loads back; a saved DataTable or
+            // framework delegate is refused, and LoadFromFile gives null as on any read error.
+            string file = Path.GetTempFileName();
+            try
+            {
+                LibCore.Helpers.SerializationHelper.SaveToFile(file, new LibPropagation.CombinerMax());
+                LibPropagation.Combiner combiner = LibCore.Helpers.SerializationHelper.LoadFromFile(file) as LibPropagation.Combiner;
+                Assert.Equal("Combine", combiner.CombineMatrixValuesMethod.Method.Name);
+                Assert.Same(combiner, combiner.CombineMatrixValuesMethod.Target);
+
+                LibCore.Helpers.SerializationHelper.SaveToFile(file, new System.Data.DataTable("Plain"));
+                Assert.Null(LibCore.Helpers.SerializationHelper.LoadFromFile(file));
+                LibCore.Helpers.SerializationHelper.SaveToFile(file, new Comparison<string>(string.Compare));
+                Assert.Null(LibCore.Helpers.SerializationHelper.LoadFromFile(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TwoThreadsLoggingAtOnceKeepEveryRecordWhole()
         {
             // Two profile calculations on pool threads log at once, after the program's start has

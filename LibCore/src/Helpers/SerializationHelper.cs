@@ -60,6 +60,7 @@ namespace LibCore.Helpers {
             Object l_Object = null;
             try {
                 BinaryFormatter l_BinaryFormatter = new BinaryFormatter();
+                l_BinaryFormatter.Binder = new SerializationTypesBinder();
                 Stream l_Stream = new FileStream(a_FullFileName,
                         FileMode.OpenOrCreate);
                 l_Object = l_BinaryFormatter.Deserialize(l_Stream);
