@@ -136,6 +136,7 @@ namespace LibRadioControls
             try
             {
                 BinaryFormatter l_BinaryFormatter = new BinaryFormatter();
+                l_BinaryFormatter.Binder = new SerializationTypesBinder();
                 l_ContourDescriptorList = l_BinaryFormatter.Deserialize(a_Stream) as List<IContourDescriptor>;
             }
             catch 
