@@ -763,6 +763,7 @@ namespace LibRadioControls
         try
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new SerializationTypesBinder();
             retObj = formatter.Deserialize(a_Stream) as List<IRadio>;
         }
         catch
