@@ -786,6 +786,7 @@ namespace LibRadioControls
             try
             {
                 BinaryFormatter oBinaryFormatter = new BinaryFormatter();
+                oBinaryFormatter.Binder = new SerializationTypesBinder();
                 oTransmitterList = oBinaryFormatter.Deserialize(a_Stream) as List<IRadio>;
             }
             catch
