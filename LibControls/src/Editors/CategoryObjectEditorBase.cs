@@ -588,6 +588,7 @@ namespace LibControls.Editors
                 {
                     var l_DataModelFileStream = new FileStream(a_FullFileName, FileMode.Open);
                     var l_BinaryFormatter = new BinaryFormatter();
+                    l_BinaryFormatter.Binder = new SerializationTypesBinder();
                     l_Object = l_BinaryFormatter.Deserialize(l_DataModelFileStream);
                     l_DataModelFileStream.Close();
                 }
