@@ -540,6 +540,7 @@ namespace LibPropagation
                 {
                     FileStream fs = new FileStream(a_FullFileName, FileMode.Open);
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new SerializationTypesBinder();
                     o = bf.Deserialize(fs);
                     fs.Close();
                 }
