@@ -241,7 +241,7 @@ namespace LibPropagation
       else if (this.IsValidMatrix)
       {
         // The counted region is the overlap of the extents of all comparing matrices. Matrices
-        // whose operator is NotCompare or whose grid is null do not narrow it.
+        // whose operator is None (not compared) or whose grid is null do not narrow it.
         LatLonBoundingBox llbb = LatLonBoundingBox.Empty;
         GeoMatrixF grid = null;
 
