@@ -223,25 +223,32 @@ namespace SolraLia.Tests
             }
         }
 
+        // As Add Path Profile Study with 150 MHz, zone 1 and ratio 0.6 (the defaults), 33.93 km:
+        // the profile is shown in its control on a_Host and calculated.
+        private static PathProfileControl ShowCalculatedPathProfile(Form a_Host, PathProfile a_Profile)
+        {
+            a_Profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
+            a_Profile.Frequency = (Megahertz)150.0;
+            PathProfileControl l_Control = new PathProfileControl(a_Profile);
+            a_Host.Controls.Add(l_Control);
+            a_Host.Show();
+            bool l_Drawn = false;
+            a_Profile.PathProfileCalculatedEvent += (s, e) => l_Drawn = true;
+            a_Profile.StartLocationLatLon = new LatLon(40.0, -75.0 - 1.0 / 6);
+            a_Profile.EndLocationLatLon = new LatLon(39.0 + 5.0 / 6, -74.0 - 5.0 / 6);
+            for (int i = 0; i < 600 && !l_Drawn; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+            Assert.True(l_Drawn, "the profile was not calculated");
+            return l_Control;
+        }
+
         [Fact]
         public void PathProfileFresnelCurveLiesTheZoneRadiusInMetersBelowTheLineAtMidPath()
         {
             StartAsTheProgramDoes();
-            // As Add Path Profile Study with 150 MHz, zone 1 and ratio 0.6 (the defaults), 33.93 km.
             PathProfile l_Profile = new PathProfile();
-            l_Profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
-            l_Profile.Frequency = (Megahertz)150.0;
             using (Form l_Host = new Form())
-            using (PathProfileControl l_Control = new PathProfileControl(l_Profile))
             {
-                l_Host.Controls.Add(l_Control);
-                l_Host.Show();
-                bool l_Drawn = false;
-                l_Profile.PathProfileCalculatedEvent += (s, e) => l_Drawn = true;
-                l_Profile.StartLocationLatLon = new LatLon(40.0, -75.0 - 1.0 / 6);
-                l_Profile.EndLocationLatLon = new LatLon(39.0 + 5.0 / 6, -74.0 - 5.0 / 6);
-                for (int i = 0; i < 600 && !l_Drawn; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
-                Assert.True(l_Drawn, "the profile was not calculated");
+                PathProfileControl l_Control = ShowCalculatedPathProfile(l_Host, l_Profile);
 
                 // One span: the line runs from StartRCAMSL to EndRCAMSL. Mid-path the zone radius is
                 // 17.32*sqrt(16.97*16.97/(0.15*33.93)), about 130 m.
@@ -260,19 +267,9 @@ namespace SolraLia.Tests
         {
             StartAsTheProgramDoes();
             PathProfile l_Profile = new PathProfile();
-            l_Profile.TerrainDataSource = RasterTerrain.Instance.GetDefaultGroup();
-            l_Profile.Frequency = (Megahertz)150.0;
             using (Form l_Host = new Form())
-            using (PathProfileControl l_Control = new PathProfileControl(l_Profile))
             {
-                l_Host.Controls.Add(l_Control);
-                l_Host.Show();
-                bool l_Drawn = false;
-                l_Profile.PathProfileCalculatedEvent += (s, e) => l_Drawn = true;
-                l_Profile.StartLocationLatLon = new LatLon(40.0, -75.0 - 1.0 / 6);
-                l_Profile.EndLocationLatLon = new LatLon(39.0 + 5.0 / 6, -74.0 - 5.0 / 6);
-                for (int i = 0; i < 600 && !l_Drawn; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
-                Assert.True(l_Drawn, "the profile was not calculated");
+                PathProfileControl l_Control = ShowCalculatedPathProfile(l_Host, l_Profile);
                 Func<string, object> l_Field = n => typeof(PathProfileControl).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Control);
                 ZedGraph.PointPairList l_Line = (ZedGraph.PointPairList)l_Field("m_TxRxLineDataList");
                 Assert.Equal(4, l_Line.Count);
