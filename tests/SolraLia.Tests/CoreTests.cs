@@ -90,6 +90,19 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void LinkedDataSourceFindsAndRemovesAMemberByItsNodeName()
+        {
+            // A linked source is written and read back under each member's node name.
+            LibCore.Data.LinkedDataSource roads = new LibCore.Data.LinkedDataSource("Roads", "All roads");
+            LibCore.Data.DataSource highways = new LibCore.Data.DataSource("Highways");
+            highways.Name = "State highways";
+            roads.AddLinkedDataSource(highways);
+            Assert.Same(highways, roads.GetLinkedDataSource("DataSource_Highways"));
+            roads.RemoveLinkedDataSource("DataSource_Highways");
+            Assert.Equal(0, roads.CountLinkedDataSources);
+        }
+
+        [Fact]
         public void ReceiverLevelPowersCompareByTheirOwnSize()
         {
             // -100 dBm and -93 dBm are 1E-13 W and about 5E-13 W: seven decibels apart.

@@ -304,8 +304,7 @@ namespace LibCore.Data
             // Store all the linked data sources.
             foreach (DataSource LinkedDataSource in m_LinkedDataSources.Values)
             {
-                // Written under the node name of each linked source, while reading keys them by
-                // Name, so the two must match for a save and reload to keep lookups working.
+                // Written under the node name of each linked source, the key it is read back under.
                 XMLSettings.SettingsKey LinkedDataSourceKey = a_LinkedDataSourceSettings.CreateSubKey( LinkedDataSource.NodeName );
                 LinkedDataSource.WriteToSettings( LinkedDataSourceKey );
             }
@@ -328,9 +327,8 @@ namespace LibCore.Data
         public void AddLinkedDataSource( DataSource a_DataSource )
         {
             System.Collections.Hashtable MTLinkedDataSources = System.Collections.Hashtable.Synchronized( m_LinkedDataSources );
-            // Keyed by Name, unlike the node-name parameters of the other methods; Add throws on a
-            // duplicate or null Name.
-            MTLinkedDataSources.Add( a_DataSource.Name, a_DataSource );
+            // Keyed by node name, as the other methods look it up; Add throws on a duplicate.
+            MTLinkedDataSources.Add( a_DataSource.NodeName, a_DataSource );
         }
 
         public void RemoveLinkedDataSource( string a_DataSourceNodeName )
