@@ -42,6 +42,13 @@ namespace SolraLia.Tests
                 // A key not in the file yet is handed out to store into, as the gateway and map settings do.
                 AppSettings.MainSettings["CoreTests/Unstored"].StoreSetting("Region", 2);
                 Assert.Equal(2, AppSettings.MainSettings["CoreTests/Unstored"].GetSetting("Region", 1));
+                // A dock panel's float size, location and bounds are kept in their ToString form.
+                AppSettings.Set(AppSettings.MainSettings, "CoreTests.Probe.Size", new System.Drawing.Size(3, 4));
+                Assert.Equal(new System.Drawing.Size(3, 4), AppSettings.Get("CoreTests.Probe.Size", new System.Drawing.Size(1, 1)));
+                AppSettings.Set(AppSettings.MainSettings, "CoreTests.Probe.Point", new System.Drawing.Point(-5, 6));
+                Assert.Equal(new System.Drawing.Point(-5, 6), AppSettings.Get("CoreTests.Probe.Point", new System.Drawing.Point(1, 1)));
+                AppSettings.Set(AppSettings.MainSettings, "CoreTests.Probe.Bounds", new System.Drawing.Rectangle(1, 2, 3, 4));
+                Assert.Equal(new System.Drawing.Rectangle(1, 2, 3, 4), AppSettings.Get("CoreTests.Probe.Bounds", System.Drawing.Rectangle.Empty));
             }
             finally
             {

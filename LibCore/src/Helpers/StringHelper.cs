@@ -633,8 +633,8 @@ namespace LibCore.Helpers
         }
 
         /// <summary>
-        /// Reads only "width,height", such as "3,4". Any other shape or a bad number gives
-        /// Size.Empty.
+        /// Reads "width,height", such as "3,4", or the SizeToString form, "{Width=3, Height=4}".
+        /// Any other shape or a bad number gives Size.Empty.
         /// </summary>
         public static Size StringToSize(string a_InputString)
         {
@@ -646,7 +646,7 @@ namespace LibCore.Helpers
             string[] l_ValueStrings;
             try
             {
-                l_ValueStrings = a_InputString.Split(new char[] { ',' });
+                l_ValueStrings = Regex.Replace(a_InputString, @"[{}]|[A-Za-z]+=", "").Split(new char[] { ',' });
 
                 if (l_ValueStrings != null)
                 {
@@ -683,7 +683,8 @@ namespace LibCore.Helpers
             string[] l_ValueStrings;
             try
             {
-                l_ValueStrings = a_InputString.Split(new char[] { ',' });
+                // The braces and names of the ToString form, "{X=1,Y=2}", are dropped first.
+                l_ValueStrings = Regex.Replace(a_InputString, @"[{}]|[A-Za-z]+=", "").Split(new char[] { ',' });
 
                 if (l_ValueStrings != null)
                 {
@@ -715,7 +716,9 @@ namespace LibCore.Helpers
             string[] l_ValueStrings;
             try
             {
-                l_ValueStrings = a_InputString.Split(new char[] { ',' });
+                // The braces and names of the ToString form, "{X=1,Y=2,Width=3,Height=4}", are
+                // dropped first.
+                l_ValueStrings = Regex.Replace(a_InputString, @"[{}]|[A-Za-z]+=", "").Split(new char[] { ',' });
 
                 if (l_ValueStrings != null)
                 {
