@@ -147,9 +147,13 @@ namespace LibCore {
                 Log.Error("Invalid TaskItem List in OnTaskCompletedEvent");
                 return;
             }
-            m_ExecutingTaskItems.Remove(a_TaskItemSender.TaskID);
-
-            if (m_ExecutingTaskItems.Count == 0) {
+            // Items end on different pool threads; only the one that empties the list fires.
+            bool l_GroupDone;
+            lock (this) {
+                m_ExecutingTaskItems.Remove(a_TaskItemSender.TaskID);
+                l_GroupDone = (m_ExecutingTaskItems.Count == 0);
+            }
+            if (l_GroupDone) {
                 FireTaskGroupCompletedEvent();
             }
         }
@@ -164,9 +168,13 @@ namespace LibCore {
                 Log.Error("Invalid TaskItem List in OnTaskCancelledEvent");
                 return;
             }
-            m_ExecutingTaskItems.Remove(a_TaskItemSender.TaskID);
-
-            if (m_ExecutingTaskItems.Count == 0) {
+            // Items end on different pool threads; only the one that empties the list fires.
+            bool l_GroupDone;
+            lock (this) {
+                m_ExecutingTaskItems.Remove(a_TaskItemSender.TaskID);
+                l_GroupDone = (m_ExecutingTaskItems.Count == 0);
+            }
+            if (l_GroupDone) {
                 FireTaskGroupCompletedEvent();
             }
         }
