@@ -99,14 +99,17 @@ namespace LibCore {
                 m_ExecutingTaskItems = new Dictionary<int, TaskItem>(this.Count);
             }
             TaskItem l_TaskItem;
-            foreach (KeyValuePair<string, TaskItem> l_KeyValuePair in this) {
-                l_TaskItem = l_KeyValuePair.Value;
+            // Held while queuing, so an item that ends at once waits and cannot empty the list early.
+            lock (this) {
+                foreach (KeyValuePair<string, TaskItem> l_KeyValuePair in this) {
+                    l_TaskItem = l_KeyValuePair.Value;
 
-                m_ExecutingTaskItems.Add(l_TaskItem.TaskID, l_TaskItem);
-                l_TaskItem.TaskCompletedEvent += this.OnTaskCompletedEvent;
-                l_TaskItem.TaskCancelledEvent += this.OnTaskCancelledEvent;
-                // The group runs at most m_DefaultConcurrency items at once so we don't hog the CPUs.
-                GetWorkItemsGroup().QueueWorkItem(this.ExecuteTaskItem, l_TaskItem, l_TaskItem.ThreadPriority);
+                    m_ExecutingTaskItems.Add(l_TaskItem.TaskID, l_TaskItem);
+                    l_TaskItem.TaskCompletedEvent += this.OnTaskCompletedEvent;
+                    l_TaskItem.TaskCancelledEvent += this.OnTaskCancelledEvent;
+                    // The group runs at most m_DefaultConcurrency items at once so we don't hog the CPUs.
+                    GetWorkItemsGroup().QueueWorkItem(this.ExecuteTaskItem, l_TaskItem, l_TaskItem.ThreadPriority);
+                }
             }
             return m_WorkItemsGroup;
         }
