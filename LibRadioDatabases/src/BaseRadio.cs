@@ -1890,6 +1890,9 @@ namespace LibRadioDatabases
 
             PropertyInfo[] l_Properties = l_Type.GetProperties();
 
+            // The reader stands on the radio's own element, which wraps the elements WriteXml wrote.
+            info.ReadStartElement();
+
             foreach (PropertyInfo l_Property in l_Properties)
             {
                 object[] objs = l_Property.GetCustomAttributes(typeof(RadioBrowseableAttribute), false);
@@ -1954,6 +1957,8 @@ namespace LibRadioDatabases
                         break;
                 }
             }
+
+            info.ReadEndElement();
         }
 
         public System.Xml.Schema.XmlSchema GetSchema()
