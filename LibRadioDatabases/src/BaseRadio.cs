@@ -1861,14 +1861,13 @@ namespace LibRadioDatabases
         }
 
         /// <summary>
-        /// Reads a text element that must be the next node. A different element name throws
+        /// Reads a text element that must be the next node; an empty element, as AddValue writes
+        /// for an empty or null string, gives an empty string. A different element name throws
         /// XmlException.
         /// </summary>
         private void GetValue(XmlReader info, string a_Name, ref string value)
         {
-            info.ReadStartElement(a_Name);
-            value = info.ReadString();
-            info.ReadEndElement();
+            value = info.ReadElementString(a_Name);
         }
 
         private void GetValue(XmlReader info, string a_Name, ref double value)
