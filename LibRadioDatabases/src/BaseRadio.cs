@@ -1873,6 +1873,7 @@ namespace LibRadioDatabases
         private void GetValue(XmlReader info, string a_Name, ref double value)
         {
             info.ReadStartElement(a_Name);
+            value = XmlConvert.ToDouble(info.ReadString());
             info.ReadEndElement();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml.Serialization;
 using LibCore;
 using LibCore.Geo;
 using LibCore.Helpers;
@@ -84,6 +85,23 @@ namespace SolraLia.Tests
             Assert.Equal(1.0, l_Pattern.GetAntennaField(90.0, 0.0), 9);
             Assert.Equal(0.2, l_Pattern.GetAntennaField(-90.0, 0.0), 9);
             Assert.Equal(1.0, l_Copy.GetAntennaField(180.0, 0.0), 9);
+        }
+
+        [Fact]
+        public void RadioWrittenAsXmlIsReadBackWithItsFrequency()
+        {
+            // XmlSerializer wraps the radio's elements in <BaseRadio>; the call sign and licensee,
+            // not set, are written as empty elements.
+            BaseRadio l_Radio = new BaseRadio();
+            l_Radio.Frequency = (Megahertz)450.0;
+            l_Radio.LocationLatLon = new LatLon(40.0, -75.0);
+            XmlSerializer l_Serializer = new XmlSerializer(typeof(BaseRadio));
+            StringWriter l_Xml = new StringWriter();
+            l_Serializer.Serialize(l_Xml, l_Radio);
+
+            BaseRadio l_Read = (BaseRadio)l_Serializer.Deserialize(new StringReader(l_Xml.ToString()));
+            Assert.Equal(450.0, l_Read.Frequency.Value);
+            Assert.Equal(40.0, l_Read.LocationLatLon.Lat, 9);
         }
 
         [Fact]
