@@ -234,8 +234,14 @@ namespace LibRadioControls {
 			PathProfileControl pathProfileControl = GetActivePathProfileControl();
 			if(pathProfileControl != null) {
 				m_TreeList.BeginUpdate();
-				// Deletion is by profile name, not by reference.
-				m_PathProfileStudy.PathProfileCollection.Delete(pathProfileControl.PathProfile.Name);
+				// Deletion is by the key the shown profile is stored under, found by reference, so a
+				// renamed profile, or another one now carrying its name, does not change which goes.
+				foreach(KeyValuePair<string, PathProfile> entry in m_PathProfileStudy.PathProfileCollection.CollectionDictionary) {
+					if(entry.Value == pathProfileControl.PathProfile) {
+						m_PathProfileStudy.PathProfileCollection.Delete(entry.Key);
+						break;
+					}
+				}
 				pathProfileControl.Dispose();
 				pathProfileControl.PathProfile = null;
 				pathProfileControl = null;

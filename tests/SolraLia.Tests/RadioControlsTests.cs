@@ -282,6 +282,32 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void PathProfileRemovedIsTheHighlightedOneWhenAnotherHasItsName()
+        {
+            PathProfileStudy l_Study = new PathProfileStudy();
+            using (Form l_Host = new Form())
+            {
+                PathProfileTreeViewControl l_TreeView = new PathProfileTreeViewControl();
+                Panel l_Panel = new Panel();
+                l_Host.Controls.Add(l_TreeView);
+                l_Host.Controls.Add(l_Panel);
+                l_TreeView.Initialize(l_Study, l_Panel);
+                l_Host.Show();
+                l_TreeView.CreateSinglePathProfile();
+                l_TreeView.CreateSinglePathProfile();
+                DevExpress.XtraTreeList.TreeList l_Tree = (DevExpress.XtraTreeList.TreeList)typeof(PathProfileTreeViewControl)
+                    .GetField("m_TreeList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_TreeView);
+                l_Tree.FocusedNode = l_Tree.Nodes[1];
+                PathProfile l_First = l_Study.PathProfileCollection.CollectionList[0];
+
+                // "Profile 2" renamed "Profile" in its Name field, then Remove Profile.
+                l_TreeView.GetActivePathProfileControl().PathProfile.Name = "Profile";
+                l_TreeView.RemoveActiveProfile();
+                Assert.Equal(new[] { l_First }, l_Study.PathProfileCollection.CollectionList.ToArray());
+            }
+        }
+
+        [Fact]
         public void InterferenceExportPutsTheIxPercentagesUnderTheScreensColumns()
         {
             StartAsTheProgramDoes();
