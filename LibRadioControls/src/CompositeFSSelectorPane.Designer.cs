@@ -54,6 +54,7 @@ namespace LibRadioControls
             this.m_AddButton.Size = new System.Drawing.Size(40, 23);
             this.m_AddButton.TabIndex = 2;
             this.m_AddButton.Text = "Add";
+            this.m_AddButton.Click += new System.EventHandler(this.m_OKButton_Click);
             // 
             // panelControl2
             // 

@@ -308,6 +308,23 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void CompositeFSSelectorAddKeepsThePickedCombinerAndClosesThePopup()
+        {
+            using (Form l_Host = new Form())
+            {
+                DevExpress.XtraBars.PopupControlContainer l_Popup = new DevExpress.XtraBars.PopupControlContainer();
+                CompositeFSSelectorPane l_Pane = new CompositeFSSelectorPane();
+                l_Popup.Controls.Add(l_Pane);
+                l_Host.Controls.Add(l_Popup);
+                l_Host.Show();
+                ((ListBox)l_Pane.Controls.Find("m_FSCombinerMethodListBox", true)[0]).SelectedIndex = 1;
+                ((Button)l_Pane.Controls.Find("m_AddButton", true)[0]).PerformClick();
+                Assert.Equal("MinFS", l_Pane.SelectedFSCombinerInfo?.TypeName);
+                Assert.False(l_Popup.Visible);
+            }
+        }
+
+        [Fact]
         public void InterferenceExportPutsTheIxPercentagesUnderTheScreensColumns()
         {
             StartAsTheProgramDoes();
