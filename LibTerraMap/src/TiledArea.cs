@@ -103,12 +103,12 @@ namespace LibTerraMap
                     }
                 }
                 m_ResolutionMeterPerPixel = (Meter)((Millimeter)m_TerraScaleInMillimiters[scaleInMeter]);
-                // Integer log2 of the meter size: resolutions 2 and 4 m force index 0, and 16, 64
-                // and 256 m move one step finer. ResolutionMeterPerPixel is set again from the
+                // Integer log2 of the meter size: resolutions 2 and 4 m take the 1 m scale, and 16,
+                // 64 and 256 m move one step finer. ResolutionMeterPerPixel is set again from the
                 // final index below.
                 switch ((int)Math.Log(m_ResolutionMeterPerPixel.Value, 2))
                 {
-                    case 1: case 2:     scaleInMeter = 0;        break;
+                    case 1: case 2:     scaleInMeter = m_TerraScaleMeterRangeStartIndex;        break;
                     case 4: case 6: case 8:    scaleInMeter--;      break;
                 }
                 m_ResolutionRange = ResolutionRangeEnum.Meter;

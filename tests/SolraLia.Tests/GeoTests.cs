@@ -165,6 +165,19 @@ namespace SolraLia.Tests
             }
         }
 
+        [Fact]
+        public void TiledAreaOfTwoOrFourMetrePixelsTakesAScaleOfTheMeterRange()
+        {
+            // 0.01 x 0.01 degree at 40 N (about 0.85 x 1.1 km): near 2.8 m a pixel at 300 points, 5.7 m at 150.
+            foreach (int points in new[] { 300, 150 })
+            {
+                LibTerraMap.TiledArea area = new LibTerraMap.TiledArea(new LatLonCoordinateSystem(new LatLon(40.01, -75.0), new LatLon(40.0, -74.99), points, points, false));
+                Assert.True(area.IsAvaialbleResolution);
+                Assert.Equal(LibTerraMap.com.terraserver_usa.Scale.Scale1m, area.MapPointScaleFactor);
+                Assert.Equal(1.0, area.ResolutionMeterPerPixel.Value, 6);
+            }
+        }
+
         private static void WriteRecord(byte[] a_Block, int a_Index, uint a_LatFraction, uint a_LonFraction, ushort a_White, ushort a_Asian, ushort a_Total)
         {
             int offset = a_Index * 18;
