@@ -188,12 +188,18 @@ namespace LibRasterEngine
 
     /// <summary>
     /// Sets are repositions the values in a raster. 
-    /// It also marks the Dirty flag so next time the raster is used it will be automatically reloaded.
+    /// It also marks the Dirty flag so next time the raster is used it will be automatically reloaded;
+    /// a matrix built from a GeoMatrixF has no raster to reload, so its values are moved here.
     /// </summary>
     /// <param name="a_SrcPointIndex"></param>
     /// <param name="a_DestPointIndex"></param>
     public override void Shift(Point a_SrcPointIndex, Point a_DestPointIndex, int a_NumXPoints, int a_NumYPoints)
     {
+      if (!m_IsBackwardsCompatible)
+      {
+        base.Shift(a_SrcPointIndex, a_DestPointIndex, a_NumXPoints, a_NumYPoints);
+        return;
+      }
       // Setting m_IsLoaded makes the next Matrix read reload the raster; no values are moved here.
       m_IsLoaded = true;
     }

@@ -66,6 +66,12 @@ namespace SolraLia.Tests
             Assert.True(exact > cs.NumXPoints * cs.NumYPoints * 9 / 10);
             Assert.Equal(SampleHeight(40.0, -75.0), matrix.GetValue(new LatLon(40.0, -75.0)));
 
+            // A RasterMatrix made from the loaded matrix moves its values on Shift: 10 columns west.
+            RasterMatrix raster = new RasterMatrix(matrix);
+            raster.Shift(new System.Drawing.Point(10, 0), new System.Drawing.Point(0, 0), cs.NumXPoints - 10, cs.NumYPoints);
+            for (int x = 0; x < cs.NumXPoints - 10; x++)
+                Assert.Equal(matrix.GetValue(x + 10, 40), raster.Matrix[40, x]);
+
             // Outside the sample there is no terrain.
             GeoMatrixF outside = new GeoMatrixF(new LatLonCoordinateSystem(41.05, -75.05, 40.95, -74.95, 1.0 / 1200, 1.0 / 1200));
             RasterTerrain.Instance.LoadRasterMatrix(c_Group, outside);
