@@ -82,6 +82,7 @@ namespace LibPropagation
 			: base()
 		{
 			m_MobileIxTxRxSet = a_MobileIxTxRxSet;
+			m_MacroPropagationStudy = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, null, Band.DefaultBand);
 		}
 
 		#endregion

@@ -255,6 +255,22 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void MobileIxMatrixMadeFromATxRxSetCalculates()
+        {
+            // A mobile-to-base matrix made for a tx/rx set alone takes its defaults from a study of its own.
+            UseProgramData();
+            MobileIxTxRxSet set = new MobileIxTxRxSet();
+            set.CenterLocationNew = c_Site;
+            set.AreaRadiusNew = (Kilometer)2;
+            set.CenterLocationExisting = new LatLon(40.01, -75.01);
+            set.AreaRadiusExisting = (Kilometer)1;
+            set.MobileTxExisting.Frequency = (Megahertz)463.8125;
+            MobileIxMatrix mobileIx = new MobileIxMatrix(set);
+            Assert.True((bool)mobileIx.CalculateMatrix(null));
+            Assert.False(float.IsNaN(mobileIx.IxPercentMatrix.GetValue(c_Site)));
+        }
+
+        [Fact]
         public void RankingAsksTheGatewayForInterferersWithoutAContourStudy()
         {
             // As Rank Interfering Frequencies on a new study: no contour study has selected databases.
