@@ -46,12 +46,13 @@ namespace LibPropagation
             Initialize();
         }
         /// <summary>
-        /// This constructor skips Initialize, so the DirectionalERP and HAAT columns are not added
-        /// to the contour table.
+        /// The radio is left unset; assign Radio before Calculate.
         /// </summary>
         public PropagationContour(PropagationContourDescriptor a_ContourDescriptor)
         {
             m_ContourDescriptor = a_ContourDescriptor;
+
+            Initialize();
         }
         /// <summary>
         /// Adds the extra columns that Calculate writes for each radial. Calling it twice on the

@@ -334,6 +334,12 @@ namespace SolraLia.Tests
 
             Assert.False(new BEACalculator().Resolve(proposed));
             Assert.Equal(BEAStatusEnum.Failed, proposed.BEAStatus);
+
+            // The same contour made from its descriptor alone, its radio set afterwards.
+            PropagationContour alone = new PropagationContour(new PropagationContourDescriptor(40, "FCC"));
+            alone.Radio = radio;
+            Assert.True((bool)alone.Calculate(null));
+            Assert.Equal(BEACalculator.GetBEAContour(proposed).ContourDataSet.Tables["ContourData"].Rows.Count, alone.ContourDataSet.Tables["ContourData"].Rows.Count);
         }
 
         [Fact]
