@@ -119,8 +119,8 @@ namespace LibPropagation
 		}
 
 		/// <summary>
-		/// This constructor leaves m_ContourStudySettings null, so SetContour, GetContour and
-		/// ExtractExistingRadios would throw on it.
+		/// This constructor takes the contour settings of the default band with the given query
+		/// distance; the contour levels still come from the settings' level table.
 		/// </summary>
 		public ContourIx(double a_ServiceContourLevel, double a_InterferenceContourLevel, Color a_IxColorProposed, Color a_IxColorExisting, double a_QueryDistanceInKm, List<string> a_DatabasesToQuery)
 		{
@@ -130,6 +130,8 @@ namespace LibPropagation
 			m_IxColorExisting = a_IxColorExisting;
 			m_QueryDistanceInKm = a_QueryDistanceInKm;
 			m_DatabasesToQuery = a_DatabasesToQuery;
+			m_ContourStudySettings = new ContourStudySettings(null, LibCore.Data.Band.DefaultBand);
+			m_ContourStudySettings.QueryDistance = a_QueryDistanceInKm;
 		}
 
 		#endregion

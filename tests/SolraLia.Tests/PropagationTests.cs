@@ -289,6 +289,22 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void ContourStudyMadeFromLevelsFindsTheInterfererAndItsDistance()
+        {
+            // As the interference analyzer's contour study, the ContourIx made from levels and databases.
+            UseProgramData();
+            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.03, -75.05));
+            radio.Frequency = (Megahertz)460.125;
+            SingleRadioPropagation proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            new ContourIx(37, 19, System.Drawing.Color.Green, System.Drawing.Color.Red, 100, new List<string> { "GRANTED" }).ContourStudy(proposed);
+
+            // KQA101 at 460.125 MHz, about 9 km away.
+            Assert.Equal("KQA101", Assert.Single(proposed.InterferingStudy.GetRadioList()).CallSign);
+            Assert.False(proposed.DistanceSmallestProposedAndCausing.IsNaN());
+        }
+
+        [Fact]
         public void VacatedStudyRankingFindsTheVacatedStationInTheFootprint()
         {
             // As Footprint Study in the 800 MHz vacated spectrum study.
