@@ -296,6 +296,13 @@ namespace LibControls
             // key written in GetObjectData.
             m_FillBrushPlus = info.GetValue("m_FillBrush", typeof(BrushPlus)) as BrushPlus;
             m_FontPlus = info.GetValue("m_FontPlus", typeof(FontPlus)) as FontPlus;
+            // The name and font were stored later; data saved without them keeps the defaults.
+            SerializationData l_Data = new SerializationData(info);
+            m_Name = l_Data.GetString("m_Name");
+            if (l_Data.IsFieldAvailable("m_FontName"))
+            {
+                m_Font = new Font(l_Data.GetString("m_FontName"), l_Data.GetFloat("m_FontSize"), (FontStyle)l_Data.Get("m_FontStyle"), (GraphicsUnit)l_Data.Get("m_FontUnit"));
+            }
 		}
 		
 		[System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter=true)]
@@ -308,6 +315,16 @@ namespace LibControls
             info.AddValue("m_InnerPen", m_InnerPen);
             info.AddValue("m_FillBrush", m_FillBrushPlus);
             info.AddValue("m_FontPlus", m_FontPlus);
+            info.AddValue("m_Name", m_Name);
+            // The font is kept as its plain values, which a saved file may hold where a Font may not.
+            // A font cleared in the property grid (null) is not written, and reads back as the default.
+            if (m_Font != null)
+            {
+                info.AddValue("m_FontName", m_Font.Name);
+                info.AddValue("m_FontSize", m_Font.Size);
+                info.AddValue("m_FontStyle", m_Font.Style);
+                info.AddValue("m_FontUnit", m_Font.Unit);
+            }
 		}
 		#endregion
 		#region Overrides

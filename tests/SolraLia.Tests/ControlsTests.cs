@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -138,6 +140,24 @@ namespace SolraLia.Tests
                 // The red channel takes the new value at once, not the one it replaces.
                 red.EditValue = 100m;
                 Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
+            }
+        }
+
+        [Fact]
+        public void SavedDrawingPropertiesKeepTheirNameAndFont()
+        {
+            PolyLineDrawingProperties properties = new PolyLineDrawingProperties();
+            properties.Name = "Contour";
+            properties.Font = new Font(FontFamily.GenericSerif, 9f, FontStyle.Bold);
+
+            // Written and read back as a contour list file is.
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, properties);
+                stream.Position = 0;
+                PolyLineDrawingProperties loaded = (PolyLineDrawingProperties)new BinaryFormatter { Binder = new SerializationTypesBinder() }.Deserialize(stream);
+                Assert.Equal("Contour", loaded.Name);
+                Assert.Equal(properties.Font, loaded.Font);
             }
         }
 
