@@ -140,6 +140,14 @@ namespace SolraLia.Tests
                 // The red channel takes the new value at once, not the one it replaces.
                 red.EditValue = 100m;
                 Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
+
+                // A hex code typed into the RGB box is kept as typed until it is complete.
+                TextEdit rgb = (TextEdit)typeof(ColorWheelSelectorPage).GetField("m_RGBTextEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                rgb.Text = "#FF80";
+                Assert.Equal("#FF80", rgb.Text);
+                Assert.Equal(Color.FromArgb(100, 255, 255), page.SelectedColor);
+                rgb.Text = "#FF8000";
+                Assert.Equal(Color.FromArgb(255, 128, 0), page.SelectedColor);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using LibCore;
 using LibCore.EventArguments;
 using LibCore.Helpers;
@@ -278,8 +279,12 @@ namespace LibControls.ColorSelector
 
         void m_RGBTextEdit_EditValueChanged( object sender, EventArgs e )
         {
-            // Each edit to the text box parses the text and assigns the result as the selected
-            // color.
+            // Only a complete "#RRGGBB" code is parsed and assigned as the selected color; text
+            // still being typed is left as it is, not read as White and written back over.
+            string l_Text = m_RGBTextEdit.Text.Trim();
+            int l_RGB;
+            if( l_Text.Length != 7 || !l_Text.StartsWith( "#" ) || !Int32.TryParse( l_Text.Substring( 1 ), NumberStyles.AllowHexSpecifier, null, out l_RGB ) )
+                return;
             var color = ColorHelper.ColorFromString(m_RGBTextEdit.Text);
             SelectedColor = color;
         }
