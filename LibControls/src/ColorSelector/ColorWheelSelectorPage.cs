@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using LibCore;
 using LibCore.EventArguments;
 using LibCore.Helpers;
@@ -279,11 +278,10 @@ namespace LibControls.ColorSelector
 
         void m_RGBTextEdit_EditValueChanged( object sender, EventArgs e )
         {
-            // Only a complete "#RRGGBB" code is parsed and assigned as the selected color; text
-            // still being typed is left as it is, not read as White and written back over.
+            // The text is parsed and assigned as the selected color, except an empty box or a hex
+            // code still being typed, which is left as it is, not read as White and written over.
             string l_Text = m_RGBTextEdit.Text.Trim();
-            int l_RGB;
-            if( l_Text.Length != 7 || !l_Text.StartsWith( "#" ) || !Int32.TryParse( l_Text.Substring( 1 ), NumberStyles.AllowHexSpecifier, null, out l_RGB ) )
+            if( l_Text.Length == 0 || ( l_Text.StartsWith( "#" ) && l_Text.Length != 7 && l_Text.Length != 9 ) )
                 return;
             var color = ColorHelper.ColorFromString(m_RGBTextEdit.Text);
             SelectedColor = color;
