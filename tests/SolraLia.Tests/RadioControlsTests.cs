@@ -433,6 +433,42 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void InterferenceCalculationCancelledGoesNoFurther()
+        {
+            // Calculate, then Cancel at once, while the preparation runs: no FS stage is started.
+            StartAsTheProgramDoes();
+            Band l_Band = new Band(BandType.BAND_UHF);
+            MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
+            BaseRadio l_Radio = new BaseRadio(l_Band);
+            l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
+            l_Radio.Frequency = (Megahertz)460.125;
+            BaseRadio l_IxRadio = new BaseRadio(l_Band);
+            l_IxRadio.LocationLatLon = new LatLon(40.1, -75.02);
+            l_IxRadio.Frequency = (Megahertz)460.125;
+            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(l_Radio);
+            l_Proposed.InterferingStudy = new InterferingStudy(l_Proposed);
+            l_Proposed.InterferingStudy.MyMacroPropagationStudy = l_Study;
+            l_Proposed.InterferingStudy.AppendRadioList(new List<IRadio> { l_IxRadio }, true);
+            Type l_Type = typeof(LibRadioControls.Interference.InterferenceCalculatorControl);
+            using (InterferenceAnalyzerControl l_Analyzer = new InterferenceAnalyzerControl(l_Study))
+            using (LibRadioControls.Interference.InterferenceCalculatorControl l_Calculator = new LibRadioControls.Interference.InterferenceCalculatorControl())
+            {
+                l_Calculator.MacroPropagationStudy = l_Study;
+                l_Calculator.InterferenceAnalyzerControl = l_Analyzer;
+                l_Calculator.SelectedRadioList = new List<SingleRadioPropagation> { l_Proposed };
+                Func<string, object> l_Field = n => l_Type.GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Calculator);
+                Action<string> l_Click = n => l_Type.GetMethod(n, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Calculator, new object[] { null, EventArgs.Empty });
+                l_Click("OnCalculateButtonClick");
+                l_Click("m_CancelCalculationButton_Click");
+                TaskItem l_Preparation = (TaskItem)l_Field("m_TaskItem_PrepareForInterferenceCalculations");
+                for (int i = 0; i < 1000 && !l_Preparation.IsDone; i++)
+                    System.Threading.Thread.Sleep(10);
+                Assert.True(l_Preparation.Cancelled);
+                Assert.StartsWith("Interference Calculations", (string)l_Field("m_TaskGroupUniqueName"));
+            }
+        }
+
+        [Fact]
         public void ShowFootprintRadiosKeepsTheProposedList()
         {
             // Show Footprint Radios swaps only the interfering list; the Proposed list, filled

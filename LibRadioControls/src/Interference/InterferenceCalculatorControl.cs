@@ -705,13 +705,14 @@ namespace LibRadioControls.Interference
             // earlier group.
             m_TaskGroupUniqueName = TaskManager.Instance.GetUniqueTaskGroupName("Interference Calculations");
             TaskItemDelegate l_TaskItemPrepareForInterferenceCalculations = new TaskItemDelegate(PrepareForInterferenceCalculationsThread);
-            TaskItem l_TaskItem = new TaskItem("Prepare For Interferece Calculations", "Prepare For Interferece Calculations #" + m_SelectedRadioList.ToString(), null, 0, WorkItemPriority.Highest, true, l_TaskItemPrepareForInterferenceCalculations, this, null);
+            TaskItem l_TaskItem = new TaskItem(m_TaskGroupUniqueName, "Prepare For Interferece Calculations #" + m_SelectedRadioList.ToString(), null, 0, WorkItemPriority.Highest, true, l_TaskItemPrepareForInterferenceCalculations, this, null);
             l_TaskItem.TaskProgressEvent += new TaskItemEventHandler(OnTaskProgressEvent_PrepareForInterferenceCalculations);
             l_TaskItem.TaskCompletedEvent += new TaskItemEventHandler(OnTaskCompletedEvent_PrepareForInterferenceCalculations);
             l_TaskItem.TaskCancelledEvent += new TaskItemEventHandler(OnTaskCancelledEvent_PrepareForInterferenceCalculations);
             m_TaskItem_PrepareForInterferenceCalculations = l_TaskItem;
-            // Only the preparation runs as this single task. The FS stages are started from inside
-            // its thread delegate.
+            // Registered in the group Cancel targets while preparation runs. Only the preparation
+            // runs as this single task. The FS stages are started from inside its thread delegate.
+            TaskManager.Instance.AddTaskItem(m_TaskItem_PrepareForInterferenceCalculations);
             m_TaskItem_PrepareForInterferenceCalculations.ExecuteTaskItem();
         }
 
@@ -739,8 +740,8 @@ namespace LibRadioControls.Interference
             {
                 if (a_Task != null)
                 {
-                    // Cancel is checked between radios, so a radio already being prepared finishes
-                    // first.
+                    // Cancel is checked between radios and after the last one, so a radio already
+                    // being prepared finishes first.
                     if (a_Task.Cancelled == true)
                     {
                         a_Task.AcknowledgeCancel();
@@ -758,6 +759,11 @@ namespace LibRadioControls.Interference
                         return false;
                     }
                 }
+            }
+            if (a_Task != null && a_Task.Cancelled == true)
+            {
+                a_Task.AcknowledgeCancel();
+                return false;
             }
             UpdateUserInterfaceControls();
             AfterPreparationPhase();
