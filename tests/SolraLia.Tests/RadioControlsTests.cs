@@ -465,6 +465,15 @@ namespace SolraLia.Tests
                     System.Threading.Thread.Sleep(10);
                 Assert.True(l_Preparation.Cancelled);
                 Assert.StartsWith("Interference Calculations", (string)l_Field("m_TaskGroupUniqueName"));
+
+                // Cancel while the receiving FS matrices are calculated: the causing stage is not started.
+                Assert.True(l_Study.PrepareForInterferenceCalculations(l_Proposed));
+                l_Type.GetMethod("CalculateReceivingIxMatricesAnContours", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Calculator, null);
+                System.Threading.ManualResetEvent l_Ended = new System.Threading.ManualResetEvent(false);
+                TaskManager.Instance.GetTaskGroup((string)l_Field("m_TaskGroupUniqueName")).TaskGroupCompletedEvent += (g, e) => l_Ended.Set();
+                l_Click("m_CancelCalculationButton_Click");
+                Assert.True(l_Ended.WaitOne(10000));
+                Assert.StartsWith("FS Calculations (Receiving Ix)", (string)l_Field("m_TaskGroupUniqueName"));
             }
         }
 

@@ -80,6 +80,10 @@ namespace LibRadioControls.Interference
         /// Cancel always targets the latest stage started.
         /// </summary>
         private string m_TaskGroupUniqueName = null;
+        /// <summary>
+        /// Set by Cancel. A stage group that ends after a cancel starts no further stage.
+        /// </summary>
+        private bool m_CalculationCancelled = false;
         private TaskItem m_TaskItem_PrepareForInterferenceCalculations = null;
         private int m_ProgressMaxPosition;
         private int m_ProgressPosition;
@@ -700,6 +704,7 @@ namespace LibRadioControls.Interference
             Application.DoEvents();
             // Disables sorting in the analyzed radio browser while radios are being prepared.
             BeforePreparationPhase(); 
+            m_CalculationCancelled = false;
             LibCore.UserLoginData.Apply(true, false);
             // The name is made unique by the task manager, so repeated runs do not collide with an
             // earlier group.
@@ -922,6 +927,13 @@ namespace LibRadioControls.Interference
                 catch (Exception)
                 {
                 }
+                return;
+            }
+            // A cancelled group also ends here once its tasks have stopped. The panel is then
+            // hidden and the causing stage is not started.
+            if (m_CalculationCancelled)
+            {
+                HideProgressBar();
                 return;
             }
             // Runs on the UI thread. The causing stage is started only after every receiving
@@ -1293,6 +1305,12 @@ namespace LibRadioControls.Interference
                 Invoke(new VoidPrototype(OnAllFSMatricesAvailable));
                 return;
             }
+            // After a cancel no interference matrix is built from the unfinished FS matrices.
+            if (m_CalculationCancelled)
+            {
+                HideProgressBar();
+                return;
+            }
 
             // The interference matrices are built synchronously on the UI thread. The UI does not
             // respond until all selected radios are done.
@@ -1502,6 +1520,7 @@ namespace LibRadioControls.Interference
         {
             // Cancels only the group named last. While preparation is still running, that is the
             // preparation group name.
+            m_CalculationCancelled = true;
             TaskManager.Instance.CancelTaskGroup(m_TaskGroupUniqueName);
         }
 
