@@ -478,6 +478,30 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void MobileInterferenceCancelStopsTheCalculation()
+        {
+            // The mobile study's own default set; Calculate, then the Cancel button at once.
+            StartAsTheProgramDoes();
+            using (MobileInterferenceAnalyzerSimpleControl l_Analyzer = new MobileInterferenceAnalyzerSimpleControl(null))
+            using (LibRadioControls.Interference.MobileIxCalculatorControl l_Calculator = new LibRadioControls.Interference.MobileIxCalculatorControl())
+            {
+                Type l_Type = typeof(LibRadioControls.Interference.MobileIxCalculatorControl);
+                MacroPropagationStudy l_Study = (MacroPropagationStudy)typeof(MobileInterferenceAnalyzerSimpleControl).GetField("m_MacroPropagationStudy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Analyzer);
+                l_Calculator.MacroPropagationStudy = l_Study;
+                l_Calculator.SelectedMobileIxTxRxSets = new List<MobileIxTxRxSet> { l_Study.SingleMobileInterferenceStudy.MobileIxMatrix.MobileIxTxRxSet };
+                l_Calculator.MobileInterferenceAnalyzerSimpleControl = l_Analyzer;
+                l_Type.GetMethod("OnCalculateButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Calculator, new object[] { null, EventArgs.Empty });
+                object l_Cancel = l_Type.GetField("m_CancelCalculationButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Calculator);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_Cancel, new object[] { EventArgs.Empty });
+                TaskItem l_Task = (TaskItem)l_Type.GetField("m_TaskItem_MobileToBaseIxCalculations", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(l_Calculator);
+                for (int i = 0; i < 3000 && !l_Task.IsDone; i++)
+                    System.Threading.Thread.Sleep(10);
+                Assert.True(l_Task.IsDone);
+                Assert.Null(l_Study.SingleMobileInterferenceStudy.MobileIxMatrix.IxPercentMatrix);
+            }
+        }
+
+        [Fact]
         public void ShowFootprintRadiosKeepsTheProposedList()
         {
             // Show Footprint Radios swaps only the interfering list; the Proposed list, filled

@@ -260,6 +260,7 @@ namespace LibRadioControls.Interference
       this.m_CancelCalculationButton.Size = new System.Drawing.Size(78, 32);
       this.m_CancelCalculationButton.TabIndex = 1;
       this.m_CancelCalculationButton.Text = "Cancel";
+      this.m_CancelCalculationButton.Click += new System.EventHandler(this.m_CancelCalculationButton_Click);
       // 
       // MobileIxCalculatorControl
       // 
@@ -406,6 +407,17 @@ namespace LibRadioControls.Interference
     private void OnCalculateButtonClick(object sender, EventArgs e)
     {
       CalculateMobileIx();
+    }
+    /// <summary>
+    /// Cancels the running calculation, which stops at its next cancel check.
+    /// </summary>
+    private void m_CancelCalculationButton_Click(object sender, EventArgs e)
+    {
+      // The panel shows the button before the task exists, while the first run starts.
+      if (m_TaskItem_MobileToBaseIxCalculations != null)
+      {
+        m_TaskItem_MobileToBaseIxCalculations.Cancel();
+      }
     }
     /// <summary>
     /// 
