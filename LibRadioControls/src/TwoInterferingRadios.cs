@@ -21,6 +21,7 @@ namespace LibRadioControls {
 		#region Public properties
 
 		#region Props for the proposed radio
+		public string PropCallsign { get { return m_ProposedRadioProp.Radio.CallSign; } }
 		public string PropFrequency { get { return m_ProposedRadioProp.Radio.Frequency.ToString("0.####"); } }
 		public string PropModulation { get { return m_ProposedRadioProp.Radio.Modulation; } }
 		public string PropExceptions { get { return m_ProposedRadioProp.Radio.ShortExceptions; } }

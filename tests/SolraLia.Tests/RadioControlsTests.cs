@@ -403,6 +403,12 @@ namespace SolraLia.Tests
             foreach (System.Text.RegularExpressions.Match l_Match in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(l_File), @"\((460\.125|460\.5|KQA1\d\d)\) Tj"))
                 l_Texts.Add(l_Match.Groups[1].Value);
             Assert.Equal(new[] { "460.125", "KQA101", "460.5", "KQA114" }, l_Texts.ToArray());
+
+            // One to one: the proposed radio's call sign is printed as the existing one's is.
+            ((BaseRadio)l_Proposed[0].Radio).CallSign = "WQP500";
+            TwoInterferingRadios l_Pair = new TwoInterferingRadios(l_Proposed[0], l_Proposed[0].InterferingStudy.GetSingleRadioPropagationList(true)[0], null);
+            new LibRadioControls.Interference.InterferenceReport1To1(new List<TwoInterferingRadios> { l_Pair }).ExportToPdf(l_File);
+            Assert.Contains("(WQP500) Tj", File.ReadAllText(l_File));
         }
 
         [Fact]

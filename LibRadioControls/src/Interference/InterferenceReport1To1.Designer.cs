@@ -265,6 +265,8 @@ namespace LibRadioControls.Interference
             // 
             // m_PropCallsign
             // 
+            this.m_PropCallsign.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
+            new DevExpress.XtraReports.UI.XRBinding("Text", this.m_BindingSource, "PropCallsign")});
             this.m_PropCallsign.Location = new System.Drawing.Point(142, 117);
             this.m_PropCallsign.Name = "m_PropCallsign";
             this.m_PropCallsign.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
