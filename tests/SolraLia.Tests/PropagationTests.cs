@@ -81,6 +81,15 @@ namespace SolraLia.Tests
             return radio;
         }
 
+        // A proposed radio at 460.125 MHz, 9 km from KQA101, in a new US UHF interference study.
+        private static dynamic ProposedInUhfInterferenceStudy(out dynamic a_Study)
+        {
+            a_Study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
+            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.03, -75.05));
+            radio.Frequency = (Megahertz)460.125;
+            return a_Study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+        }
+
         [Fact]
         public void FieldStrengthFallsWithDistance()
         {
@@ -275,10 +284,8 @@ namespace SolraLia.Tests
         {
             // As Rank Interfering Frequencies on a new study: no contour study has selected databases.
             UseProgramData();
-            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
-            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.03, -75.05));
-            radio.Frequency = (Megahertz)460.125;
-            dynamic proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            dynamic study;
+            dynamic proposed = ProposedInUhfInterferenceStudy(out study);
             study.AnalyzeInterferingRadiosAndRankThem(proposed);
 
             // KQA101 at 460.125 MHz, about 9 km away; KQA105 lies 25 kHz off.
@@ -293,10 +300,8 @@ namespace SolraLia.Tests
         {
             // As the interference analyzer's contour study, the ContourIx made from levels and databases.
             UseProgramData();
-            dynamic study = New("MacroPropagationStudy", PropagationStudyTypeEnum.Interference, "US", new Band(BandType.BAND_UHF));
-            BaseRadio radio = CreateRadio("Proposed", new LatLon(40.03, -75.05));
-            radio.Frequency = (Megahertz)460.125;
-            SingleRadioPropagation proposed = study.CreateDefaultSingleRadioPropagation_Analyzed(radio);
+            dynamic study;
+            SingleRadioPropagation proposed = ProposedInUhfInterferenceStudy(out study);
             new ContourIx(37, 19, System.Drawing.Color.Green, System.Drawing.Color.Red, 100, new List<string> { "GRANTED" }).ContourStudy(proposed);
 
             // KQA101 at 460.125 MHz, about 9 km away.

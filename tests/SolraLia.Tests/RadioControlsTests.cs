@@ -223,6 +223,15 @@ namespace SolraLia.Tests
             }
         }
 
+        // A radio on 460.125 MHz at the given latitude, 75.02 W.
+        private static BaseRadio RadioAt460(Band a_Band, double a_Latitude)
+        {
+            BaseRadio l_Radio = new BaseRadio(a_Band);
+            l_Radio.LocationLatLon = new LatLon(a_Latitude, -75.02);
+            l_Radio.Frequency = (Megahertz)460.125;
+            return l_Radio;
+        }
+
         // As Add Path Profile Study with 150 MHz, zone 1 and ratio 0.6 (the defaults), 33.93 km:
         // the profile is shown in its control on a_Host and calculated.
         private static PathProfileControl ShowCalculatedPathProfile(Form a_Host, PathProfile a_Profile)
@@ -418,10 +427,7 @@ namespace SolraLia.Tests
             StartAsTheProgramDoes();
             Band l_Band = new Band(BandType.BAND_UHF);
             MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
-            BaseRadio l_Radio = new BaseRadio(l_Band);
-            l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
-            l_Radio.Frequency = (Megahertz)460.125;
-            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(l_Radio);
+            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(RadioAt460(l_Band, 40.03));
             using (LibRadioControls.Interference.InterferenceCalculatorControl l_Calculator = new LibRadioControls.Interference.InterferenceCalculatorControl())
             {
                 l_Calculator.MacroPropagationStudy = l_Study;
@@ -445,16 +451,10 @@ namespace SolraLia.Tests
             StartAsTheProgramDoes();
             Band l_Band = new Band(BandType.BAND_UHF);
             MacroPropagationStudy l_Study = new MacroPropagationStudy(PropagationStudyTypeEnum.Interference, "US", l_Band);
-            BaseRadio l_Radio = new BaseRadio(l_Band);
-            l_Radio.LocationLatLon = new LatLon(40.03, -75.02);
-            l_Radio.Frequency = (Megahertz)460.125;
-            BaseRadio l_IxRadio = new BaseRadio(l_Band);
-            l_IxRadio.LocationLatLon = new LatLon(40.1, -75.02);
-            l_IxRadio.Frequency = (Megahertz)460.125;
-            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(l_Radio);
+            SingleRadioPropagation l_Proposed = new SingleRadioPropagation(RadioAt460(l_Band, 40.03));
             l_Proposed.InterferingStudy = new InterferingStudy(l_Proposed);
             l_Proposed.InterferingStudy.MyMacroPropagationStudy = l_Study;
-            l_Proposed.InterferingStudy.AppendRadioList(new List<IRadio> { l_IxRadio }, true);
+            l_Proposed.InterferingStudy.AppendRadioList(new List<IRadio> { RadioAt460(l_Band, 40.1) }, true);
             Type l_Type = typeof(LibRadioControls.Interference.InterferenceCalculatorControl);
             using (InterferenceAnalyzerControl l_Analyzer = new InterferenceAnalyzerControl(l_Study))
             using (LibRadioControls.Interference.InterferenceCalculatorControl l_Calculator = new LibRadioControls.Interference.InterferenceCalculatorControl())
