@@ -195,13 +195,10 @@ namespace LibPropagation
 				} // if()
 			}
 			
-			// The SortedList indexer takes a key, not a position. areaExtentList[i] looks up
-			// OrderIndex i, so the order indexes must run 0 to Count-1. For example, with indexes
-			// 0, 1 and 3, the lookup for 2 throws KeyNotFoundException. An entry keyed -1 is never
-			// reached by this loop.
+			// Read by position, in order index order; the indexes need not run without gaps.
 			for (int i = 0; i < areaExtentList.Count; i++)
 			{
-				IPropagationAreaExtent ae = areaExtentList[i];
+				IPropagationAreaExtent ae = areaExtentList.Values[i];
 				if (ae != null)
 				{
 					// false marks the entry as built in rather than user supplied.
@@ -898,10 +895,10 @@ namespace LibPropagation
 				InterferenceSettingsList.Add(orderIndex, comb);
 			}
 			
-			// Reads by key i, so the order indexes of enabled types must form 0 to Count-1.
+			// Read by position, in order index order; the indexes need not run without gaps.
 			for (int i = 0; i < InterferenceSettingsList.Count; i++)
 			{
-				IInterferenceSettings comb = InterferenceSettingsList[i];
+				IInterferenceSettings comb = InterferenceSettingsList.Values[i];
 				if (comb != null)
 				{
 					SetInterferenceSettings(comb.Name, comb, false);
