@@ -222,8 +222,8 @@ namespace LibControls.Editors
         }
 
         /// <summary>
-        /// Saves only the active element's markup as UTF-16; errors, including a null document, are
-        /// swallowed and the file may be left empty.
+        /// Saves only the active element's markup as UTF-16; errors, including a null document, reach
+        /// the caller, and the file may then be left empty.
         /// </summary>
         public void WriteToFile(string a_FullFileName)
         {
@@ -232,9 +232,6 @@ namespace LibControls.Editors
             {
                 l_StreamWriter = new StreamWriter(a_FullFileName, false, Encoding.Unicode);
                 l_StreamWriter.Write(m_HTMLDocument.ActiveElement.OuterHtml);
-            }
-            catch//error thrown
-            {
             }
             finally
             {
