@@ -694,13 +694,13 @@ namespace SolraLia
                 int l_WindowHwnd = WinAPI.FindWindow("RAppWindow_Login", null);
                 if (l_WindowHwnd != 0)
                 {
-                    MessageHelper.PostMessage((uint)l_WindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
+                    MessageHelper.PostMessage((IntPtr)l_WindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 }
 
                 int l_BootstrapWindowHwnd = WinAPI.FindWindow("RAppWindow_SolraLiaBootstrap", null);
                 if (l_BootstrapWindowHwnd != 0)
                 {
-                    MessageHelper.PostMessage((uint)l_BootstrapWindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, 0, 0);
+                    MessageHelper.PostMessage((IntPtr)l_BootstrapWindowHwnd, (int)LibCore.WinAPI.WindowsMessages.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 }
             }
             catch

@@ -11,13 +11,13 @@ namespace LibCore.Helpers
 	{
 		/// <summary>
 		/// Direct imports of the User32 message calls, with the window handle and message
-		/// parameters declared as fixed-width unsigned integers.
+		/// parameters declared pointer-sized, as the native calls take them.
 		/// </summary>
 		[DllImport("USER32.DLL")]
-		public static extern UInt64 SendMessage(UInt32 a_HWND, Int32 a_MSG, UInt32 a_wParam, UInt64 a_lParam);
+		public static extern IntPtr SendMessage(IntPtr a_HWND, Int32 a_MSG, IntPtr a_wParam, IntPtr a_lParam);
 
 		[DllImport("USER32.DLL")]
-		public static extern UInt64 PostMessage(UInt32 a_HWND, Int32 a_MSG, UInt32 a_wParam, UInt64 a_lParam);
+		public static extern bool PostMessage(IntPtr a_HWND, Int32 a_MSG, IntPtr a_wParam, IntPtr a_lParam);
 		
 		/// <summary>
 		/// All members are static, so no instance is ever created.

@@ -27,12 +27,12 @@ int ReleaseDC(void *hWnd, void *hDC)
 	return 1;
 }
 
-uint64_t SendMessage(uint32_t hWnd, int32_t Msg, uint32_t wParam, uint64_t lParam)
+intptr_t SendMessage(void *hWnd, int32_t Msg, uintptr_t wParam, intptr_t lParam)
 {
 	return 0;
 }
 
-uint64_t PostMessage(uint32_t hWnd, int32_t Msg, uint32_t wParam, uint64_t lParam)
+int PostMessage(void *hWnd, int32_t Msg, uintptr_t wParam, intptr_t lParam)
 {
 	return 0;
 }
