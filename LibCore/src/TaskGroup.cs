@@ -35,21 +35,20 @@ namespace LibCore {
 
         public string Status {
             get {
-                string l_StatusLast = string.Empty;
+                // A cancelled item cancels the group; items that all agree give their status, and
+                // items that differ leave the group in progress.
+                string l_StatusLast = null;
                 string l_Status = string.Empty;
                 foreach (var l_KeyAndValue in this.Values) {
                     l_Status = l_KeyAndValue.Status;
-                    if (l_Status != l_StatusLast) {
-                        if (l_Status == "Completed") {
-                            return "Completed";
-                        } else if (l_Status == "Cancelled") {
-                            return "Cancelled";
-                        } else {
-                            return "In Progress";
-                        }
+                    if (l_Status == "Cancelled") {
+                        return "Cancelled";
+                    } else if (l_StatusLast != null && l_Status != l_StatusLast) {
+                        l_Status = "In Progress";
                     }
+                    l_StatusLast = l_Status;
                 }
-                return string.Empty;
+                return l_Status;
             }
         }
 
