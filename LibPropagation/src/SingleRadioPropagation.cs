@@ -958,16 +958,13 @@ namespace LibPropagation
             throw new Exception("Not Implemented yet");
         }
 
-        /// <summary>
-        /// This reads the entry stored under the interference-free name.
-        /// </summary>
         public PropagationMatrix GetFSMatrix_MobileToBaseInterferingCausingIxAtProposed()
         {
             if (m_Matrices == null)
             {
                 return null;
             }
-            return m_Matrices.Get(c_FSMatrix_InterferenceFree);
+            return m_Matrices.Get(c_FSMatrix_MobileOfInterferingCausingIxAtProposed);
         }
 
         public void CreateFSMatrix_InterferenceFree(PropagationMatrixDescriptor a_DefaultPropagationMatrixDescriptor)
