@@ -79,12 +79,14 @@ namespace LibLayerPlugins
 		}
 
         public RoadLayer(RoadLayer a_SourceLayer)
+            : base(a_SourceLayer)
         {
             // The copy shares the same Image instance; disposing it in either layer affects both.
             m_MapPointImage = a_SourceLayer.m_MapPointImage;
             m_MapPointImageExtent = a_SourceLayer.m_MapPointImageExtent;
             m_MapPointImageCoordSys = a_SourceLayer.m_MapPointImageCoordSys;
             m_CurrentMapStyle = a_SourceLayer.m_CurrentMapStyle;
+            m_ShowWater = a_SourceLayer.m_ShowWater;
         }
 		public RoadLayer(string a_Name)
 			:base(a_Name)
