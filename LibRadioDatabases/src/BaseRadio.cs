@@ -2759,8 +2759,8 @@ namespace LibRadioDatabases
         /// <param name="rhs">The RHS.</param>
         protected void CloneRadio(BaseRadio rhs)
         {
-			// Scalars and strings are copied, and the antenna pattern is cloned. The receivers at
-			// the end are shared references, so both radios see edits made to either one.
+			// Scalars and strings are copied, and the antenna pattern and the receivers are cloned,
+			// so edits made to either radio leave the other as it was.
 			m_RadioGUID = rhs.m_RadioGUID;
 			m_Color = rhs.m_Color;
 
@@ -2823,10 +2823,11 @@ namespace LibRadioDatabases
             m_Messages = StringHelper.Clone(rhs.m_Messages);
             m_MessageTypeEnum = rhs.m_MessageTypeEnum;
 
-            // The mobile radio keeps its back-reference to the source radio, since only the
-            // reference is copied.
-            m_MobileRadio = rhs.m_MobileRadio;
-            m_FixedRadioRX = rhs.m_FixedRadioRX;
+            // The copied mobile radio points back at this radio. Missing receivers stay null.
+            if (rhs.m_MobileRadio != null)
+                m_MobileRadio = rhs.m_MobileRadio.Clone(this);
+            if (rhs.m_FixedRadioRX != null)
+                m_FixedRadioRX = rhs.m_FixedRadioRX.Clone();
         }
 
         /// <summary>
@@ -2890,8 +2891,8 @@ namespace LibRadioDatabases
         /// <param name="rhs">The RHS.</param>
         protected BaseRadio(BaseRadio rhs)
         {
-            // No receivers are created here. The clone takes the source radio's receiver
-            // instances.
+            // No receivers are created here. The clone takes copies of the source radio's
+            // receivers.
             CloneRadio(rhs);
         }
 

@@ -79,6 +79,16 @@ namespace LibRadioEngineering
 			m_AntennaHeightAGL = a_AntennaHeight;			
 		}
 
+		/// <summary>
+		/// A copy of these settings that belongs to a_Radio.
+		/// </summary>
+		public MobileRadio Clone(IRadio a_Radio)
+		{
+			MobileRadio l_Clone = (MobileRadio)MemberwiseClone();
+			l_Clone.m_Radio = a_Radio;
+			return l_Clone;
+		}
+
 		public override string ToString()
 		{
 			return string.Empty;

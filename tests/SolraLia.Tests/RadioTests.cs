@@ -88,6 +88,20 @@ namespace SolraLia.Tests
         }
 
         [Fact]
+        public void MovingACopiedRadioToAnotherFrequencyLeavesTheOriginalsReceivers()
+        {
+            // As Duplicate, or a proposed radio copied for its next frequency: the copy goes to 461 MHz.
+            ULS_Radio l_Radio = new ULS_Radio();
+            l_Radio.Frequency = (Megahertz)460.125;
+            ULS_Radio l_Copy = (ULS_Radio)l_Radio.Clone();
+            l_Copy.Frequency = (Megahertz)461.0;
+
+            Assert.Equal(460.125, l_Radio.FixedRadioRX.Frequency.Value, 9);
+            Assert.Equal(461.0, l_Copy.FixedRadioRX.Frequency.Value, 9);
+            Assert.NotSame(l_Radio.MobileRadio, l_Copy.MobileRadio);
+        }
+
+        [Fact]
         public void RadioWrittenAsXmlIsReadBackWithItsFrequency()
         {
             // XmlSerializer wraps the radio's elements in <BaseRadio>; the call sign and licensee,
