@@ -2827,7 +2827,7 @@ namespace LibRadioDatabases
             if (rhs.m_MobileRadio != null)
                 m_MobileRadio = rhs.m_MobileRadio.Clone(this);
             if (rhs.m_FixedRadioRX != null)
-                m_FixedRadioRX = rhs.m_FixedRadioRX.Clone();
+                m_FixedRadioRX = ObjectHelper.DeepCopyClone(rhs.m_FixedRadioRX) as FixedRadioRX;
         }
 
         /// <summary>

@@ -149,17 +149,6 @@ namespace LibRadioEngineering
       set { m_Modulation = value; }
     }
 
-    /// <summary>
-    /// A copy of these settings with its own antenna pattern.
-    /// </summary>
-    public FixedRadioRX Clone()
-    {
-      FixedRadioRX l_Clone = (FixedRadioRX)MemberwiseClone();
-      if (m_AntennaPattern != null)
-        l_Clone.m_AntennaPattern = m_AntennaPattern.Clone();
-      return l_Clone;
-    }
-
     public override string ToString()
     {
       // Empty text keeps the grid from showing a value on the collapsed row.
